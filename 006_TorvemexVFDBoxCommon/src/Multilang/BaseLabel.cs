@@ -1,0 +1,30 @@
+/*
+ * A Label marked IMultilingual so that BaseMap can find it by name and set its Text; Translatable
+ * defaults to true.
+ */
+using System.Windows.Forms;
+
+
+namespace Torvemex.VFDBox.Common.Multilang
+{
+    public class BaseLabel : Label, IMultilingual
+    {
+        bool translatable = true;
+
+        public BaseLabel()
+        {
+        }
+
+        public bool Translatable
+        {
+            get
+            {
+                return this.translatable;
+            }
+            set
+            {
+                this.translatable = value;
+            }
+        }
+    }
+}

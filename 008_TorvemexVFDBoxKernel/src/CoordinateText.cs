@@ -1,0 +1,16 @@
+/*
+ * Pairs a Coordinates value with text; the empty constructor leaves both at defaults.
+ */
+namespace Torvemex.VFDBox.Kernel
+{
+    internal sealed class CoordinateText
+    {
+        private Coordinates coordinates;
+
+        private string text;
+
+        public CoordinateText()
+        {
+        }
+    }
+}

@@ -1,0 +1,18 @@
+/*
+ * Pairs an item name with a quantity; the constructor sets both public fields.
+ */
+namespace Torvemex.VFDBox.Kernel
+{
+    internal sealed class AggregateItem
+    {
+        public string name;
+        
+        public decimal qty;
+        
+        public AggregateItem(string itemName, decimal itemQty)
+        {
+            name = itemName;
+            qty = itemQty;
+        }
+    }
+}

@@ -1,0 +1,14 @@
+/*
+ * Document kinds numbered 0 to 4 by position, where NONE is 0 and so the default.
+ */
+namespace Torvemex.SignProcess.Core
+{
+  public enum ReceiptIdentifier
+    {
+        NONE,
+        INVOICE,
+        RECEIPT,
+        CREDIT_NOTE,
+        DEBIT_NOTE
+    }
+}

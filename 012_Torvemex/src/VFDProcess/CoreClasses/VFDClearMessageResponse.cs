@@ -1,0 +1,10 @@
+/*
+ * Adds a single boolean result, false unless set, to BaseResponse.
+ */
+namespace Torvemex.VFDProcess.CoreClasses
+{
+    public class VFDClearMessageResponse : BaseResponse
+    {
+        public bool Result;
+    }
+}
