@@ -211,4 +211,25 @@ namespace Torvemex.VFDBox.Common
         /// </summary>
         FULL_RESPONSE_OBJECT
     }
+
+    /// <summary>
+    /// Kinds of document whose names Global keeps for output paths.
+    /// </summary>
+    public enum DocumentStatus
+    {
+        Register,
+        Receipt,
+        Refund,
+        EOD,
+        Credit
+    }
+
+    /// <summary>
+    /// Output path tokens of the Driver A configuration.
+    /// </summary>
+    public enum DRIVERACONFIG
+    {
+        DriverA,
+        BatchOutput
+    }
 }

@@ -823,12 +823,12 @@ namespace Torvemex.VFDBox.Common
         /// </summary>
         public static TaxType GetTaxType(TaxType InputTaxType, int SaleType)
         {
-            return objConfig.GetTaxType(InputTaxType, (Core.Interfaces.SaleType)SaleType);
+            return (TaxType)objConfig.GetTaxType((Core.Interfaces.TaxType)InputTaxType, (Core.Interfaces.SaleType)SaleType);
         }
 
         public static bool DoesTaxCalculationRequired(TaxType InputTaxType, int SaleType)
         {
-            return objConfig.DoesTaxCalculationRequired(InputTaxType, (Core.Interfaces.SaleType)SaleType);
+            return objConfig.DoesTaxCalculationRequired((Core.Interfaces.TaxType)InputTaxType, (Core.Interfaces.SaleType)SaleType);
         }
 
         public static bool DoesItemGridValidationRequired()

@@ -2,7 +2,7 @@
 /// Internal contract, outside any namespace, for objects that expose a readable and settable
 /// Translatable flag.
 /// </summary>
-internal interface ITranslatable
+internal interface IMultilingual
 {
     bool Translatable
     {

@@ -3,7 +3,6 @@
  * and status, and the signature data made for it. Every property is a plain get/set over a backing
  * field with no checks, so values start at 0 or null until a caller fills them.
  */
-using Torvemex.Crypto.Common;
 using System.Security.Cryptography;
 using Torvemex.VFDBox.Common.Xml;
 using System.Windows.Forms;

@@ -2,7 +2,6 @@
  * Pairs a record id with a VFD serial string; both are plain get/set properties that start at 0
  * and null.
  */
-using Torvemex.Crypto.Common;
 using System.Security.Cryptography;
 using Torvemex.VFDBox.Common.Xml;
 using System.Windows.Forms;

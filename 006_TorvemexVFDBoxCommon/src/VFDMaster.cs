@@ -7,7 +7,6 @@
  * exist twice, once as an int or string and once as a bool, and the class never copies one into
  * the other.
  */
-using Torvemex.Crypto.Common;
 using System.Security.Cryptography;
 using Torvemex.VFDBox.Common.Xml;
 using System.Windows.Forms;

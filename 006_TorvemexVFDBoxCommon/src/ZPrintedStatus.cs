@@ -10,10 +10,7 @@ using System.Security.Cryptography;
 using System.Management;
 using System.Diagnostics.CodeAnalysis;
 using Microsoft.Win32;
-using VFDLogger;
-using Torvemex.VFDBox.Common.Xml.Gui;
 using System.ServiceProcess;
-using Torvemex.VFDBox.Common.Crypto;
 
 namespace Torvemex.VFDBox.Common
 {

@@ -248,7 +248,20 @@ namespace Torvemex.VFDBox.Core.Interfaces
         CUSTOMER_TELEPHONE,
         TRANSACTION_TYPE,
         CUSTOMER_STATE,
-        CUSTOMER_GOVT_CODE
+        CUSTOMER_GOVT_CODE,
+        RetailGoodsNetToken = TAX4_NET,
+        RetailTaxToken = TAX4_VALUE,
+        ZeroRetailRatedDescrptionToken = TAX_FREE_REASON_CODE,
+        SupplyChainRetailRatedDescrptionToken = ZERO_RATED_REASON_CODE,
+        OutOfScopeToken = NO_SUBJECT_TO_VAT_REASON_CODE,
+        PlotIdentificationToken = CUSTOMER_PLOT_IDENITIFICATION,
+        CustomerRegionToken = CUSTOMER_REGION,
+        Email = CUSTOMER_EMAIL,
+        BusinessDescriptionToken = CUSTOMER_BUSINESS_DESC,
+        Telephone = CUSTOMER_TELEPHONE,
+        TransactionTypeToken = TRANSACTION_TYPE,
+        CustomerState = CUSTOMER_STATE,
+        CustomerGovtCode = CUSTOMER_GOVT_CODE
     }
 
     /// <summary>

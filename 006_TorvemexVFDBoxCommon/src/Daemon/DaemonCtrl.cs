@@ -15,15 +15,8 @@ using Microsoft.Win32;
 using System.ServiceProcess;
 
 using Torvemex.VFDBox.Common;
-using Torvemex.VFDBox.Common.Debug;
-using Torvemex.VFDBox.Common.Utils;
 using Torvemex.VFDBox.Common.Xml;
-using Torvemex.VFDBox.Common.NetworkUtils;
-using Torvemex.VFDBox.Common.Encryption;
 using Torvemex.VFDBox.Common.TcpIp;
-using Torvemex.VFDBox.Common.SQL;
-using Torvemex.VFDBox.Common.ERP;
-using Torvemex.VFDBox.Common.Windows.Forms;
 using Torvemex.VFDBox.Core.Logging;
 using Torvemex.VFDBox.Common;
 using Torvemex.VFDBox.Common.Xml;

@@ -9,7 +9,7 @@ namespace Torvemex.VFDBox.Common.Fmu
     public class FmuResponseData
     {
         private int[] msg;
-        private Torvemex.VFDBox.Common.SerialResponseType type;
+        private Torvemex.VFDBox.Common.Fmu.SerialResponseType type;
 
         /// <summary>
         /// With no arguments the message is null and the type is NO_RESPONSE. The two-argument form
@@ -18,16 +18,16 @@ namespace Torvemex.VFDBox.Common.Fmu
         public FmuResponseData()
         {
             this.msg = null;
-            this.type = Torvemex.VFDBox.Common.SerialResponseType.NO_RESPONSE;
+            this.type = Torvemex.VFDBox.Common.Fmu.SerialResponseType.NO_RESPONSE;
         }
 
-        public FmuResponseData(int[] message, Torvemex.VFDBox.Common.SerialResponseType respType)
+        public FmuResponseData(int[] message, Torvemex.VFDBox.Common.Fmu.SerialResponseType respType)
         {
             this.msg = message;
             this.type = respType;
         }
 
-        public Torvemex.VFDBox.Common.SerialResponseType Type
+        public Torvemex.VFDBox.Common.Fmu.SerialResponseType Type
         {
             get { return  type;  }
             set {  type = value;  }

@@ -10,7 +10,6 @@ using Torvemex.VFDBox.Common.Xml;
 
 
 using LangResources;
-using VFDLogger;
 using System.IO.Ports;
 
 namespace Torvemex.VFDBox.Common.Fmu

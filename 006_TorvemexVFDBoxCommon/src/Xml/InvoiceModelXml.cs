@@ -11,7 +11,6 @@ using System.Security.Permissions;
 using System.Xml;
 using System.Xml.Schema;
 using System.Xml.Serialization;
-using Torvemex.VFDBox.Common.Xml.ETaxISO;
 
 
 
@@ -158,12 +157,18 @@ namespace Torvemex.VFDBox.Common.Xml
         RULE_ITEM_DISCOUNT_PERCENT = RULE_ITEM_FEE_PERCENT + 1,
         RULE_SUBTOTAL_FEE = RULE_ITEM_DISCOUNT_PERCENT + 1,
         RULE_CUSTOMER_STATE = RULE_SUBTOTAL_FEE + 1,
-        RULE_CUSTOMER_GOVT_CODE = RULE_CUSTOMER_STATE + 1
+        RULE_CUSTOMER_GOVT_CODE = RULE_CUSTOMER_STATE + 1,
+        RULE_TAXFREE_REASON_CODE = RULE_TAX_FREE_REASON_CODE,
+        RULE_ZERORATED_REASON_CODE = RULE_ZERO_RATED_REASON_CODE,
+        RULE_NOSUBJECTTOVAT_REASON_CODE = RULE_NO_SUBJECT_TO_VAT_REASON_CODE,
+        RULE_CUSTOMER_PLOT_IDETIFICATION = RULE_CUSTOMER_PLOT_IDENITIFICATION,
+        RULE_CUSTOMER_TEL = RULE_CUSTOMER_TELEPHONE
     }
     /// <summary>
     /// NONE is 0 and so the default, then LEFT 1, CENTER 2, RIGHT 3; ValueTextAlign orders its
     /// members differently, so casting LEFT (1) across by number gives CENTRE.
     /// </summary>
+#if DUPLICATE_OF_TEXTPOSITION // the TextPosition.cs copy is the one built
     public enum HorizontalAlignementType
     {
         NONE,
@@ -171,6 +176,7 @@ namespace Torvemex.VFDBox.Common.Xml
         CENTER,
         RIGHT
     }
+#endif
 
     /// <summary>
     /// Runs from 1 to 4, so 0, the value of an unassigned field, names no member.
@@ -432,6 +438,7 @@ namespace Torvemex.VFDBox.Common.Xml
     /// NONE 0 as default, then TOP 1, CENTER 2, BOTTOM 3, numbered position for position like
     /// HorizontalAlignementType.
     /// </summary>
+#if DUPLICATE_OF_TEXTPOSITION // the TextPosition.cs copy is the one built
     public enum VerticalAlignementType
     {
         NONE,
@@ -439,4 +446,5 @@ namespace Torvemex.VFDBox.Common.Xml
         CENTER,
         BOTTOM
     }
+#endif
 }

@@ -7,8 +7,6 @@
  */
 using System.Collections.Generic;
 using System.Xml;
-using Torvemex.VFDBox.Common.GlobalDefs;
-using Torvemex.VFDBox.Common.Printers;
 
 namespace Torvemex.VFDBox.Common.Xml {
     /// <summary>

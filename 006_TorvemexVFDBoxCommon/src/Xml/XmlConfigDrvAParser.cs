@@ -15,6 +15,7 @@ using System.Xml;
 using System.Linq.Expressions;
 
 using Torvemex.VFDBox.Common.Xml;
+using i = Torvemex.VFDBox.Common.lib;
 
 namespace Torvemex.VFDBox.Common.Xml
 {

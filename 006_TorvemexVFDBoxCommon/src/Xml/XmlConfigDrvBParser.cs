@@ -5,8 +5,6 @@
 using System.Xml;
 using System.ServiceProcess;
 
-using GlobalCommon;
-using EncryptionManager;
 
 using Torvemex.VFDBox.Common;
 

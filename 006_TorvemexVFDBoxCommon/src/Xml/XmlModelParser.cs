@@ -8,7 +8,6 @@
  */
 using System.Xml;
 
-using GlobalCommon;
 
 using Torvemex.VFDBox.Common;
 
