@@ -30,12 +30,12 @@ namespace Torvemex.Client.SignProcess
             // Assembly.Load resolves an assembly display name, not a file path, so DLLName must be
             // loadable by name from the application's probing locations.
             System.Reflection.Assembly ass = System.Reflection.Assembly.Load(DLLName);
-            string ClassName = "Torvemex.Client.SignProcess.VFDV7_5.Sign";
+            string ClassName = "Torvemex.Client.SignProcess.Sign";
             // The type is looked up by a fixed full name whatever assembly is loaded. If the
             // assembly lacks it, GetType returns null and CreateInstance throws
             // ArgumentNullException. A type that does not implement ISign makes the cast throw
             // InvalidCastException. The type also needs a public parameterless constructor.
-            return (ISign)Activator.CreateInstance(ass.GetType("Torvemex.Client.SignProcess.VFDV7_5.Sign"));
+            return (ISign)Activator.CreateInstance(ass.GetType(ClassName));
         }
 
         public SignInvoiceMessageResponse GetSignature

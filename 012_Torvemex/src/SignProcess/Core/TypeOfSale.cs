@@ -14,6 +14,9 @@ namespace Torvemex.SignProcess.Core
         /// <summary>
         /// Reserved to indicate not standard type of sale
         /// </summary>
-        Other=99
+        Other=99,
+        SPECIFIC_ITEM = 100,
+        NON_ZIMRA_SERVER = 101,
+        NORMAL = Normal
   }
 }

@@ -6,6 +6,7 @@
  */
 using System;
 using System.Collections.Generic;
+using Torvemex.VFDProcess.CoreClasses;
 namespace Torvemex.VFDProcess.Core
 {
     public class BaseClass

@@ -7,6 +7,7 @@ namespace Torvemex.VFDProcess.Core
     {
         ZIMRA,
         VFD,
-        CURRENT_ZIMRA
+        CURRENT_ZIMRA,
+        COUNTRY = ZIMRA
     }
 }

@@ -16,6 +16,7 @@ using System.Net;
 using System.Linq;
 using System.Diagnostics;
 using Torvemex.SignProcess.Core;
+using SaleType = Torvemex.SignProcess.Core.TypeOfSale;
 
 namespace Torvemex.VFDProcess.Core
 {

@@ -12,6 +12,7 @@ using System;
 using System.Collections.Generic;
 using Torvemex.SignProcess.Core;
 using System.Runtime.InteropServices;
+using CounterTypeCode = Torvemex.VFDProcess.Core.ZimraFiscalCounterType;
 
 namespace Torvemex.VFDProcess.Core
 {

@@ -2,6 +2,7 @@
  * Adds an untyped payload to BaseResponse; Newtonsoft.Json fills object members with JToken values
  * that callers must convert.
  */
+using Torvemex.VFDProcess.Core;
 namespace Torvemex.VFDProcess.CoreClasses
 {
     public class VFDCloseDayResponse : BaseResponse

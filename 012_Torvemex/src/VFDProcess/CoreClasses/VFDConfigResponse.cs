@@ -2,6 +2,7 @@
  * Adds an untyped payload to BaseResponse; when Newtonsoft.Json reads it, the value arrives as a
  * JToken, not a specific class.
  */
+using Torvemex.VFDProcess.Core;
 namespace Torvemex.VFDProcess.CoreClasses
 {
     public class VFDConfigResponse : BaseResponse

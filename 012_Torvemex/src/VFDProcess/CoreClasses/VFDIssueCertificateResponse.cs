@@ -2,6 +2,7 @@
  * Adds an object payload to BaseResponse; a deserialized value comes back as a JToken that callers
  * must convert themselves.
  */
+using Torvemex.VFDProcess.Core;
 namespace Torvemex.VFDProcess.CoreClasses
 {
     public class VFDIssueCertificateResponse : BaseResponse

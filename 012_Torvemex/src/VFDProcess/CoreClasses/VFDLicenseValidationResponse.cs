@@ -2,6 +2,7 @@
  * Adds an expiry date to BaseResponse, kept as raw text, so any parsing into a date is left to
  * callers.
  */
+using Torvemex.VFDProcess.Core;
 namespace Torvemex.VFDProcess.CoreClasses
 {
     public class VFDLicenseValidationResponse : BaseResponse

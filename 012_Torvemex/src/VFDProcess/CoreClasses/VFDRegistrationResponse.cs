@@ -4,6 +4,7 @@
  * untyped extra payload. Members other than Result are properties over private fields, and only
  * the public members are serialized by Newtonsoft.Json.
  */
+using Torvemex.VFDProcess.Core;
 namespace Torvemex.VFDProcess.CoreClasses
 {
     public class VFDRegistrationResponse : BaseResponse

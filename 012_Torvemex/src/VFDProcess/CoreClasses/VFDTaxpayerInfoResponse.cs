@@ -1,3 +1,4 @@
+using Torvemex.VFDProcess.Core;
 namespace Torvemex.VFDProcess.CoreClasses
 {
     public class VFDTaxpayerInfoResponse : BaseResponse

@@ -40,10 +40,10 @@ namespace Torvemex.VFDProcess.Managers
         private IVFDProcessor GetVFDProcessorController(string _AssemblyName)
         {
             Assembly controllerAssembly = Assembly.Load(_AssemblyName);
-			string moduleName = "VFDProcessor.cs";
+			string moduleName = "VFDProcessor";
 			// GetType returns null if the assembly has no type with exactly this name, and
 			// CreateInstance then throws ArgumentNullException, so construction fails.
-			string controllerType = "Torvemex.VFDProcess.VFDProcessManager."+moduleName;
+			string controllerType = "Torvemex.Client.VFD."+moduleName;
 			// The cast throws InvalidCastException when the created object does not implement
 			// IVFDProcessor.
 			return (IVFDProcessor)Activator.CreateInstance(controllerAssembly.GetType(controllerType));
