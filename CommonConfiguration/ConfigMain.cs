@@ -99,7 +99,7 @@ namespace Torvemex.VFDBox.Core.CommonConfiguration
 
         private CustomValidation GetFormat(string Name, string Size, string Format)
         {
-            return new CustomValidation() { Size = int.Parse(Get(Name + "Size", Size)), Format = Get(Name + "Format", Format), FormatErrorMessage = Get(Name + "FormatErrorMessage", "Invalid " + Name), FormatList = GetList(Name + "FormatList", Format) };
+            return new CustomValidation() { Size = int.Parse(Get(Name + "Size", Size)), Format = Get(Name + "Format", Format), FormatErrorMessage = Get(Name + "FormatErrorMessage", "Invalid " + Name), FormatList = new List<string>() { Get(Name + "Format", Format) } };
         }
 
         public CustomValidation GetTcpPortNumberFormat() { return GetFormat("TcpPort", "5", "^[0-9]{1,5}$"); }
