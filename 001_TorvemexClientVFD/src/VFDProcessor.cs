@@ -24,13 +24,13 @@ namespace Torvemex.Client.VFD
     /// Holds no state apart from constants, so each call is independent and builds its own headers,
     /// log list and response.
     /// </summary>
-    public class VFDProcessor : IVFDProcessor
+    public partial class VFDProcessor : IVFDProcessor
     {
         /// <summary>
         /// Every SendRequest call adds its action name straight onto this prefix, so it must end
         /// with a slash; for example "taxes" becomes BASE_URL + "taxes".
         /// </summary>
-        private const string BASE_URL = "https://demo.taxgateway.example/firs/api/core/";
+        private static string BASE_URL { get { return Global.ServerUrl("https://demo.taxgateway.example/firs/api/core/"); } }
         private const string ServerBaseAddress = "https://demo.taxgateway.example/firs/api/core/";
         private const string OTA_URL = "https://demo.taxgateway.example/firs/api/update/";
 
@@ -591,7 +591,7 @@ namespace Torvemex.Client.VFD
                 AppUpdator objAppUpdator = new AppUpdator();
                 // Update calls use a separate handler path and do not go through SendRequest or
                 // BASE_URL.
-                string strGetUpdateURL = "https://demo.taxgateway.example/firs/api/update/handler/GetUpdateSchema";
+                string strGetUpdateURL = Global.ServerUrl("https://demo.taxgateway.example/firs/api/update/handler/GetUpdateSchema");
 
                 // ✅ Check update availability
                 bool blnUpdateAvailable = objAppUpdator.UpdateAvailable(strGetUpdateURL, objRequestParams, objProxyProperties, ref Logs, out nError);
@@ -641,8 +641,8 @@ namespace Torvemex.Client.VFD
             {
                 AppUpdator objAppUpdator = new AppUpdator();
 
-                string strURLDownLoadFile = "https://demo.taxgateway.example/firs/api/update/handler/GetUpdateFile";
-                string strGetUpdateURL = "https://demo.taxgateway.example/firs/api/update/handler/GetUpdateSchema";
+                string strURLDownLoadFile = Global.ServerUrl("https://demo.taxgateway.example/firs/api/update/handler/GetUpdateFile");
+                string strGetUpdateURL = Global.ServerUrl("https://demo.taxgateway.example/firs/api/update/handler/GetUpdateSchema");
                 // DownloadUpdateFiles returns 0 on success; any other value is copied into nErr.
                 int nErrDownload = objAppUpdator.DownloadUpdateFiles(strURLDownLoadFile, strGetUpdateURL, objRequestParams, objProxyProperties, ref Logs);
                 if (nErrDownload == 0)

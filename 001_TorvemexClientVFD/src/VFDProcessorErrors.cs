@@ -38,5 +38,7 @@ namespace Torvemex.Client.VFD
         /// unassigned here.
         /// </summary>
         FEATURE_IS_NOT_AVAILABLE = -6002,
+        EXCEPTION_OCCURRED_DURING_FETCH_PLU_PROCESS = -6003,
+        EXCEPTION_OCCURRED_DURING_LICENSE_PROCESS = -6004,
     }
 }

@@ -49,7 +49,7 @@ namespace Torvemex.VFDBox.Common
     }
 
     /// <summary>
-    /// Codes run without gaps from 0 to 16, grouped by the comments below. A new code needs an
+    /// Codes run without gaps from 0 to 20, grouped by the comments below. A new code needs an
     /// unused number, because C# allows two members with the same value, and they would then be
     /// indistinguishable.
     /// </summary>
@@ -80,7 +80,13 @@ namespace Torvemex.VFDBox.Common
         CUSTOM_EX_FMUSERIAL_ERR_GENERIC = 13,
         CUSTOM_EX_DRVB_SERVICE_DISABLED = 14,
         CUSTOM_EX_SOCKET_WHILE_STARTING_DAEMON = 15,
-        CUSTOM_EX_DOCOTIC_FAILED_TO_READ_INPUT_FILE = 16
+        CUSTOM_EX_DOCOTIC_FAILED_TO_READ_INPUT_FILE = 16,
+
+        //vendor server (VFDClientCommon.Utility)
+        iLicenseExpired = 17,
+        iGenericServerError = 18,
+        iUnableToCommunicateWithLicenseKE = 19,
+        iConfigurationNotFound = 20
     }
     /// <summary>
     /// This Enum is used for handling Ack Messages

@@ -12,16 +12,17 @@ using System.Text;
 using Torvemex.VFDBox.Common;
 using Torvemex.VFDBox.Common.Xml;
 using Torvemex.VFDBox.Core.Logging;
-using GlobalCommon;
 using VFD;
 using VFD.GlobalCommon;
 using Global = VFD.GlobalCommon.Global;
+using VfdBaseResponse = Torvemex.SignProcess.Core.VfdBaseResponse;
+using VfdResponse = Torvemex.SignProcess.Core.VfdResponse;
 
 namespace VFDClientCommon
 {
     public class Utility
     {
-        public const string BASE_URL = "https://license.vendor.example/api/v2.0/";
+        public static string BASE_URL { get { return Global.ServerUrl("https://license.vendor.example/api/v2.0/"); } }
         public const string ServerBaseAddress = "https://license.vendor.example/";
 
         public static string ProxyAddress;

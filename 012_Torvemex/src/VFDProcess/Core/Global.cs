@@ -24,6 +24,16 @@ namespace Torvemex.VFDProcess.Core
     {
         public static Mutex SingleProcessing = new Mutex(false,"SingleProcessingMutex");
         public static String FIELD_SEPARATOR = GetString(new byte[] { 0x1F });
+        /// <summary>
+        /// The server URL the code names, with its scheme and host replaced by the ServerHost
+        /// setting of the settings module's file beside this assembly, when one is set.
+        /// </summary>
+        public static string ServerUrl(string Url)
+        {
+            string file = Path.Combine(Path.GetDirectoryName(typeof(Global).Assembly.Location), Torvemex.VFDBox.Core.Configuration.Config.AssemblyName + ".settings");
+            string line = File.Exists(file) ? File.ReadAllLines(file).FirstOrDefault(l => l.Trim().StartsWith("ServerHost=")) : null;
+            return string.IsNullOrEmpty(line) ? Url : line.Trim().Substring("ServerHost=".Length).TrimEnd('/') + new Uri(Url).AbsolutePath;
+        }
         
         /// <summary> 
         /// Generates the random key. 

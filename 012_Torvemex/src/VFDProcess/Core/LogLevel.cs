@@ -7,6 +7,9 @@ namespace Torvemex.VFDProcess.Core
     {
         INFO = 1,
         ERROR = 2,
-        DEBUG = 3
+        DEBUG = 3,
+        ERROR_LOG = ERROR,
+        Error = ERROR,
+        Debug = DEBUG
     }
 }

@@ -14,6 +14,7 @@ using Torvemex.VFDProcess.Core;
 using System.Text;
 using Newtonsoft.Json;
 using VFDAPIFIRSSignProcess;
+using ReferenceDetails = VFDAPIFIRSSignProcess.ReferenceDetails;
 
 namespace Torvemex.Client.SignProcess
 {
