@@ -51,7 +51,9 @@ namespace Torvemex.VFDBox.Common
 
         TaxType7 = 7,
 
-        TaxType8 = 8
+        TaxType8 = 8,
+        Direct = TaxType1,
+        Era = TaxType4
     }
 
     /// <summary>

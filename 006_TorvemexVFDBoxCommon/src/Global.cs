@@ -51,7 +51,7 @@ namespace Torvemex.VFDBox.Common
     /// must create a Global object to use SetPolling and its companions, while everything else is
     /// reached through the type.
     /// </summary>
-    public class Global
+    public partial class Global
     {
         public static string OutputPathTokenInitalizer = "%{";
         public static string OutputPathTokenTerminator = "}";

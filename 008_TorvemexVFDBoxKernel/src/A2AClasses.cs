@@ -11,9 +11,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
-using VFDProcess;
 using BitMiracle.Docotic.Pdf;
 using BitMiracle.Docotic;
+using GuiRulesType = Torvemex.VFDBox.Common.Xml.GuiRulesType;
 namespace Torvemex.VFDBox.Kernel
 {
     /// <summary>

@@ -106,5 +106,16 @@ namespace Torvemex.VFDBox.Kernel
         public PaymentDetail[] PaymentDetails { get; set; }
         public Item[] InvoiceItems { get; set; }
         public OtherTaxes OtherTaxes { get; set; }
+
+        /// <summary>
+        /// Keys of the additional values (a reason after '#') that Validation reads when a tax
+        /// reason was not captured.
+        /// </summary>
+        public enum TokensForXTAddition
+        {
+            ZERO_RATED_REASON = 1,
+            TAX_FREE_REASON = 2,
+            NO_VAT_REASON = 3
+        }
     }
 }

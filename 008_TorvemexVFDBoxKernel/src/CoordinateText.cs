@@ -12,5 +12,17 @@ namespace Torvemex.VFDBox.Kernel
         public CoordinateText()
         {
         }
+
+        public Coordinates Position
+        {
+            get { return coordinates; }
+            set { coordinates = value; }
+        }
+
+        public string Text
+        {
+            get { return text; }
+            set { text = value; }
+        }
     }
 }

@@ -15,5 +15,17 @@ namespace Torvemex.VFDBox.Kernel
         public CoordinateTextGroup()
         {
         }
+
+        public List<CoordinateText> CorCollection
+        {
+            get { return items; }
+            set { items = value; }
+        }
+
+        public string Str
+        {
+            get { return text; }
+            set { text = value; }
+        }
     }
 }

@@ -13,10 +13,11 @@ namespace Torvemex.VFDBox.Kernel
     using Torvemex.VFDBox.Common;
     using Torvemex.VFDBox.Common.Xml;
     using BitMiracle.Docotic.Pdf;
-    using Torvemex.VFDBox.FileTypePro;
     using System;
     using System.Collections.Generic;
     using System.Linq;
+    using StringWithCoordinatesCollection = CoordinateTextGroup;
+    using WordCorDetails = CoordinateText;
 
     public partial class DataCapturing
     {
@@ -140,7 +141,7 @@ namespace Torvemex.VFDBox.Kernel
                     {
                         InvoiceTag capInvoiceItem = null;
                         List<StringWithCoordinatesCollection> collection4 = new List<StringWithCoordinatesCollection>();
-                        string[] rowTexts = this.GetRowTexts();
+                        string[] rowTexts = this.GetRenderedTextLines();
                         // Only the chosen heading row is searched, so each match from FindMatch
                         // comes back with CorY 0. That is why CorY and Text are replaced with the
                         // heading row's index and text below.
@@ -219,7 +220,7 @@ namespace Torvemex.VFDBox.Kernel
                 {
                     // For grand-total tokens, a row for which IstheGrandTotalIsDeleted returns
                     // true is skipped; every other type ignores that check.
-                    if ((myType != TagType.GRAND_TOTAL) || !this.IstheGrandTotalIsDeleted(details.Text))
+                    if ((myType != TagType.GRAND_TOTAL) || !this.IsStringContainsSubtotalKeyword(details.Text))
                     {
                         // Case-insensitive position of the synonym in the row, so the heading text
                         // below is taken from the row itself and keeps the row's casing.
@@ -379,7 +380,7 @@ namespace Torvemex.VFDBox.Kernel
         private List<StringWithCoordinatesCollection> FindMatch(List<string> searchItems)
         {
             List<StringWithCoordinatesCollection> list = new List<StringWithCoordinatesCollection>();
-            string[] rowTexts = this.GetRowTexts();
+            string[] rowTexts = this.GetRenderedTextLines();
             foreach (string searchString in searchItems)
             {
                 StringWithCoordinatesCollection item = new StringWithCoordinatesCollection();

@@ -14,8 +14,6 @@ using System.Text.RegularExpressions;
 using Torvemex.VFDBox.Common;
 using BitMiracle.Docotic.Pdf;
 using Torvemex.VFDBox.Common.Xml;
-using Torvemex.VFDBox.Common.Utility;
-using Torvemex.VFDBox.Common.GlobalConstants;
 
 namespace Torvemex.VFDBox.Kernel
 {
@@ -130,7 +128,7 @@ namespace Torvemex.VFDBox.Kernel
                     // which taxable, tax and ex-net tags the pre-pass found.
                     if (!IsItemValueToken)
                     {
-                        Ret.AssumptionKey = (int)this.SplitReceivedVatSectionAssumption(IsTaxable, IsTax1Token,
+                        Ret.AssumptionKey = (int)this.GetAssumptionBehaviour(IsTaxable, IsTax1Token,
                           IsExNetCaptured, IsTax2Token, IsTax3Token);
                     }
                     #endregion
@@ -223,14 +221,14 @@ namespace Torvemex.VFDBox.Kernel
                                         // non-TIN read.
                                         if (IsGraphicCapturing)
                                         {
-                                            isReceivedCaptured = this.FunctionGetTagDataFromPdfAttribe(itEnt, pddoc, out strReceivedValue, out isExchangeCaptured,
+                                            isReceivedCaptured = this.CaptureTokenValueBelowToken(itEnt, pddoc, out strReceivedValue, out isExchangeCaptured,
                                                out isReceivedVatApplied, ref Logs, false);
                                         }
                                         else
                                         {
                                             // The text-based read uses both the date format and
                                             // the time format.
-                                            isReceivedCaptured = this.FunctionGetTagDataFromPdfAttribe(itEnt, out strReceivedValue,
+                                            isReceivedCaptured = this.CaptureValueAtSameLine_V1(itEnt, out strReceivedValue,
                                            out isExchangeCaptured, out isReceivedVatApplied, DateFormat, TimeFormat);
                                         }
 
@@ -238,7 +236,7 @@ namespace Torvemex.VFDBox.Kernel
                                     // Inverted matches always use the text-based read, even when
                                     // graphic capturing is on.
                                     case ModelSearchType.Pattern_Match_Invert:
-                                        isReceivedCaptured = this.FunctionGetTagDataFromPdfAttribe(itEnt, out strReceivedValue,
+                                        isReceivedCaptured = this.CaptureValueAtSameLine_V1(itEnt, out strReceivedValue,
                                             out isExchangeCaptured, out isReceivedVatApplied, DateFormat, TimeFormat);
                                         break;
                                     // Dates use the graphic read when enabled. Otherwise the text
@@ -246,19 +244,19 @@ namespace Torvemex.VFDBox.Kernel
                                     case ModelSearchType.Pattern_Match_Date:
                                         if (IsGraphicCapturing)
                                         {
-                                            isReceivedCaptured = this.FunctionGetTagDataFromPdfAttribe(itEnt, pddoc, out strReceivedValue, out isExchangeCaptured,
+                                            isReceivedCaptured = this.CaptureTokenValueBelowToken(itEnt, pddoc, out strReceivedValue, out isExchangeCaptured,
                                                out isReceivedVatApplied, ref Logs, false);
                                         }
                                         else
                                         {
-                                            isReceivedCaptured = this.FunctionGetTagDataFromPdfAttribe(itEnt, out strReceivedValue,
+                                            isReceivedCaptured = this.CaptureValueAtSameLine(itEnt, out strReceivedValue,
                                              out isExchangeCaptured, out isReceivedVatApplied, DateFormat);
                                         }
                                         break;
                                     // The inverted date search also receives the item grid start
                                     // coordinate found by the pre-pass.
                                     case ModelSearchType.Pattern_Match_Date_Invert:
-                                        isReceivedCaptured = this.FunctionGetTagDataFromPdfAttribeInverted(itEnt, out strReceivedValue,
+                                        isReceivedCaptured = this.CaptureValueUsingSpecialPosition(itEnt, out strReceivedValue,
                                             out isExchangeCaptured, out isReceivedVatApplied, itemGridStart, DateFormat);
                                         break;
                                     // TIN tags pass true to the graphic overload. Without graphic
@@ -266,17 +264,17 @@ namespace Torvemex.VFDBox.Kernel
                                     case ModelSearchType.Pattern_Match_TIN:
                                         if (IsGraphicCapturing)
                                         {
-                                            isReceivedCaptured = this.FunctionGetTagDataFromPdfAttribe(itEnt, pddoc, out strReceivedValue, out isExchangeCaptured,
+                                            isReceivedCaptured = this.CaptureTokenValueBelowToken(itEnt, pddoc, out strReceivedValue, out isExchangeCaptured,
                                                out isReceivedVatApplied, ref Logs, true);
                                         }
                                         else
                                         {
-                                            isReceivedCaptured = this.FunctionGetTagDataFromPdfAttribe_TIN(itEnt, out strReceivedValue,
+                                            isReceivedCaptured = this.CaptureValueAtSameLine_V2(itEnt, out strReceivedValue,
                                                out isExchangeCaptured, out isReceivedVatApplied, DateFormat, TimeFormat);
                                         }
                                         break;
                                     case ModelSearchType.Pattern_Match_TIN_Invert:
-                                        isReceivedCaptured = this.FunctionGetTagDataFromPdfAttribe_TIN(itEnt, out strReceivedValue,
+                                        isReceivedCaptured = this.CaptureValueAtSameLine_V2(itEnt, out strReceivedValue,
                                              out isExchangeCaptured, out isReceivedVatApplied, DateFormat, TimeFormat);
                                         break;
                                     // A multi-line search needs a list of accepted formats: the
@@ -300,7 +298,7 @@ namespace Torvemex.VFDBox.Kernel
                                             // Receives the whole tag list and the template's
                                             // rendered text, so the value can be located relative
                                             // to other tags.
-                                            isReceivedCaptured = this.FunctionGetTagDataFromPdfBasedMultiLine(itEnt, extFormats, AppliedModel.TagTableList, AppliedModel.Twc.RenderedText, out strReceivedValue);
+                                            isReceivedCaptured = this.CaptureManualValue(itEnt, extFormats, AppliedModel.TagTableList, AppliedModel.Twc.RenderedText, out strReceivedValue);
                                         }
 
                                         break;
@@ -715,7 +713,7 @@ namespace Torvemex.VFDBox.Kernel
                         if (((SearchItem)itemParams[0]).SearchType == ModelSearchType.Pattern_Match_Date_Invert)
                         {
                             // This overload reads the grid using only the tags and the template.
-                            itms = this.SplitReceivedVatSectionExtractItems(itemParams, AppliedModel, ref Logs);
+                            itms = this.GetDataByCoorY(itemParams, AppliedModel, ref Logs);
                         }
                         else if (AppliedModel.Twc.IsGraphicBasedCapturing == 1)
                         {
@@ -733,11 +731,11 @@ namespace Torvemex.VFDBox.Kernel
                             if (this.IsDataInGraphicalFormat(itemParams[0]))
                             {
                                 Logs.Add("Graphical Data capturing using pdf document text selection");
-                                itms = this.SplitReceivedVatSectionExtractItems(itemParams, AppliedModel, pddoc, ref Logs);
+                                itms = this.GetItems(itemParams, AppliedModel, pddoc, ref Logs);
                                 if (itms == null || itms.Count == 0)
                                 {
                                     Logs.Add("Graphical Data capturing failed. Falling back to Standard capturing");
-                                    itms = SplitReceivedVatSectionExtractItemsStandard(itemParams, AppliedModel, ref Logs);
+                                    itms = GetDataByCoorY2(itemParams, AppliedModel, ref Logs);
                                 }
                             }
                             else
@@ -745,13 +743,13 @@ namespace Torvemex.VFDBox.Kernel
                                 Logs.Add("Item section Tags does not contain rectangle info. Switching to standard data capturing mode.");
                                 // Without rectangle data the positioned-text reader has nothing to
                                 // use, so the standard extractor is used directly.
-                                itms = SplitReceivedVatSectionExtractItemsStandard(itemParams, AppliedModel, ref Logs);
+                                itms = GetDataByCoorY2(itemParams, AppliedModel, ref Logs);
                             }
                         }
                         else
                         {
                             Logs.Add("Non-Graphic data capturing mode selected");
-                            itms = SplitReceivedVatSectionExtractItemsStandard(itemParams, AppliedModel, ref Logs);
+                            itms = GetDataByCoorY2(itemParams, AppliedModel, ref Logs);
                         }
                         // Each extracted item is checked against the collected column tags, and
                         // only items that pass are kept. Quantity is forced to the default when
@@ -791,7 +789,7 @@ namespace Torvemex.VFDBox.Kernel
                         bool isItemQuantityCaptured = false;
                         // The extractor reports through its out parameter whether a quantity group
                         // was filled.
-                        itms = this.SplitReceivedVatSectionExtractItems(AppliedModel, ItemGridRegEx, RegExOrder, out isItemQuantityCaptured);
+                        itms = this.CaptureGridDataWithPattern(AppliedModel, ItemGridRegEx, RegExOrder, out isItemQuantityCaptured);
                         if (itms != null && itms.Count > 0)
                         {
                             Ret.InvoiceItems = new Item[itms.Count];
@@ -829,7 +827,7 @@ namespace Torvemex.VFDBox.Kernel
                     if (isPaymentMode)
                     {
 
-                        List<PaymentDetail> pCode = this.SplitReceivedVatSectionExtractPayCodeDetail(paymentModeTag, AppliedModel);
+                        List<PaymentDetail> pCode = this.GetPaymentDetails(paymentModeTag, AppliedModel);
                         if (pCode != null && pCode.Count > 0)
                         {
                             Ret.PaymentDetails = new PaymentDetail[pCode.Count];
@@ -856,13 +854,13 @@ namespace Torvemex.VFDBox.Kernel
                         Ret.PaymentDetails[0] = pDetail;
                     }
 
-                    if (it)
+                    if (IsExtraTagsAllowed)
                     {
                         bool IsSaleTypeAmbiguous;
                         string SalesSpecificHSN;
                         // The sale type comes back with an ambiguity flag and a sale-specific HSN,
                         // and both are stored beside it.
-                        Ret.SaleType = this.SplitReceivedVatSectionSaleTypeSpecificHSN(AppliedModel, out IsSaleTypeAmbiguous,
+                        Ret.SaleType = this.GetSaleType(AppliedModel, out IsSaleTypeAmbiguous,
                          out  SalesSpecificHSN);
                         Ret.IsSaleTypeAmbiguous = IsSaleTypeAmbiguous;
                         Ret.SalesSpecificHSN = SalesSpecificHSN;
@@ -872,7 +870,7 @@ namespace Torvemex.VFDBox.Kernel
                }
                 // Amount formatting is applied to the whole record after capture. The configured
                 // other taxes are added after that.
-                Ret = this.FunctionGetTagDataFromPdfSetAmountFormat(Ret, AmountFormat);
+                Ret = this.FormatDecimalValue(Ret, AmountFormat);
                 this.SetFinalOtherTaxes(AppliedModel, ref Ret);
             }
             catch (Exception ex)

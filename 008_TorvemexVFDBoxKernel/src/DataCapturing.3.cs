@@ -82,7 +82,7 @@ namespace Torvemex.VFDBox.Kernel
                             {
                                 // Reads a strip the full page width wide at the current row's Y
                                 // and height, starting from X 0.
-                                string sourceText = GetWholeRowOfTextBasedOnRectStrict(pdfPage, 0, searchY, (decimal)pdfPage.Width, searchHeight);
+                                string sourceText = GetTheText(pdfPage, 0, searchY, (decimal)pdfPage.Width, searchHeight);
                                 if (!String.IsNullOrEmpty(sourceText))
                                 {
                                     sourceText = Global.SanitizeString(sourceText);
@@ -93,7 +93,7 @@ namespace Torvemex.VFDBox.Kernel
                                     List<InvoiceTagTableEntry> tagList = new List<InvoiceTagTableEntry>();
                                     tagList.Add(searchConfigEntry);
 
-                                    if (ValidateNegativeTokenInEachLine(sourceText, tagList, ref warningErrorList, ref noMacthList))
+                                    if (CheckIsFooter(sourceText, tagList, ref warningErrorList, ref noMacthList))
                                     {
                                         isTokenFound = true;
                                         // The matching row's Y is kept apart from searchY so that
@@ -108,7 +108,7 @@ namespace Torvemex.VFDBox.Kernel
                                         // empty row. The Y and height handed back replace the
                                         // current ones, and a false return means no further row is
                                         // available, which ends this page's scan.
-                                        if (GetOldPositionAsPerRequirement(wordList, searchY, searchHeight, out oldSearhY, out oldSearchHeight, ref warningErrorList))
+                                        if (GetTextYpos(wordList, searchY, searchHeight, out oldSearhY, out oldSearchHeight, ref warningErrorList))
                                         {
                                             searchY = oldSearhY;
                                             searchHeight = oldSearchHeight;
@@ -120,7 +120,7 @@ namespace Torvemex.VFDBox.Kernel
                                 else
                                 {
                                     decimal oldSearhY, oldSearchHeight;
-                                    if (GetOldPositionAsPerRequirement(wordList, searchY, searchHeight, out oldSearhY, out oldSearchHeight, ref warningErrorList))
+                                    if (GetTextYpos(wordList, searchY, searchHeight, out oldSearhY, out oldSearchHeight, ref warningErrorList))
                                     {
                                         searchY = oldSearhY;
                                         searchHeight = oldSearchHeight;
@@ -150,12 +150,12 @@ namespace Torvemex.VFDBox.Kernel
                                 // The value's left edge and width come from GetTargetTextBound. A
                                 // null result or zero width leaves result false but still ends the
                                 // page loop below.
-                                TargetX targetX = GetTargetTextBound(searchConfigEntry, wordList);
+                                TargetX targetX = GetTargetXByTagTableEntry(searchConfigEntry, wordList);
                                 if (targetX != null && targetX.Width > 0)
                                 {
                                     // The value row is read with the height of the matched label
                                     // row, not a height taken from the template.
-                                    string text = GetWholeRowOfTextBasedOnRectStrict(pdfPage, (decimal)targetX.StartX, tokenfoundPositionY, (decimal)targetX.Width, searchHeight);
+                                    string text = GetTheText(pdfPage, (decimal)targetX.StartX, tokenfoundPositionY, (decimal)targetX.Width, searchHeight);
                                     if (!string.IsNullOrEmpty(text))
                                     {
                                         captureSuccess = true;
@@ -1141,11 +1141,11 @@ namespace Torvemex.VFDBox.Kernel
 
             if (IsTokenFound(searchConfigEntry.Text, false, out tempX))
             {
-                string[] rendTextLines = this.GetRenderedText();
+                string[] rendTextLines = this.GetRenderedTextLines();
                 // The line-based position is looked up separately from IsTokenFound. A label found
                 // in the text but not placed by GetTokenPosition fails, except for the two
                 // MultiLang types.
-                TokenPosition foundPosition = GetTokenPosition(rendTextLines, searchConfigEntry.Text);
+                TokenPosition foundPosition = GetTokenLocationInRenderedText(rendTextLines, searchConfigEntry.Text);
                 if (foundPosition == null)
                 {
                     if (searchConfigEntry.Type == ModelTagType.MultiLangInvoiceTotal || searchConfigEntry.Type == ModelTagType.MultiLangInvoiceDelivery)
@@ -1275,23 +1275,23 @@ namespace Torvemex.VFDBox.Kernel
                         // date pattern without separators falls back to the word-count read.
                         if (targetString.Contains(Global.DuplicateStringToken))
                         {
-                            result = GetWholeRowOfText_UsingPosition(targetString, currentYKVReadAreaText, out value);
+                            result = FindDateTimeWithSpaces(targetString, currentYKVReadAreaText, out value);
                         }
                         else
                         {
-                            result = GetWholeRowOfText_UsingPosition(newReadStartX, newReadWordLength, nowAddLines, newReadWordSkipLength, currentYKVReadAreaText, valueText, out value);
+                            result = _FindDateMultiWordsAtparticularIndex(newReadStartX, newReadWordLength, nowAddLines, newReadWordSkipLength, currentYKVReadAreaText, valueText, out value);
                         }
                     }
                     else
                     {
-                        result = GetWholeRowOfText_UsingPosition(newReadStartX, newReadWordLength, nowAddLines, newReadWordSkipLength, currentYKVReadAreaText, valueText, out value);
+                        result = _FindDateMultiWordsAtparticularIndex(newReadStartX, newReadWordLength, nowAddLines, newReadWordSkipLength, currentYKVReadAreaText, valueText, out value);
                     }
                 }
                 else
                 {
                     // Single-part read at the position computed from the template. The retry below
                     // runs only when this returns false.
-                    result = GetWholeRowOfText_UsingPosition(currentYKVReadAreaText, kvreadLength + kvreadStartX, valueAlign, out value, false);
+                    result = FindWordAtParticularIndex(currentYKVReadAreaText, kvreadLength + kvreadStartX, (TextAlign)valueAlign, out value, false);
                     if (!result)
                     {
                         // Both branches make kvreadStartX equal to foundPosition.X. For example, a
@@ -1314,7 +1314,7 @@ namespace Torvemex.VFDBox.Kernel
 
                         if (tryNewPosition)
                         {
-                            result = GetWholeRowOfText_UsingPosition(currentYKVReadAreaText, kvreadLength + kvreadStartX, valueAlign, out value, false);
+                            result = FindWordAtParticularIndex(currentYKVReadAreaText, kvreadLength + kvreadStartX, (TextAlign)valueAlign, out value, false);
                         }
                     }
                 }

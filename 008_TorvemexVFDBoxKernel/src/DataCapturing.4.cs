@@ -19,7 +19,6 @@ using Torvemex.VFDBox.Common.Xml;
 
 using System.Text.RegularExpressions;
 
-using VFDProcessManager;
 using Document = BitMiracle.Docotic.Pdf.PdfDocument;
 
 using System.Globalization;
@@ -118,19 +117,19 @@ namespace Torvemex.VFDBox.Kernel
 
             // The pattern from GetSearchPattern is matched against the whole rendered text, not
             // line by line.
-            Regex regex = new Regex(GetSearchPattern(SearchResult, true));
-            string[] Lines = GetLines();
+            Regex regex = new Regex(GetTagRegexPattern(SearchResult, true));
+            string[] Lines = GetRenderedTextLines();
             Match match = regex.Match(RenderedText);
 
             IsMatched = match.Success;
 
-            //Identifier (SearchType ==InvoiceSearch):
+            //ApplyTagCountermeasure (SearchType ==InvoiceSearch):
             if (!IsMatched)
             {
                 // This is a second chance when the regex fails: Identifier with the
                 // "InvoiceSearch" type may still report a match. A null result leaves IsMatched
                 // false.
-                CounterMeasureResult rect = Identifier(((SearchItem)obj_invoice_tag_table_entry).Text, "InvoiceSearch");
+                CounterMeasureResult rect = ApplyTagCountermeasure(((SearchItem)obj_invoice_tag_table_entry).Text, "InvoiceSearch");
 
                 if (rect != null)
                 {
@@ -142,7 +141,7 @@ namespace Torvemex.VFDBox.Kernel
             {
                 // A match in the text does not guarantee the label can be placed in the line
                 // array. A null position returns false with Exists false.
-                TokenPosition position = GetTokenPostion(Lines, ((SearchItem)obj_invoice_tag_table_entry).Text);
+                TokenPosition position = GetTokenLocationInRenderedText(Lines, ((SearchItem)obj_invoice_tag_table_entry).Text);
                 if (position == null)
                 {
                     Exists = false;
@@ -153,7 +152,7 @@ namespace Torvemex.VFDBox.Kernel
                 Exists = true;
                 // Only the first rect item of the entry is used. The value row is the label's row
                 // plus ValueRect's CoorY, so a label on row 4 with CoorY 1 reads row 5.
-                ob_TextAlign = ((SearchItem)obj_invoice_tag_table_entry).RectItemList[0].ValueRect.TextAlignment;
+                ob_TextAlign = (TextAlign)((SearchItem)obj_invoice_tag_table_entry).RectItemList[0].ValueRect.TextAlignment;
 
                 //capture string line
                 string CaptureLine = Lines[position.Y + ((TwcPoint)((SearchItem)obj_invoice_tag_table_entry).RectItemList[0].ValueRect).CoorY];
@@ -184,7 +183,7 @@ namespace Torvemex.VFDBox.Kernel
                 string CaptureString = string.Empty;
                 // Captured_Array_Data_TextAlign reads the text at that column of the line
                 // according to the alignment. Its result becomes both Valid and the return value.
-                Captured = Captured_Array_Data_TextAlign(CaptureLine, (int)CaptureStr, ob_TextAlign,
+                Captured = FindWordAtParticularIndex(CaptureLine, (int)CaptureStr, ob_TextAlign,
                          out CaptureString, true);
                 Valid = Captured;
 
@@ -237,12 +236,12 @@ namespace Torvemex.VFDBox.Kernel
             dataToSave = string.Empty;
             // Looks up anchor entries for the start (true) and the end (false) of the search span
             // among the date entries.
-            InvoiceTagTableEntry objAnchorDateLstart = GetAnchorInvoiceTagTableEntry(obj_invoice_tag_table_entry, lstTagTableInvoiceDate, true);
-            InvoiceTagTableEntry objAnchorDateEnd = GetAnchorInvoiceTagTableEntry(obj_invoice_tag_table_entry, lstTagTableInvoiceDate, false);
+            InvoiceTagTableEntry objAnchorDateLstart = FindNearestEntry(obj_invoice_tag_table_entry, lstTagTableInvoiceDate, true);
+            InvoiceTagTableEntry objAnchorDateEnd = FindNearestEntry(obj_invoice_tag_table_entry, lstTagTableInvoiceDate, false);
             int indexGiven = 0;
             // GetDateIndex gives a zero-based position into the collected matches, which is
             // compared with their Count at the end.
-            GetDateIndex(objAnchorDateLstart, obj_invoice_tag_table_entry, lstTagTableInvoiceDate, strdate, arrstrSaleDataWithDelimiters, out indexGiven);
+            TryMatchBetweenEntries(objAnchorDateLstart, obj_invoice_tag_table_entry, lstTagTableInvoiceDate, strdate, arrstrSaleDataWithDelimiters, out indexGiven);
 
             string firstToken;
             // Each CR and LF becomes one space, so character offsets stay the same as in
@@ -611,7 +610,7 @@ namespace Torvemex.VFDBox.Kernel
                             bool flgPaymentExists;
                             // The call's return value overwrites whatever the out argument
                             // received, so flgValidPayment comes from the return value.
-                            flgValidPayment = CaptureInvoiceValue(obj_invoice_tag_table_entry, out CapturedString, out flgPaymentExists, out flgValidPayment, string.Empty, string.Empty);
+                            flgValidPayment = CaptureValueAtSameLine_V1(obj_invoice_tag_table_entry, out CapturedString, out flgPaymentExists, out flgValidPayment, string.Empty, string.Empty);
                             // A token is recorded only when the label exists and the capture was
                             // valid.
                             if (flgPaymentExists)
@@ -949,7 +948,7 @@ namespace Torvemex.VFDBox.Kernel
         private List<Item> GetRelativeItems(List<InvoiceTagTableEntry> GraphicrectListItemsData, Model Obj_Model, ref List<string> rejectedRows)
         {
             // The array returned here is not kept.
-            GetLines();
+            GetRenderedTextLines();
             List<Item> items = new List<Item>();
             try
             {
@@ -984,7 +983,7 @@ namespace Torvemex.VFDBox.Kernel
 
                         //Find Item End Table tag
                         InvoiceTagTableEntry itemEndTable = Obj_Model.TagTableList.Find(c =>
-                            c.GuiRuleType == "EndTable" && (((TwcPoint)c.RectItemList[0].GraphicRect).CoorY
+                            c.GuiRuleType == "EndTable" && ((c.RectItemList[0].GraphicRect).CoorY
                             - lastRecordRow) > 0);
 
 
@@ -1023,14 +1022,14 @@ namespace Torvemex.VFDBox.Kernel
                                 // anItemzation builds an item from the rects of this row using the
                                 // column entries and the one-row flag. It also reports
                                 // flgMaxLineExcced for the next step.
-                                previousItem = anItemzation(GraphicrectListItemsData,ListRow,
+                                previousItem = GetData(GraphicrectListItemsData,ListRow,
                                     MaxLineExcced,out flgMaxLineExcced, true);
 
                                 
                                 // CreateRelativeitemList decides how this row joins the item list,
                                 // according to the model's description expansion type. It may
                                 // append to items and rejectedRows.
-                                CreateRelativeitemList(Obj_Model.Twc.ItemDescriptionExpansionType,
+                                SetItem(Obj_Model.Twc.ItemDescriptionExpansionType,
                                     GraphicrectListItemsData, ref previousItem, ref prevReferenceItem,
                                     ref items, ref flgMaxLineExcced,ref rejectedRows);
                                 

@@ -15,7 +15,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Torvemex.VFDBox.Common.Xml;
 using BitMiracle.Docotic.Pdf;
-using Torvemex.VFDBox.Process;
 
 namespace Torvemex.VFDBox.Kernel
 {
@@ -48,7 +47,7 @@ namespace Torvemex.VFDBox.Kernel
 
                 // Text is read straight from the page for this x span, together with the two table
                 // bounds passed in by the caller, which stay the same for every entry.
-                tempValue = GetTempValueByTargetX(pdfPage, (decimal)targetX.StartX, tableIndexValueStartGraphicStartX, (decimal)targetX.Width, tableIndexValueStartGraphicEndX);
+                tempValue = GetTheText(pdfPage, (decimal)targetX.StartX, tableIndexValueStartGraphicStartX, (decimal)targetX.Width, tableIndexValueStartGraphicEndX);
 
                 // A value that is null, empty or only whitespace leaves the field unset, so the
                 // Item keeps its default for that column.
@@ -104,7 +103,7 @@ namespace Torvemex.VFDBox.Kernel
             }
             // Whether the row counts is decided by CheckIsDataFind; the Item is returned even when
             // isDataFind is false, so callers must check the flag.
-            isDataFind = CheckIsDataFind(valueRectList, item);
+            isDataFind = IsItemComplete(valueRectList, item);
 
             return item;
         }//end function
@@ -213,7 +212,7 @@ namespace Torvemex.VFDBox.Kernel
                 // its value range, and needs RectItemList to hold at least one item.
                 preInvoiceItemIndex = (int)valueRect.RectItemList[0].GraphicRect.CoorX;
             }//end foreach
-            isDataFind = CheckIsDataFind(valueRectList, item);
+            isDataFind = IsItemComplete(valueRectList, item);
             return item;
         }//end function
 
@@ -411,7 +410,7 @@ namespace Torvemex.VFDBox.Kernel
                 // This becomes the left bound for the next entry's boxes.
                 preInvoiceItemIndex = (int)valueRect.RectItemList[0].GraphicRect.CoorX;
             }//end foreach
-            isDataFind = CheckIsDataFind(valueRectList, retItem);
+            isDataFind = IsItemComplete(valueRectList, retItem);
 
 
             return retItem;
@@ -545,7 +544,7 @@ namespace Torvemex.VFDBox.Kernel
                 }
                 preInvoiceItemIndex = (int)valueRect.RectItemList[0].GraphicRect.CoorX;
             }//end foreach
-            isDataFind = CheckIsDataFind(valueRectList, retItem);
+            isDataFind = IsItemComplete(valueRectList, retItem);
 
             return retItem;
         }
@@ -557,7 +556,7 @@ namespace Torvemex.VFDBox.Kernel
         {
             // GetTxtLine supplies the text lines; all line positions below (token positions, end
             // position, loop index) are indexes into this one array.
-            string[] txtLine = GetTxtLine();
+            string[] txtLine = GetRenderedTextLines();
             List<Item> retList = new List<Item>();
             try
             {
@@ -573,7 +572,7 @@ namespace Torvemex.VFDBox.Kernel
                 valueRects = valueRects.OrderBy(i => i.StartY).ThenBy(i => i.StartX).ToList();
                 // This fills tokenPositionList; when it returns true the code reads
                 // tokenPositionList[0], so the list must then hold at least one entry.
-                bool startPrintItem = GetDataCoorY(valueRects, txtLine, ref tokenPositionList);
+                bool startPrintItem = GetLineRowIndexValues(valueRects, txtLine, ref tokenPositionList);
 
                 if (startPrintItem)
                 {
@@ -582,7 +581,7 @@ namespace Torvemex.VFDBox.Kernel
                     int tempCoorY = ((TwcPoint)valueRects[valueRects.Count - 1].RectItemList[0].TextRect).CoorY;
                     InvoiceTagTableEntry tempRectItemPrice = Model.TagTableList.Find(i => (i.StartY > tempCoorY));//使用Linq找出第一個座標值>TextRect
 
-                    TokenPosition endItemPosition = tempRectItemPrice == null ? null : GetCoorY(txtLine, tempRectItemPrice.Text);
+                    TokenPosition endItemPosition = tempRectItemPrice == null ? null : GetTokenLocationInRenderedText(txtLine, tempRectItemPrice.Text);
 
                     // The end line is where that tag's text is found. With no tag below, or when
                     // GetCoorY returns null, the end is the array's last index, and the loop's
@@ -593,7 +592,7 @@ namespace Torvemex.VFDBox.Kernel
                     int index = tokenPositionList[0].Y + 1;
 
                     // This is computed once from the tags and passed to every line parse.
-                    bool priceIsNullOrEmpty = GetPriceNullOrEmpty(valueRects);
+                    bool priceIsNullOrEmpty = IsAllTagsAtSamePos(valueRects);
                     Item tmpItem = new Item();
                     // tmpItem holds the current line's parse and tmpItem2 an item waiting for more
                     // lines; tmpItem2IsAdd is set by every parse and merge and says whether the
@@ -629,7 +628,7 @@ namespace Torvemex.VFDBox.Kernel
                                 // item.
                                 if (ctemp.Length == 1)
                                 {
-                                    tmpItem = GetData(valueRects, tokenPositionList,
+                                    tmpItem = GetItemValues(valueRects, tokenPositionList,
                                         txtLineTemp, priceIsNullOrEmpty, ctemp.Length, out tmpItem2IsAdd);
                                     if (tmpItem2IsAdd)
                                     {//若折扣已被剖析完成則直接加入
@@ -644,7 +643,7 @@ namespace Torvemex.VFDBox.Kernel
                                             // into the pending item and reports through
                                             // tmpItem2IsAdd whether the merged item is complete;
                                             // on false the merged item stays pending.
-                                            tmpItem2 = GetData(valueRects, tmpItem2, tmpItem, out tmpItem2IsAdd);
+                                            tmpItem2 = MergeItems(valueRects, tmpItem2, tmpItem, out tmpItem2IsAdd);
                                             if (tmpItem2IsAdd) //搜尋到折扣且滿組則clear
                                             {
                                                 retList.Add(tmpItem2);
@@ -666,7 +665,7 @@ namespace Torvemex.VFDBox.Kernel
                                 }
                                 else
                                 {
-                                    tmpItem = GetData(valueRects, tokenPositionList,
+                                    tmpItem = GetItemValues(valueRects, tokenPositionList,
                                         txtLineTemp, priceIsNullOrEmpty, ctemp.Length, out tmpItem2IsAdd);
                                     if (tmpItem2IsAdd)
                                     {//折扣已被剖析且滿則丟到模型塞回去
@@ -674,7 +673,7 @@ namespace Torvemex.VFDBox.Kernel
                                         {//在折扣前有資訊
                                             // A complete multi-token line that follows a pending
                                             // item is merged into it rather than added alone.
-                                            tmpItem2 = GetData(valueRects, tmpItem2, tmpItem, out tmpItem2IsAdd);
+                                            tmpItem2 = MergeItems(valueRects, tmpItem2, tmpItem, out tmpItem2IsAdd);
                                             if (tmpItem2IsAdd)//搜尋到折扣且滿組則clear
                                             {
                                                 retList.Add(tmpItem2);
@@ -696,7 +695,7 @@ namespace Torvemex.VFDBox.Kernel
                                     {//若折扣有被拆開且第一行有折扣者
                                         if (tmpItem2 != null)
                                         {//若其併入
-                                            tmpItem2 = GetData(valueRects, tmpItem2, tmpItem, out tmpItem2IsAdd);
+                                            tmpItem2 = MergeItems(valueRects, tmpItem2, tmpItem, out tmpItem2IsAdd);
                                             if (tmpItem2IsAdd)//合併完毕代表折扣完成則加入
                                             {
                                                 retList.Add(tmpItem2);
@@ -741,7 +740,7 @@ namespace Torvemex.VFDBox.Kernel
         {
             // Prepares the same line range as GetDataByCoorY, but finds the end tag's line with
             // GetCoorY2 and leaves all merging to SetItem.
-            string[] txtLine = GetTxtLine();
+            string[] txtLine = GetRenderedTextLines();
             List<Item> retList = new List<Item>();
             try
             {
@@ -750,7 +749,7 @@ namespace Torvemex.VFDBox.Kernel
 
                 List<TokenPosition> tokenPositionList = new List<TokenPosition>();
                 valueRects = valueRects.OrderBy(i => i.StartY).ThenBy(i => i.StartX).ToList();
-                bool startPrintItem = GetDataCoorY(valueRects, txtLine, ref tokenPositionList);
+                bool startPrintItem = GetLineRowIndexValues(valueRects, txtLine, ref tokenPositionList);
 
                 if (startPrintItem)
                 {
@@ -758,14 +757,14 @@ namespace Torvemex.VFDBox.Kernel
                     // Find depends on the StartY sort just stored, returning the nearest tag below
                     // the lowest value tag.
                     InvoiceTagTableEntry tempRectItemPrice = Model.TagTableList.Find(i => (i.StartY > tempCoorY));//使用Linq找出第一個座標值>TextRect
-                    TokenPosition endItemPosition = tempRectItemPrice == null ? null : GetCoorY2(txtLine, tempRectItemPrice.Text);
+                    TokenPosition endItemPosition = tempRectItemPrice == null ? null : GetTokenLocationInRenderedTextWithOption(txtLine, tempRectItemPrice.Text);
 
                     int endIndex = (endItemPosition == null ? txtLine.Length - 1 : endItemPosition.Y);
                     // Parsing starts one line after the first token position, which GetDataCoorY
                     // must have filled when it returned true.
                     int index = tokenPositionList[0].Y + 1;
 
-                    bool priceIsNullOrEmpty = GetPriceNullOrEmpty(valueRects);
+                    bool priceIsNullOrEmpty = IsAllTagsAtSamePos(valueRects);
                     Item tmpItem = new Item();
                     Item tmpItem2 = null;
                     bool tmpItem2IsAdd = false;
@@ -790,7 +789,7 @@ namespace Torvemex.VFDBox.Kernel
                                 // count. Model.Twc.ItemDescriptionExpansionType then decides how
                                 // SetItem combines it with the pending item, and SetItem can
                                 // replace tmpItem, tmpItem2 and tmpItem2IsAdd through ref.
-                                tmpItem = GetData(valueRects, tokenPositionList, txtLineTemp, priceIsNullOrEmpty, ctemp.Length, out tmpItem2IsAdd);
+                                tmpItem = GetItemValues(valueRects, tokenPositionList, txtLineTemp, priceIsNullOrEmpty, ctemp.Length, out tmpItem2IsAdd);
                                 SetItem(Model.Twc.ItemDescriptionExpansionType, valueRects, ref tmpItem,
                                             ref tmpItem2, ref retList, ref tmpItem2IsAdd, ref dSURSHPosition);
                             }
@@ -862,7 +861,7 @@ namespace Torvemex.VFDBox.Kernel
                             {
                                 // A pending item takes in the current line, and the merged item is
                                 // added only if the merge reports it complete.
-                                tmpItem2 = GetData(valueRects, tmpItem2, tmpItem, out tmpItem2IsAdd);
+                                tmpItem2 = MergeItems(valueRects, tmpItem2, tmpItem, out tmpItem2IsAdd);
                                 if (tmpItem2IsAdd)//搜尋到折扣且滿組則clear
                                 {
                                     retList.Add(tmpItem2);
@@ -903,7 +902,7 @@ namespace Torvemex.VFDBox.Kernel
                         // into a pending item if there is one, otherwise become the pending item.
                         if (tmpItem2 != null)
                         {//若折扣沒被剖析第一組,但是有第二組了則則重搜
-                            tmpItem2 = GetData(valueRects, tmpItem2, tmpItem, out tmpItem2IsAdd);
+                            tmpItem2 = MergeItems(valueRects, tmpItem2, tmpItem, out tmpItem2IsAdd);
                             if (tmpItem2IsAdd) //搜尋到折扣且滿組則clear
                             {
                                 retList.Add(tmpItem2);

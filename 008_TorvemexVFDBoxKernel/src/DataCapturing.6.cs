@@ -15,7 +15,6 @@ using System.Linq;
 using System.IO;
 using Torvemex.VFDBox.Common;
 using Torvemex.VFDBox.Common.Xml;
-using Torvemex.VFDBox.VFDProcess;
 using BitMiracle.Docotic;
 using BitMiracle.Docotic.Pdf;
 
@@ -320,7 +319,7 @@ namespace Torvemex.VFDBox.Kernel
 
                                     if (!String.IsNullOrEmpty(pageContentText))
                                     {
-                                        pageContentText = Common.Global.SanitizeString(pageContentText);
+                                        pageContentText = Torvemex.VFDBox.Common.Global.SanitizeString(pageContentText);
 
                                         // In single-component mode, once a header has been found
                                         // on an earlier page, the first row here with text is
@@ -329,7 +328,7 @@ namespace Torvemex.VFDBox.Kernel
                                         if (multiPageTwcItemSearch || !foundItemDescInTheSameComponent)
                                         {
 
-                                            if (CheckHeaderValues(pageContentText, itemTags, ref listErrStr, ref foundItemTags))
+                                            if (CheckIsFooter(pageContentText, itemTags, ref listErrStr, ref foundItemTags))
                                             {
                                                 foundItemDescInWholeTag = true;
                                                 foundItemDescInTheSameComponent = true;
@@ -439,9 +438,9 @@ namespace Torvemex.VFDBox.Kernel
 
                                             if (!String.IsNullOrEmpty(pageContentText))
                                             {
-                                                pageContentText = Common.Global.SanitizeString(pageContentText);
+                                                pageContentText = Torvemex.VFDBox.Common.Global.SanitizeString(pageContentText);
 
-                                                if (CheckDescTag(pageContentText, itemDescTag))
+                                                if (CompareFooter(pageContentText, itemDescTag))
                                                 {
                                                     prevMaxPos = descTagYpos;
                                                     foundItemDescInPage = true;
@@ -537,12 +536,12 @@ namespace Torvemex.VFDBox.Kernel
 
                                                 if (!String.IsNullOrEmpty(descContIdText))
                                                 {
-                                                    descContIdText = Common.Global.SanitizeString(descContIdText);
+                                                    descContIdText = Torvemex.VFDBox.Common.Global.SanitizeString(descContIdText);
 
                                                     // GetDescription builds an Item from this row's text
                                                     // and position using itemTags, and reports through
                                                     // isDescExpn how the row is to be expanded.
-                                                    currentItemDescTag = GetDescription(currentJobPage, itemTags,
+                                                    currentItemDescTag = GetData(currentJobPage, itemTags,
                                                                             jobPageTextLastYpos, jobPageTextLastHeight, descContIdText, out isDescExpn);
 
 
@@ -550,7 +549,7 @@ namespace Torvemex.VFDBox.Kernel
                                                     // through this call, which receives the current and
                                                     // previous items by reference and the expansion type
                                                     // from the model.
-                                                    GetDescriptionExpn(invoiceModel.Twc.ItemDescriptionExpansionType, itemTags,
+                                                    SetItem(invoiceModel.Twc.ItemDescriptionExpansionType, itemTags,
                                                                         ref currentItemDescTag, ref prevItem,
                                                                         ref itemDetailsIndex, ref isDescExpn, ref listErrStr);
 
@@ -752,11 +751,11 @@ namespace Torvemex.VFDBox.Kernel
 
                                 if (!String.IsNullOrEmpty(pageContentText))
                                 {
-                                    pageContentText = Common.Global.SanitizeString(pageContentText);
+                                    pageContentText = Torvemex.VFDBox.Common.Global.SanitizeString(pageContentText);
 
                                     if (multiPageTwcItemSearch || !foundItemDescInTheSameComponent)
                                     {
-                                        if (CheckHeaderValues(pageContentText, itemTags, ref listErrStr, ref foundItemTags))
+                                        if (CheckIsFooter(pageContentText, itemTags, ref listErrStr, ref foundItemTags))
                                         {
                                             // listErrStr also carries progress messages such as
                                             // this one, not only errors.
@@ -864,9 +863,9 @@ namespace Torvemex.VFDBox.Kernel
 
                                         if (!String.IsNullOrEmpty(pageContentText))
                                         {
-                                            pageContentText = Common.Global.SanitizeString(pageContentText);
+                                            pageContentText = Torvemex.VFDBox.Common.Global.SanitizeString(pageContentText);
 
-                                            if (CheckDescTag(pageContentText, itemDescTag))
+                                            if (CompareFooter(pageContentText, itemDescTag))
                                             {
                                                 listErrStr.Add(Resources.DESC_TAG_FOUND);
                                                 prevMaxPos = descTagYpos;
@@ -955,20 +954,20 @@ namespace Torvemex.VFDBox.Kernel
 
                                             if (!String.IsNullOrEmpty(descContIdText))
                                             {
-                                                descContIdText = Common.Global.SanitizeString(descContIdText);
+                                                descContIdText = Torvemex.VFDBox.Common.Global.SanitizeString(descContIdText);
                                                 // Each row's sanitized text is logged before it is
                                                 // parsed, which shows the exact input each item came
                                                 // from.
                                                 listErrStr.Add(Resources.DESC_CONTROLLED_ID_FOUND + descContIdText);
 
-                                                currentItemDescTag = GetDescription(currentJobPage, itemTags,
+                                                currentItemDescTag = GetData(currentJobPage, itemTags,
                                                                         jobPageTextLastYpos, jobPageTextLastHeight, descContIdText, out isDescExpn);
 
 
                                                 // Items reach itemDetailsIndex only through this
                                                 // call, which also updates prevItem for the next
                                                 // row.
-                                                GetDescriptionExpn(invoiceModel.Twc.ItemDescriptionExpansionType, itemTags,
+                                                SetItem(invoiceModel.Twc.ItemDescriptionExpansionType, itemTags,
                                                                     ref currentItemDescTag, ref prevItem,
                                                                     ref itemDetailsIndex, ref isDescExpn, ref listErrStr);
 

@@ -27,7 +27,7 @@ namespace Torvemex.VFDBox.Kernel
         /// </summary>
         private List<Item> CaptureGridData(List<InvoiceTagTableEntry> grid, Model model, ref List<string> msgList)
         {
-            string[] tsBlockLines = assignLinesToLocalVariable();
+            string[] tsBlockLines = GetRenderedTextLines();
             List<Item> itemList = new List<Item>();
             try
             {
@@ -55,7 +55,7 @@ namespace Torvemex.VFDBox.Kernel
                         bool isPagWiseDataCaptured = false;
                         //get data based on page No
                         List<TwcRect> headerRects = iz.Where(x => x.PageNo == ip).ToList();
-                        headerRects = textProcessing(headerRects, ref msgList);
+                        headerRects = GetSortedRectList(headerRects, ref msgList);
 
                         // The scan range is the Y of the first and the last rectangle in the list,
                         // so the scan relies on the list being in Y order.
@@ -136,7 +136,7 @@ namespace Torvemex.VFDBox.Kernel
 
                                 if (variablePageYPos != -1)
                                 {
-                                    bool isVariableRepeat = CheckForVariableGridRepeating(grid, true);
+                                    bool isVariableRepeat = MaxLinesExceed(grid, true);
                                     if (!isPagWiseDataCaptured)
                                     {
                                         // On pages read down to MaxY, the bound is raised by one
@@ -159,14 +159,14 @@ namespace Torvemex.VFDBox.Kernel
                                             // Each populated Y line is turned into a row item
                                             // against the header rectangles; the isCheckOccurs
                                             // result is handed to CheckSubClassItemDescription.
-                                            item = CaptureRowData(grid, tmpColHdrLst, tmprr, isVariableRepeat, out isCheckOccurs, true);
+                                            item = GetData(grid, tmpColHdrLst, tmprr, isVariableRepeat, out isCheckOccurs, true);
 
                                             // item, item1 and itemList are passed by reference, so
                                             // whatever that call keeps in item1 carries over to
                                             // the next line. This method never adds to itemList
                                             // itself; all items reach the result through this
                                             // call.
-                                            CheckSubClassItemDescription(model.Twc.ItemDescriptionExpansionType, grid, ref item, ref item1, ref itemList, ref isCheckOccurs, ref msgList);
+                                            SetItem(model.Twc.ItemDescriptionExpansionType, grid, ref item, ref item1, ref itemList, ref isCheckOccurs, ref msgList);
 
                                             hdrStartYPos++;
                                             itemCount++;
@@ -348,7 +348,7 @@ namespace Torvemex.VFDBox.Kernel
 
             // The footer text is turned into a pattern by unifiedRegEx, and a match anywhere in
             // the line is enough; a new Regex is built on every call.
-            Regex regt = new Regex(unifiedRegEx(((SearchItem)footer).Text, true));
+            Regex regt = new Regex(GetTagRegexPattern(((SearchItem)footer).Text, true));
             Match m2 = regt.Match(currentLine);
             if (m2.Success)
             {
@@ -662,7 +662,7 @@ namespace Torvemex.VFDBox.Kernel
         /// </summary>
         private List<Item> CaptureGridData(List<InvoiceTagTableEntry> tagEntries, Model model)
         {
-            string[] tsBlockLines = assignLinesToLocalVariable();
+            string[] tsBlockLines = GetRenderedTextLines();
             List<Item> itemList = new List<Item>();
             List<TokenPosition> markedForRemove = new List<TokenPosition>();
             try
@@ -673,16 +673,16 @@ namespace Torvemex.VFDBox.Kernel
                 // follows the left-to-right layout of each header line.
                 List<InvoiceTagTableEntry> tagEntryLinesHMG = tagEntries.OrderBy(x => x.TagIndex).ThenBy(x => x.Position.XMin).ToList();
 
-                if (CompareTagTables(tagEntryLinesHMG, tsBlockLines, ref markedForRemove))
+                if (GetLineRowIndexValues(tagEntryLinesHMG, tsBlockLines, ref markedForRemove))
                 {
                     var gridYPos = ((TwcPoint)((SearchItem)tagEntryLinesHMG[tagEntryLinesHMG.Count - 1]).RectItemList[0].TextRect).CoorY;
                     InvoiceTagTableEntry InvoiceTagTableEntryFoo = model.TagTableList.Find(x => ((SearchItem)x).RectItemList.Count > 0 && ((TwcPoint)((SearchItem)x).RectItemList[0].TextRect).CoorY > gridYPos);
-                    TokenPosition totalToken = (InvoiceTagTableEntryFoo == null) ? (null) : (GetPositionOfFirstMatch(tsBlockLines, ((SearchItem)InvoiceTagTableEntryFoo).Text));
+                    TokenPosition totalToken = (InvoiceTagTableEntryFoo == null) ? (null) : (GetTokenLocationInRenderedText(tsBlockLines, ((SearchItem)InvoiceTagTableEntryFoo).Text));
                     // With no footer tag, or no line holding its text, the bound is the last line
                     // index; because the loop test is strict, the final line is then not read.
                     var FootMaxYPos = (totalToken == null) ? (tsBlockLines.Length - 1) : totalToken.Y;
                     var RowY = markedForRemove[0].Y + 1;
-                    bool isPrevSpecialCharacter = CheckPrevCharacterIsSpcaial(tagEntryLinesHMG);
+                    bool isPrevSpecialCharacter = IsAllTagsAtSamePos(tagEntryLinesHMG);
                     Item item = new Item();
                     Item item1 = null;
                     bool isCheckOccurs = false;
@@ -710,7 +710,7 @@ namespace Torvemex.VFDBox.Kernel
                         // lines.
                         if (columnValues.Length == 1)
                         {
-                            item = AssignItemValues(tagEntryLinesHMG, markedForRemove, currLine, isPrevSpecialCharacter, columnValues.Length, out isCheckOccurs);
+                            item = GetItemValues(tagEntryLinesHMG, markedForRemove, currLine, isPrevSpecialCharacter, columnValues.Length, out isCheckOccurs);
                             if (isCheckOccurs)
                             {
                                 itemList.Add(item);
@@ -718,7 +718,7 @@ namespace Torvemex.VFDBox.Kernel
                             }
                             else if (item1 != null)
                             {
-                                item1 = AssignValuesToModel(tagEntryLinesHMG, item1, item, out isCheckOccurs);
+                                item1 = MergeItems(tagEntryLinesHMG, item1, item, out isCheckOccurs);
                                 if (isCheckOccurs)
                                 {
                                     itemList.Add(item1);
@@ -735,7 +735,7 @@ namespace Torvemex.VFDBox.Kernel
                         }
                         else if (columnValues.Length > 1)
                         {
-                            item = AssignItemValues(tagEntryLinesHMG, markedForRemove, currLine, isPrevSpecialCharacter, columnValues.Length, out isCheckOccurs);
+                            item = GetItemValues(tagEntryLinesHMG, markedForRemove, currLine, isPrevSpecialCharacter, columnValues.Length, out isCheckOccurs);
 
                             // A multi-column line that passes the check either completes the
                             // pending item1 through AssignValuesToModel or is added on its own. An
@@ -745,7 +745,7 @@ namespace Torvemex.VFDBox.Kernel
                             {
                                 if (item1 != null)
                                 {
-                                    item1 = AssignValuesToModel(tagEntryLinesHMG, item1, item, out isCheckOccurs);
+                                    item1 = MergeItems(tagEntryLinesHMG, item1, item, out isCheckOccurs);
                                     if (isCheckOccurs)
                                     {
                                         itemList.Add(item1);
@@ -763,7 +763,7 @@ namespace Torvemex.VFDBox.Kernel
                             }
                             else if (item1 != null)
                             {
-                                item1 = AssignValuesToModel(tagEntryLinesHMG, item1, item, out isCheckOccurs);
+                                item1 = MergeItems(tagEntryLinesHMG, item1, item, out isCheckOccurs);
                                 if (isCheckOccurs)
                                 {
                                     itemList.Add(item1);
@@ -799,7 +799,7 @@ namespace Torvemex.VFDBox.Kernel
         /// </summary>
         private List<Item> CaptureGridDataWithPattern(Model model, string linePatterns, string columnTypes, out bool isColumnTypeFound)
         {
-            string[] tsBlockLines = assignLinesToLocalVariable();
+            string[] tsBlockLines = GetRenderedTextLines();
             isColumnTypeFound = false;
             List<Item> itemList = new List<Item>();
             try
@@ -816,11 +816,11 @@ namespace Torvemex.VFDBox.Kernel
                 {
                     // When the footer text is not found in the lines, the next tag in order is
                     // tried; failing both, reading runs to the last line index, which is excluded.
-                    TokenPosition footerToken = FindTokenPosition(tsBlockLines, ((SearchItem)footerEntry).Text);
+                    TokenPosition footerToken = GetTokenLocationInRenderedText(tsBlockLines, ((SearchItem)footerEntry).Text);
                     if (footerToken == null)
                     {
                         InvoiceTagTableEntry nextEntry = model.TagTableList.Find(x => x.TagIndex > footerEntry.TagIndex);
-                        footerToken = (nextEntry == null) ? null : FindTokenPosition(tsBlockLines, ((SearchItem)nextEntry).Text);
+                        footerToken = (nextEntry == null) ? null : GetTokenLocationInRenderedText(tsBlockLines, ((SearchItem)nextEntry).Text);
                     }
                     int footerLineIndex = (footerToken == null) ? tsBlockLines.Length - 1 : footerToken.Y;
                     int lineIndex = headerIndex + 1;
@@ -873,8 +873,8 @@ namespace Torvemex.VFDBox.Kernel
                         // mapped to fields by the configured column types and built into one item.
                         if (patternIndex == patternCount)
                         {
-                            List<ModelTagType> columnTypeList = GetColumnTypes(columnTypes, out isColumnTypeFound);
-                            Item item = CreateItem(columnValues.ToArray(), columnTypeList);
+                            List<ModelTagType> columnTypeList = GetRowIndex(columnTypes, out isColumnTypeFound);
+                            Item item = GetValueRow(columnValues.ToArray(), columnTypeList);
                             if (item != null)
                             {
                                 if (!string.IsNullOrEmpty(descriptionLine))

@@ -1079,7 +1079,7 @@ namespace Torvemex.VFDBox.Kernel
                 }
             }
             // IsDesc returned to the caller is IdentifyDesc's verdict on the filled item.
-            IsDesc = IdentifyDesc(TagList, invoiceItem);
+            IsDesc = IsItemComplete(TagList, invoiceItem);
             return invoiceItem;
         }
         /// <summary>

@@ -12,6 +12,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Torvemex.VFDBox.Common;
 using Torvemex.VFDBox.Common.Xml;
+using SearchItem = Torvemex.VFDBox.Kernel.TokenSearchItem;
 
 namespace Torvemex.VFDBox.Kernel
 {
@@ -605,7 +606,7 @@ namespace Torvemex.VFDBox.Kernel
             {
                 //First find tokens which are not found in tax grid,
                 //Get candidate tokens and their approx search areas
-                List<Token> tokens = GetTokensToBeCaptured(false, false, string.Empty, false);
+                List<Token> tokens = GetToken(false, false, string.Empty, false);
                 foreach (Token atoken in tokens)
                 {
                     InvoiceTag t = null;
@@ -613,7 +614,7 @@ namespace Torvemex.VFDBox.Kernel
                         captureTokens.Add(t);
                 }
                 //Then find tokens of the tax grid
-                foreach (Token item in GetTokensToBeCaptured(true, false, TaxPercent, IsFractionExist))
+                foreach (Token item in GetToken(true, false, TaxPercent, IsFractionExist))
                 {
                     InvoiceTag t = null;
                     if (TryCaptureToken(item, true, out t))
@@ -660,7 +661,7 @@ namespace Torvemex.VFDBox.Kernel
             {
                 //Initializations
                 List<SearchItem> SearchItemCollection = new List<SearchItem>();
-                string[] allText = GetAllTextLines();
+                string[] allText = GetRenderedTextLines();
                 // A token without synonyms is never captured.
                 if (token != null && token.PossibleSynonyms.Count > 0)
                 {
@@ -670,7 +671,7 @@ namespace Torvemex.VFDBox.Kernel
                     foreach (string s in token.PossibleSynonyms)
                     {
                         //For each possible synonym of this token, retrieve its row coordinates and return as soon as a match is found
-                        synonymFoundRow = GetTokensRows(allText, s);
+                        synonymFoundRow = FindMatch(allText, s);
                         if (synonymFoundRow != null && synonymFoundRow.Count > 0)
                         {
                             //A searchItem : consisting of text and its row number where search text is found and rowstring
@@ -744,7 +745,7 @@ namespace Torvemex.VFDBox.Kernel
             // The comparison is a case-insensitive substring test against every subtotal synonym,
             // and it stops at the first hit.
             bool isStringContainsSubtotalKeyword = false;
-            foreach (string item in GetPossibleSynonyms(TagType.SUBTOTAL, string.Empty, false))
+            foreach (string item in GetSynonyms(TagType.SUBTOTAL, string.Empty, false))
             {
                 if (s.ToLower().IndexOf(item.ToLower()) >= 0)
                 {
@@ -1018,7 +1019,7 @@ namespace Torvemex.VFDBox.Kernel
                     {
                         // The value comes from the overload that takes the remaining columns, and
                         // that call's result decides whether this row succeeds.
-                        foundSearch = TryCaptureToken(remainingColumns, isTaxSearch, tokenType, out searchValue, false);
+                        foundSearch = ValidateString(remainingColumns, isTaxSearch, tokenType, out searchValue, false);
                         if (foundSearch)
                         {
                             //Store actual values in the tokenTEXT object

@@ -14,5 +14,10 @@ namespace Torvemex.VFDBox.Kernel
             name = itemName;
             qty = itemQty;
         }
+
+        public decimal ItemDescAmount
+        {
+            get { return qty; }
+        }
     }
 }

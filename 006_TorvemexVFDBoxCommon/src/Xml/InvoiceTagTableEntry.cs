@@ -19,7 +19,7 @@ namespace Torvemex.VFDBox.Common.Xml
     /// Implements IComparable so a List of entries can be sorted; ties are common because CompareTo
     /// looks only at Type.
     /// </summary>
-    public class InvoiceTagTableEntry : SearchItem, IComparable<InvoiceTagTableEntry>
+    public partial class InvoiceTagTableEntry : SearchItem, IComparable<InvoiceTagTableEntry>
     {
 
         //Quering attributes

@@ -14,7 +14,7 @@ namespace Torvemex.VFDBox.Common.Xml
 {
     //Model Sections
 
-    public class Model : BaseXmlConf
+    public partial class Model : BaseXmlConf
     {
         //Attributes
         // Xml Serializable

@@ -8,7 +8,7 @@
 using System;
 
 namespace Torvemex.VFDBox.Common.Xml {
-    public class TwcRect {
+    public partial class TwcRect {
         private int page;
         private string text;
         private TwcTextRect textRect;

@@ -9,6 +9,10 @@ namespace Torvemex.SignProcess.Core
         INVOICE,
         RECEIPT,
         CREDIT_NOTE,
-        DEBIT_NOTE
+        DEBIT_NOTE,
+        // names the kernel (008) uses
+        TaxInvoice = INVOICE,
+        CashSales = RECEIPT,
+        Credit = CREDIT_NOTE
     }
 }

@@ -1,0 +1,151 @@
+/*
+ * STAND-IN for BitMiracle.Docotic.Pdf (not served): only the members the tree calls, reading the
+ * PDF with PdfPig. Coordinates follow Docotic: origin at the page's top-left, Y growing down, and
+ * GetWords gives the words ordered by Y, then X. LicenseManager keeps the data and checks nothing.
+ */
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using Pig = UglyToad.PdfPig;
+
+namespace BitMiracle.Docotic
+{
+    public static class LicenseManager
+    {
+        private static readonly List<string> licenseData = new List<string>();
+
+        public static void AddLicenseData(string data)
+        {
+            licenseData.Add(data);
+        }
+    }
+}
+
+namespace BitMiracle.Docotic.Pdf
+{
+    public class PdfRectangle
+    {
+        public PdfRectangle(double x, double y, double width, double height)
+        {
+            X = x; Y = y; Width = width; Height = height;
+        }
+
+        public double X { get; private set; }
+        public double Y { get; private set; }
+        public double Width { get; private set; }
+        public double Height { get; private set; }
+    }
+
+    public class PdfTextConversionOptions
+    {
+        public bool UseBidi { get; set; }
+        public bool NormalizePresentationForms { get; set; }
+    }
+
+    public class PdfTextExtractionOptions : PdfTextConversionOptions
+    {
+        public PdfRectangle Rectangle { get; set; }
+        public bool WithFormatting { get; set; }
+        public bool SkipInvisibleText { get; set; }
+    }
+
+    public class PdfCollection<T> : IEnumerable<T>
+    {
+        private readonly List<T> items;
+
+        internal PdfCollection(IEnumerable<T> items)
+        {
+            this.items = items.ToList();
+        }
+
+        public int Count { get { return items.Count; } }
+
+        public T this[int index] { get { return items[index]; } }
+
+        public IEnumerator<T> GetEnumerator() { return items.GetEnumerator(); }
+
+        IEnumerator IEnumerable.GetEnumerator() { return items.GetEnumerator(); }
+    }
+
+    public class PdfTextData
+    {
+        private readonly string text;
+
+        internal PdfTextData(string text, PdfRectangle bounds)
+        {
+            this.text = text;
+            Bounds = bounds;
+        }
+
+        public PdfRectangle Bounds { get; private set; }
+
+        public string GetText(PdfTextConversionOptions options)
+        {
+            return text;
+        }
+    }
+
+    public class PdfPage
+    {
+        private readonly Pig.Content.Page page;
+
+        internal PdfPage(Pig.Content.Page page)
+        {
+            this.page = page;
+        }
+
+        public double Width { get { return page.Width; } }
+
+        public PdfCollection<PdfTextData> GetWords()
+        {
+            return new PdfCollection<PdfTextData>(page.GetWords()
+                .Select(w => new PdfTextData(w.Text, new PdfRectangle(w.BoundingBox.Left, page.Height - w.BoundingBox.Top,
+                    w.BoundingBox.Width, w.BoundingBox.Height)))
+                .OrderBy(w => Math.Round(w.Bounds.Y, 2)).ThenBy(w => w.Bounds.X));
+        }
+
+        /// <summary>
+        /// The words whose centre lies in options.Rectangle (the whole page when it is null), one
+        /// line per row of words, words joined by a space.
+        /// </summary>
+        public string GetText(PdfTextExtractionOptions options)
+        {
+            PdfRectangle r = options == null ? null : options.Rectangle;
+            StringBuilder sb = new StringBuilder();
+            double lineY = double.NaN;
+            foreach (PdfTextData w in GetWords())
+            {
+                double cx = w.Bounds.X + w.Bounds.Width / 2, cy = w.Bounds.Y + w.Bounds.Height / 2;
+                if (r != null && (cx < r.X || cx > r.X + r.Width || cy < r.Y || cy > r.Y + r.Height))
+                    continue;
+                if (!double.IsNaN(lineY))
+                    sb.Append(Math.Abs(w.Bounds.Y - lineY) < w.Bounds.Height / 2 ? " " : Environment.NewLine);
+                lineY = w.Bounds.Y;
+                sb.Append(w.GetText(null));
+            }
+            return sb.ToString();
+        }
+    }
+
+    public class PdfDocument : IDisposable
+    {
+        private readonly Pig.PdfDocument document;
+
+        public PdfDocument(string path)
+        {
+            document = Pig.PdfDocument.Open(path);
+            Pages = new PdfCollection<PdfPage>(document.GetPages().Select(p => new PdfPage(p)));
+        }
+
+        public PdfCollection<PdfPage> Pages { get; private set; }
+
+        public int PageCount { get { return Pages.Count; } }
+
+        public void Dispose()
+        {
+            document.Dispose();
+        }
+    }
+}
