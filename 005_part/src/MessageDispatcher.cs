@@ -95,7 +95,6 @@ public sealed class MessageDispatcher
             ServerResponse response = message as ServerResponse;
             VFDLogger.LogDebugMessage(string.Format(EncodedStrings.Get(-482700744), response.ErrorCode));
             RaiseServerResponse(response);
-            answered = true;
         }
         else if (message is MessagePrintFile)
         {

@@ -4,7 +4,7 @@ using BitMiracle.Docotic.Pdf;
 using Torvemex.VFDBox.Common;
 using Torvemex.VFDBox.Common.TcpIp;
 
-internal sealed class PrintJob
+internal sealed partial class PrintJob
 {
     private PdfDocument _pdfDocument = null;
     private Image _imagePageVisor;

@@ -5,6 +5,7 @@ using Torvemex.VFDBox.Common;
 using Torvemex.VFDBox.Core.Logging;
 using BitMiracle.Docotic;
 using Torvemex.VFDBox.Common.Multilang;
+using Mutex = SessionMutex;
 
 static class Program
 {

@@ -9,6 +9,7 @@ using Torvemex.VFDBox.Common.Xml;
 using Torvemex.VFDBox.Core.Configuration;
 using Torvemex.VFDBox.Core.Logging;
 using GlobalData = Torvemex.VFDBox.Common.Global;
+using ServiceStatusMonitor = ServiceStateWatcher;
 
 public sealed partial class TrayHostForm : Form
 {

@@ -1434,7 +1434,10 @@ namespace Torvemex.VFDBox.Common
         /// </summary>
         public static string GetWindowInstallationPath()
         {
-            return System.IO.Path.GetPathRoot(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Windows));
+            // Mono has no Windows folder (an empty name, which GetPathRoot refuses): the root of the
+            // temp folder's file system stands in for its drive.
+            string WindowsFolder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Windows);
+            return System.IO.Path.GetPathRoot(WindowsFolder.Length > 0 ? WindowsFolder : System.IO.Path.GetTempPath());
 
         }
 
@@ -1998,6 +2001,14 @@ namespace Torvemex.VFDBox.Common
             }
             Version += FileVersion;
             return Version;
+        }
+
+        /// <summary>
+        /// Version of the running program, as its assembly gives it.
+        /// </summary>
+        public static string App_Version
+        {
+            get { return Application.ProductVersion; }
         }
 
         public static string GetChecksum()

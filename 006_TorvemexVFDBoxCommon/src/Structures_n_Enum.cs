@@ -86,7 +86,8 @@ namespace Torvemex.VFDBox.Common
         iLicenseExpired = 17,
         iGenericServerError = 18,
         iUnableToCommunicateWithLicenseKE = 19,
-        iConfigurationNotFound = 20
+        iConfigurationNotFound = 20,
+        PortAlreadyInUse = CUSTOM_EX_SOCKET_WHILE_STARTING_DAEMON
     }
     /// <summary>
     /// This Enum is used for handling Ack Messages

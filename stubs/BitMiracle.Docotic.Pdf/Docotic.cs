@@ -87,7 +87,7 @@ namespace BitMiracle.Docotic.Pdf
         }
     }
 
-    public class PdfPage
+    public partial class PdfPage
     {
         private readonly Pig.Content.Page page;
 

@@ -20,7 +20,11 @@ namespace Torvemex.VFDBox.Common.TcpIp
         public Tuple<bool, IPInformation> CheckIfPortInUse(int port)
         {
             IPGlobalProperties properties = IPGlobalProperties.GetIPGlobalProperties();
-            bool inUse = properties.GetActiveTcpListeners().Any(endPoint => endPoint.Port == port);
+            // Mono lists the sockets of closed connections (TIME_WAIT) among the listeners, so there
+            // the states of the connections are read.
+            bool inUse = Type.GetType("Mono.Runtime") != null
+                ? properties.GetActiveTcpConnections().Any(c => c.State == TcpState.Listen && c.LocalEndPoint.Port == port)
+                : properties.GetActiveTcpListeners().Any(endPoint => endPoint.Port == port);
             if (!inUse)
                 return new Tuple<bool, IPInformation>(false, null);
             NetworkInterface nic = NetworkInterface.GetAllNetworkInterfaces().FirstOrDefault();
