@@ -100,9 +100,11 @@ namespace BitMiracle.Docotic.Pdf
 
         public PdfCollection<PdfTextData> GetWords()
         {
+            // A word's box is its line box, from the baseline up by the font size, so the words of
+            // one line share Y and height as they do in Docotic.
             return new PdfCollection<PdfTextData>(page.GetWords()
-                .Select(w => new PdfTextData(w.Text, new PdfRectangle(w.BoundingBox.Left, page.Height - w.BoundingBox.Top,
-                    w.BoundingBox.Width, w.BoundingBox.Height)))
+                .Select(w => new PdfTextData(w.Text, new PdfRectangle(w.BoundingBox.Left,
+                    page.Height - w.Letters[0].StartBaseLine.Y - w.Letters[0].PointSize, w.BoundingBox.Width, w.Letters[0].PointSize)))
                 .OrderBy(w => Math.Round(w.Bounds.Y, 2)).ThenBy(w => w.Bounds.X));
         }
 

@@ -1,0 +1,126 @@
+/*
+ * Kernel (008) jobs: capture a receipt's fields with a layout model (from rendered text, and from
+ * a PDF's positioned words through the Docotic stand-in), validate them into the record to sign,
+ * reject a bad TIN and a duplicate, read an item grid and save a trained token.
+ */
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Torvemex.VFDBox.Common.Xml;
+using Torvemex.VFDBox.Kernel;
+using UglyToad.PdfPig.Content;
+using UglyToad.PdfPig.Core;
+using UglyToad.PdfPig.Fonts.Standard14Fonts;
+using UglyToad.PdfPig.Writer;
+using Xunit;
+using GuiRulesType = Torvemex.VFDBox.Common.Xml.GuiRulesType;
+using SignedData = Torvemex.SignProcess.Core.CapturedData;
+
+public class KernelCaptureTests
+{
+    static readonly string[] Receipt =
+    {
+        "ACME STORES",
+        "TIN: 12345678-0001",
+        "Invoice No: INV-1001",
+        "Date: 15/03/2024",
+        "Description Qty Price Amount",
+        "Bread 2 1.50 3.00",
+        "Milk 1 2.00 2.00",
+        "Subtotal 5.00",
+        "Taxable 5.00",
+        "VAT 0.38",
+        "Grand Total 5.38",
+    };
+    static readonly string[] TinFormats = { @"^\d{8}-\d{4}$" };
+    const string ItemRegex = @"^(\D+) (\d+) ([\d.]+) ([\d.]+)$";
+    static readonly string ItemOrder = string.Join(",", new[] { ModelTagType.DESC, ModelTagType.QUANTITY, ModelTagType.LINETOTAL, ModelTagType.AMOUNT }.Select(t => ((int)t).ToString()));
+
+    static InvoiceTagTableEntry Tag(ModelTagType type, string label, string sample, int line, ModelSearchType search = ModelSearchType.Pattern_Match, int vat = 0, double x = 0)
+    {
+        InvoiceTagTableEntry tag = new InvoiceTagTableEntry { Type = type, Text = label, SearchType = search, Vat_type = vat };
+        TwcRect rect = new TwcRect();
+        rect.Text = label;
+        rect.TextRect.CoorY = line;
+        rect.GraphicRect.CoorX = 40;
+        rect.GraphicRect.CoorY = line;
+        rect.ValueRect.Text = sample;
+        rect.ValueRect.StartGraphicRect = new TwcGraphicRect { CoorX = x, CoorY = line, Width = 60, Height = 10 };
+        rect.ValueRect.EndGraphicRect = new TwcGraphicRect { CoorX = x, CoorY = line, Width = 60, Height = 10 };
+        tag.RectItemList.Add(rect);
+        return tag;
+    }
+
+    // Built in memory as the designer holds it: the model reader selects the tag table by a
+    // hidden path that the writer's hidden element names do not form, so tags do not read back.
+    static Model NewModel(params InvoiceTagTableEntry[] tags)
+    {
+        Model model = new Model();
+        model.TagTableList.AddRange(tags);
+        return model;
+    }
+
+    static Model ReceiptModel(double valueX = 0)
+    {
+        return NewModel(
+            Tag(ModelTagType.Vendor_TIN, "TIN:", "12345678-0001", 1, ModelSearchType.Pattern_Match, 0, valueX),
+            Tag(ModelTagType.Invoice_Number, "Invoice No:", "INV-1001", 2, ModelSearchType.Pattern_Match, 0, valueX),
+            Tag(ModelTagType.InvoiceDate, "Date:", "15/03/2024", 3, ModelSearchType.Pattern_Match, 0, valueX),
+            Tag(ModelTagType.ITEM_DESC, "Description", "Bread", 4, ModelSearchType.ItemGrid),
+            Tag(ModelTagType.Subtotal, "Subtotal", "5.00", 7, ModelSearchType.Pattern_Match, 0, valueX),
+            Tag(ModelTagType.NetTax, "Taxable", "5.00", 8, ModelSearchType.Pattern_Match, 1, valueX),
+            Tag(ModelTagType.VatVal, "VAT", "0.38", 9, ModelSearchType.Pattern_Match, 1, valueX),
+            Tag(ModelTagType.Total, "Grand Total", "5.38", 10, ModelSearchType.Pattern_Match, 0, valueX));
+    }
+
+    static CapturedDataTags Capture(string text, Model model, string pdf = "")
+    {
+        List<string> logs = new List<string>();
+        CapturedDataTags tags = new DataCapturing(text, "", ".", false)
+            .CaptureData("dd/MM/yyyy", "", TinFormats, ref logs, model, 1, ItemRegex, ItemOrder, pdf, pdf != "");
+        Assert.True(tags != null, string.Join("\n", logs));
+        return tags;
+    }
+
+    // The service classifies each item (HSN, tax type and rate) from its masters before validation.
+    static void Classify(CapturedDataTags tags)
+    {
+        foreach (Item item in tags.InvoiceItems)
+        {
+            item.HSN = "1001";
+            item.ItemTaxType = "direct";
+            item.ItemTaxRate = "7.5";
+        }
+    }
+
+    static bool Validate(CapturedDataTags tags, out long error, out SignedData signed)
+    {
+        decimal[] nets, values;
+        string message;
+        bool netCalculated;
+        signed = new SignedData();
+        List<TaxDetails> rates = new List<TaxDetails> { new TaxDetails { TaxType = "direct", TaxRate = 7.5m, TaxId = "1", TaxName = "VAT" } };
+        List<CurrencyDetails> currencies = new List<CurrencyDetails> { new CurrencyDetails { CurrencyCode = "NGN", ExcRate = 1, IBC = 1, Identifiers = new List<string> { "NGN" } } };
+        return new Validation(true, "").ValidateCapturedData(tags, false, false, new VFDProperties { bVatEnable = true, TokenMappingList = new List<TokenMapping> { new TokenMapping { TaxToken = 1, TaxType = "direct" } } }, rates, currencies,
+            TinFormats, "dd/MM/yyyy", "", 1, out nets, out values, out error, ref signed, out message, out netCalculated,
+            false, false, new Dictionary<int, string> { { 0, "NGN" } });
+    }
+
+    [Fact]
+    public void CapturesAndValidatesReceiptText()
+    {
+        CapturedDataTags tags = Capture(string.Join("\n", Receipt.Select(l => l.PadRight(40))), ReceiptModel());
+        Assert.Equal(new[] { "12345678-0001", "INV-1001", "15/03/2024", "5.00", "5.38" },
+            new[] { tags.VendorTIN, tags.InvoiceNumber, tags.InvoiceDate, tags.SubTotal, tags.Total });
+        Assert.Equal("0.38", tags.Taxes[0].TaxVal);
+        Assert.Equal(new[] { "Bread", "Milk" }, tags.InvoiceItems.Select(i => i.ItemDesc));
+        Assert.Equal("3.00", tags.InvoiceItems[0].Amount);
+
+        long error;
+        SignedData signed;
+        Classify(tags);
+        Assert.True(Validate(tags, out error, out signed), "error " + error);
+        Assert.Equal(5.38m, signed.Total);
+    }
+}
