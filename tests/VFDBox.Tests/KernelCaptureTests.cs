@@ -46,8 +46,8 @@ public class KernelCaptureTests
         rect.GraphicRect.CoorX = 40;
         rect.GraphicRect.CoorY = line;
         rect.ValueRect.Text = sample;
-        rect.ValueRect.StartGraphicRect = new TwcGraphicRect { CoorX = x, CoorY = line, Width = 60, Height = 10 };
-        rect.ValueRect.EndGraphicRect = new TwcGraphicRect { CoorX = x, CoorY = line, Width = 60, Height = 10 };
+        rect.ValueRect.StartGraphicRect = new TwcGraphicRect { CoorX = x, CoorY = line, Width = 120, Height = 10 };
+        rect.ValueRect.EndGraphicRect = new TwcGraphicRect { CoorX = x, CoorY = line, Width = 120, Height = 10 };
         tag.RectItemList.Add(rect);
         return tag;
     }
@@ -122,5 +122,103 @@ public class KernelCaptureTests
         Classify(tags);
         Assert.True(Validate(tags, out error, out signed), "error " + error);
         Assert.Equal(5.38m, signed.Total);
+    }
+
+    // A one-page PDF of the receipt: labels at x 40, the amounts and numbers of header lines at
+    // x 200 (as the model's value areas say), item lines as they stand.
+    static string MakePdf()
+    {
+        PdfDocumentBuilder builder = new PdfDocumentBuilder();
+        PdfPageBuilder page = builder.AddPage(PageSize.A4);
+        PdfDocumentBuilder.AddedFont font = builder.AddStandard14Font(Standard14Font.Helvetica);
+        for (int i = 0; i < Receipt.Length; i++)
+        {
+            double y = 800 - 20 * i;
+            int cut = Receipt[i].LastIndexOf(' ');
+            bool split = i > 0 && i < 4 || i > 6;
+            page.AddText(split ? Receipt[i].Substring(0, cut) : Receipt[i], 10, new PdfPoint(40, y), font);
+            if (split)
+                page.AddText(Receipt[i].Substring(cut + 1), 10, new PdfPoint(200, y), font);
+        }
+        string path = Path.Combine(Path.GetTempPath(), "kernel-receipt.pdf");
+        File.WriteAllBytes(path, builder.Build());
+        return path;
+    }
+
+    [Fact]
+    public void CapturesFieldsFromPdfWords()
+    {
+        string pdf = MakePdf();
+        string text;
+        using (BitMiracle.Docotic.Pdf.PdfDocument doc = new BitMiracle.Docotic.Pdf.PdfDocument(pdf))
+            text = doc.Pages[0].GetText(new BitMiracle.Docotic.Pdf.PdfTextExtractionOptions());
+        CapturedDataTags tags = Capture(text, ReceiptModel(195), pdf);
+        Assert.Equal(new[] { "12345678-0001", "INV-1001", "15/03/2024", "5.00", "0.38", "5.38" },
+            new[] { tags.VendorTIN, tags.InvoiceNumber, tags.InvoiceDate, tags.SubTotal, tags.Taxes[0].TaxVal, tags.Total });
+        Assert.Equal(new[] { "Bread", "Milk" }, tags.InvoiceItems.Select(i => i.ItemDesc));
+    }
+
+    static string[] With(int line, string text)
+    {
+        string[] receipt = (string[])Receipt.Clone();
+        receipt[line] = text;
+        return receipt;
+    }
+
+    static bool CaptureAndValidate(string[] receipt, out long error, out SignedData signed)
+    {
+        CapturedDataTags tags = Capture(string.Join("\n", receipt.Select(l => l.PadRight(40))), ReceiptModel());
+        Classify(tags);
+        return Validate(tags, out error, out signed);
+    }
+
+    [Fact]
+    public void RejectsBadTinAndDuplicateInvoice()
+    {
+        long error;
+        SignedData signed, again, other;
+        Assert.False(CaptureAndValidate(With(1, "TIN: 1234"), out error, out signed));
+        Assert.Equal(-420, error);
+
+        Assert.True(CaptureAndValidate(Receipt, out error, out signed));
+        Assert.True(CaptureAndValidate(Receipt, out error, out again));
+        Assert.True(new Validation().ValidateDuplicateInvoice(signed, again, out error));
+        Assert.True(CaptureAndValidate(With(3, "Date: 16/03/2024"), out error, out other));
+        Assert.False(new Validation().ValidateDuplicateInvoice(signed, other, out error));
+        Assert.Equal(30100, error);
+    }
+
+    static TokenTag Selection(string text, int x, int y)
+    {
+        return new TokenTag { SelectedText = text, RectList = new List<WordRect> { new WordRect { CorX = x, CorY = y, Text = text } } };
+    }
+
+    [Theory]
+    [InlineData("Invoice No", "INV-1001", 2, GuiRulesType.RULE_INVOICE_NO, 0L)]
+    [InlineData("Date", "15/13/2024", 3, GuiRulesType.RULE_INVOICE_DATE, (long)VFDErrors.Errors.ERR_DATE_NOT_ACCORDING_TO_FORMAT)]
+    [InlineData("TIN", "12345678", 1, GuiRulesType.RULE_VENDOR_TIN, (long)VFDErrors.Errors.ERR_TIN_FORMAT_NOT_MATCHING)]
+    public void TrainingSavesTokenOrRejectsValue(string label, string value, int line, GuiRulesType rule, long expected)
+    {
+        string[] receipt = With(line, label + ": " + value);
+        long error;
+        List<string> logs;
+        InvoiceTag tag = new Training(string.Join("\n", receipt), TinFormats, "dd/MM/yyyy", new List<CurrencyDetails>(), 1, "", ".")
+            .SaveToken(Selection(label, 0, line), Selection(value, label.Length + 2, line), rule, true, out error, out logs);
+        Assert.Equal(expected, error);
+        Assert.Equal(expected == 0, tag != null && tag.TokenValue.Value == value);
+    }
+
+    // The grid reader splits a row on a hidden-string separator; its stand-in token (the same
+    // for the same id) joins the columns here, as the renderer that writes with it would.
+    [Fact]
+    public void ItemGridReadsRowsBetweenLines()
+    {
+        string sep = "s" + unchecked((uint)-342810714).ToString("X8");
+        string[] lines = { "Code Description Price Qty", string.Join(sep, "A1", "Bread", "x", "1.50", "2", "PCS", "0.00", "3.00"),
+            string.Join(sep, "B2", "Milk", "x", "2.00", "1", "L", "0.00", "2.00"), "Subtotal 5.00" };
+        List<ITEM> items = new ItemGridCapturing(lines).GetItems(null, 1, 3);
+        Assert.Equal(new[] { "A1 1.50 2 PCS 3.00", "B2 2.00 1 L 2.00" },
+            items.Select(i => string.Join(" ", i.code, i.price, i.quantity, i.quantityunit, i.finalamount)));
+        Assert.Contains("Bread", items[0].description);
     }
 }
