@@ -13,7 +13,6 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using BitMiracle.Docotic.Pdf;
 using BitMiracle.Docotic;
-using GuiRulesType = Torvemex.VFDBox.Common.Xml.GuiRulesType;
 namespace Torvemex.VFDBox.Kernel
 {
     /// <summary>

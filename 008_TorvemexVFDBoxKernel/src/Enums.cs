@@ -8,7 +8,6 @@ using System;
 
 namespace Torvemex.VFDBox.Kernel
 {
-#if DUPLICATE_OF_COMMON_GUIRULESTYPE // the fuller 006 Xml.GuiRulesType is built
     /// <summary>
     /// Every member has an explicit value, so reordering lines keeps the codes stable. The five
     /// empty rules sit below all real rules, from -1 down to -5.
@@ -97,7 +96,6 @@ namespace Torvemex.VFDBox.Kernel
         RULE_CUSTOMER_TYPE = 70
         #endregion
     }
-#endif
 
     /// <summary>
     /// NEXT_ROW_SEARCH is 1, NEXT_COLUMN_SEARCH is 2 and REFERENCE_SEARCH is 3.

@@ -14,7 +14,7 @@ using UglyToad.PdfPig.Core;
 using UglyToad.PdfPig.Fonts.Standard14Fonts;
 using UglyToad.PdfPig.Writer;
 using Xunit;
-using GuiRulesType = Torvemex.VFDBox.Common.Xml.GuiRulesType;
+using GuiRulesType = Torvemex.VFDBox.Kernel.GuiRulesType;
 using SignedData = Torvemex.SignProcess.Core.CapturedData;
 
 public class KernelCaptureTests
