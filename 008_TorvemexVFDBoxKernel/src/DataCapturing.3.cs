@@ -307,7 +307,7 @@ namespace Torvemex.VFDBox.Kernel
                                 captureSuccess = true;
 
                                 string tokenStripedLine_V1 = stripedValue[0].Trim();
-                                string carVal = StripeUnwantedBeginningAttribs(tokenStripedLine_V1);
+                                string carVal = GetBackNumericTag(tokenStripedLine_V1);
                                 value = carVal;
                                 captureSuccess = true;
                                 result = true;
@@ -315,7 +315,7 @@ namespace Torvemex.VFDBox.Kernel
                             else
                             {
                                 string tokenStripedLine = stripedValue[0].Trim();
-                                string carVal = StripeUnwantedBeginningAttribs(tokenStripedLine);
+                                string carVal = GetBackNumericTag(tokenStripedLine);
                                 value = carVal;
                                 captureSuccess = true;
                                 result = true;
@@ -575,7 +575,7 @@ namespace Torvemex.VFDBox.Kernel
                     // Splitting left no columns at all. Types approved by
                     // CapturedTextAsPerTokenType count as a successful empty capture, and all
                     // others return false with isTokenFound true.
-                    if (this.CapturedTextAsPerTokenType(searchConfigEntry.Type))
+                    if (this.IsAdornmentTag(searchConfigEntry.Type))
                     {
                         captureSuccess = true;
                         value = string.Empty;
@@ -587,7 +587,7 @@ namespace Torvemex.VFDBox.Kernel
             {
                 // Label not found: types approved by CapturedTextAsPerTokenType still report
                 // success with an empty value, so optional fields do not fail the capture.
-                if (CapturedTextAsPerTokenType(searchConfigEntry.Type))
+                if (IsAdornmentTag(searchConfigEntry.Type))
                 {
                     captureSuccess = true;
                     value = string.Empty;
@@ -830,7 +830,7 @@ namespace Torvemex.VFDBox.Kernel
                                 captureSuccess = true;
 
                                 string tokenStripedLine_V1 = onlyLevelLang[0].Trim();
-                                string carVal = StripeUnwantedBeginningAttribs(tokenStripedLine_V1);
+                                string carVal = GetBackNumericTag(tokenStripedLine_V1);
                                 value = carVal;
                                 captureSuccess = true;
                                 result = true;
@@ -838,7 +838,7 @@ namespace Torvemex.VFDBox.Kernel
                             else
                             {
                                 string tokenStripedLine = onlyLevelLang[0].Trim();
-                                string carVal = StripeUnwantedBeginningAttribs(tokenStripedLine);
+                                string carVal = GetBackNumericTag(tokenStripedLine);
                                 value = carVal;
                                 captureSuccess = true;
                                 result = true;
@@ -1070,7 +1070,7 @@ namespace Torvemex.VFDBox.Kernel
             }
             else
             {
-                if (CapturedTextAsPerTokenType(searchConfigEntry.Type))
+                if (IsAdornmentTag(searchConfigEntry.Type))
                 {
                     captureSuccess = true;
                     value = string.Empty;
@@ -1364,7 +1364,7 @@ namespace Torvemex.VFDBox.Kernel
 
             // Label not found: types approved by CapturedTextAsPerTokenType report success with an
             // empty value.
-            if (CapturedTextAsPerTokenType(searchConfigEntry.Type))
+            if (IsAdornmentTag(searchConfigEntry.Type))
             {
                 captureSuccess = true;
                 value = string.Empty;

@@ -209,7 +209,7 @@ namespace Torvemex.VFDBox.Kernel
                 // When the label is never matched, SearchInvoiceDate on the entry Type can still
                 // mark it as present and valid. It then returns true with CapturedString left
                 // empty.
-                if (SearchInvoiceDate(obj_invoice_tag_table_entry.Type))
+                if (IsAdornmentTag(obj_invoice_tag_table_entry.Type))
                 {
                     Exists = true;
                     Valid = true;

@@ -150,7 +150,7 @@ namespace Torvemex.VFDBox.Kernel
                             // Descriptions collect every box in range, each prefixed with a line
                             // break, so text split over several boxes stays on separate lines; the
                             // leading break is removed by the Trim when the field is set.
-                            if (InXRange(tempLine.StartX, tempLine.EndX, (int)drawRectStartX, (int)drawRectEndX, out drawString))
+                            if (GetPositionalValues(tempLine.StartX, tempLine.EndX, (int)drawRectStartX, (int)drawRectEndX, out drawString))
                             {
                                 value += System.Environment.NewLine + drawRect.Text;
                                 isDataExistIndex = true;
@@ -160,7 +160,7 @@ namespace Torvemex.VFDBox.Kernel
                         {
                             // Other columns take the first box in list order that falls in range,
                             // so the order of startDrawRectList decides which box wins.
-                            if (InXRange(tempLine.StartX, tempLine.EndX, (int)drawRectStartX, (int)drawRectEndX, out drawString))
+                            if (GetPositionalValues(tempLine.StartX, tempLine.EndX, (int)drawRectStartX, (int)drawRectEndX, out drawString))
                             {
                                 value = drawRect.Text;
                                 isDataExistIndex = true;
@@ -347,7 +347,7 @@ namespace Torvemex.VFDBox.Kernel
                             {
                                 tempLineStartX2 = (int)valueRect.RectItemList[0].StartGraphicRect.CoorX;
                             }
-                            if (InXRange(tempLineStartX2, tempLineEndX, (int)drawRectStartX, (int)drawRectEndX, out drawString))
+                            if (GetPositionalValues(tempLineStartX2, tempLineEndX, (int)drawRectStartX, (int)drawRectEndX, out drawString))
                             {
                                 // Every box in range is appended on its own line, and the Trim at
                                 // assignment removes the first line break.
@@ -359,7 +359,7 @@ namespace Torvemex.VFDBox.Kernel
                         {
                             int tempLineEndX = tempLineStartX + tempLineWidth;
                             // The first box in range wins and ends the scan for this entry.
-                            if (InXRange(tempLineStartX, tempLineEndX, (int)drawRectStartX, (int)drawRectEndX, out drawString))
+                            if (GetPositionalValues(tempLineStartX, tempLineEndX, (int)drawRectStartX, (int)drawRectEndX, out drawString))
                             {
                                 value = drawRect.Text;
                                 isDataExistIndex = true;
@@ -481,7 +481,7 @@ namespace Torvemex.VFDBox.Kernel
                         if (valueRect.Type == ModelTagType.ItemTotalValue || valueRect.Type == ModelTagType.ItemQuantityValue)
                         {//小計會有誤判，因此需要強制抓取
                             drawRectEndX2 = drawRectStartX + drawRectWidth;
-                            if (!InXRange((decimal)drawRectEndX2, (decimal)tempLineEndX, out drawString))
+                            if (!GetPositional_SP_Values((decimal)drawRectEndX2, (decimal)tempLineEndX, out drawString))
                             {//不在基準線範圍內就略過
                                 continue;//注意，只有這個規則是continue而不是break。
                             }
@@ -494,7 +494,7 @@ namespace Torvemex.VFDBox.Kernel
                             // Other columns compare the box's left edge with the tag's left edge,
                             // and the first passing box is taken.
                             drawRectEndX2 = drawRectStartX;
-                            if (InXRange((decimal)drawRectEndX2, (decimal)tempLineEndX, out drawString))
+                            if (GetPositional_SP_Values((decimal)drawRectEndX2, (decimal)tempLineEndX, out drawString))
                             {
                                 value = drawRect.Text;
                                 isDataExistIndex = true;
@@ -848,7 +848,7 @@ namespace Torvemex.VFDBox.Kernel
                         // Mode 3 first lets SURSHPositionCheck, given dSURSHPosition, overrule a
                         // complete parse; its result replaces tmpItem2IsAdd and chooses the branch
                         // below.
-                        tmpItem2IsAdd = SURSHPositionCheck(tmpItem, valueRects, ja, ref dSURSHPosition);
+                        tmpItem2IsAdd = CalculateVariableGrid(tmpItem, valueRects, ja, ref dSURSHPosition);
                         if (tmpItem2IsAdd)
                         {
                             if (tmpItem2 == null)

@@ -477,7 +477,7 @@ namespace Torvemex.VFDBox.Kernel
                         }
                         else
                         {
-                            string sts = _ChangeEngToLocalNumber(itm.ItemPrice, iv);
+                            string sts = FormatDecimalValue(itm.ItemPrice, iv);
                             if (_ParseDecimalValueForGridField(sts, iv, UOMList, ref msgList))
                             {
                                 continue;
@@ -522,7 +522,7 @@ namespace Torvemex.VFDBox.Kernel
                         }
                         else
                         {
-                            string sts = _ChangeEngToLocalNumber(itm.Amount, iv);
+                            string sts = FormatDecimalValue(itm.Amount, iv);
                             if (_ParseDecimalValueForGridField(sts, iv, UOMList, ref msgList))
                             {
                                 continue;
@@ -545,7 +545,7 @@ namespace Torvemex.VFDBox.Kernel
                         {
                             // Quantity is converted with 1 instead of iv before conversion, while
                             // the parse below still allows iv decimals.
-                            string sts = _ChangeEngToLocalNumber(itm.ItemQuantity, 1);
+                            string sts = FormatDecimalValue(itm.ItemQuantity, 1);
                             if (_ParseDecimalValueForGridField(sts, iv, UOMList, ref msgList))
                             {
                                 continue;
@@ -566,7 +566,7 @@ namespace Torvemex.VFDBox.Kernel
                         }
                         else
                         {
-                            string sts = _ChangeEngToLocalNumber(itm.PerItemDiscount, iv);
+                            string sts = FormatDecimalValue(itm.PerItemDiscount, iv);
                             if (!_ParseDecimalValueForGridField(sts, iv, UOMList, ref msgList))
                             {
                                 isPass = false;
@@ -810,7 +810,7 @@ namespace Torvemex.VFDBox.Kernel
                 int patternCount = patterns.Length;
                 // headerIndex is used both as a tag index, to find the footer tag, and as the line
                 // index after which rows start.
-                int headerIndex = GetGridHeaderIndex(model);
+                int headerIndex = CalculateEnd(model);
                 InvoiceTagTableEntry footerEntry = model.TagTableList.Find(x => x.TagIndex > headerIndex);
                 if (footerEntry != null)
                 {
