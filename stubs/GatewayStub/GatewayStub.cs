@@ -94,6 +94,7 @@ namespace GatewayStub
                 }
             }
             context.Response.ContentType = "application/json";
+            context.Response.ContentLength64 = reply.Length;
             context.Response.OutputStream.Write(reply, 0, reply.Length);
             context.Response.Close();
         }
@@ -213,6 +214,7 @@ namespace GatewayStub
                 context.Response.StatusCode = 206;
                 context.Response.AddHeader("Content-Range", "bytes " + start + "-" + end + "/" + updateFile.Length);
             }
+            context.Response.ContentLength64 = end - start + 1;
             context.Response.OutputStream.Write(updateFile, (int)start, (int)(end - start + 1));
             context.Response.Close();
         }
