@@ -173,6 +173,22 @@ namespace VFDBox.Tests
         }
 
         [Fact]
+        public void UpdateIsFoundAndDownloadedWithItsChecksum()
+        {
+            VFDProcessor processor = new VFDProcessor(config.VFDProcessorName);
+            List<LogData> logs;
+            long nErr;
+            string folder = Path.Combine(Path.GetTempPath(), "vfdupdate" + gateway.Server.Port);
+            DownloadRequestParams request = new DownloadRequestParams() { ClientVersion = "1.0.0", AuthToken = "TOKEN", AuthKey = "KEY", ClientID = "CLIENT7", BasePathToDownload = folder, LicenseExpiryDate = config.TrialExpiryDate };
+            CheckUpdateResponse update = processor.CheckUpdate(request, new ProxyProperties(), out logs, out nErr);
+            Assert.Equal(0, nErr);
+            Assert.Equal("9.9.9", update.RemoteVersion);
+            Assert.True(processor.DownloadOTAUpdate(request, new ProxyProperties(), out logs, out nErr));
+            Assert.Equal(0, nErr);
+            Assert.True(File.Exists(Path.Combine(folder, update.FileName)));
+        }
+
+        [Fact]
         public void HttpFailureComesBackAsTheTransportCode()
         {
             gateway.SetHost("http://127.0.0.1:" + GatewayFixture.FreePort());
