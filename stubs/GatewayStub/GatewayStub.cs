@@ -144,8 +144,8 @@ namespace GatewayStub
         }
 
         /// <summary>
-        /// Checks the invoice the way the gateway does: the required fields, the IRN against the
-        /// receipt number, each tax value against its net and rate, and IRN reuse.
+        /// Checks the invoice the way the gateway does: the required fields, IRN reuse, the IRN
+        /// against the receipt number and each tax value against its net and rate.
         /// </summary>
         private object Sign(JObject invoice)
         {
@@ -155,14 +155,14 @@ namespace GatewayStub
             string irn = (string)invoice["irn"], number = (string)invoice["receipt_number"];
             if (!(invoice["items"] is JArray) || !invoice["items"].Any())
                 return Envelope(null, 1001, "items are required");
+            string owner;
+            if (issuedIrns.TryGetValue(irn, out owner) && owner != number)
+                return Envelope(null, 1009, "IRN_ALREADY_EXISTS_FOR_ANOTHER_INVOICE");
             if (!irn.StartsWith(number + "-"))
                 return Envelope(null, 1008, "irn does not belong to receipt " + number);
             foreach (JToken tax in (invoice["taxes"] as JArray) ?? new JArray())
                 if (Math.Abs((decimal)tax["tax_net"] * (decimal)tax["tax_percent"] / 100m - (decimal)tax["tax_value"]) > 0.01m)
                     return Envelope(null, 1005, "tax_value of " + (string)tax["tax_code"] + " does not match its net and rate");
-            string owner;
-            if (issuedIrns.TryGetValue(irn, out owner) && owner != number)
-                return Envelope(null, 1009, "IRN_ALREADY_EXISTS_FOR_ANOTHER_INVOICE");
             bool duplicate = owner != null;
             issuedIrns[irn] = number;
             return Envelope(new { irn = irn, qr_code = (string)invoice["qr"], warning_code = 0, warning = "", receipt_status = 1, is_duplicate = duplicate });

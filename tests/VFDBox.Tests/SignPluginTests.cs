@@ -129,6 +129,18 @@ namespace VFDBox.Tests
             Assert.Equal(1, res.ReceiptStatus);
         }
 
+        [Fact]
+        public void OfflineReceiptWithAnotherInvoicesIrnIsFlaggedForStatusUpdate()
+        {
+            Assert.Equal(0, SignInvoice(Invoice("87654321-0001"), Request(Valid)).ResponseCode);
+            CapturedData other = Invoice(null);
+            other.InvoiceNumber = "INV300";
+            List<LogData> logs;
+            SignInvoiceMessageResponse res = new Sign(config.VFDSignProcessorName).AuthoriseOfflineSignedReceipt(other, Request(Valid), new OfflineSignProperties() { Hash = "INV100-SVC1-20261218", QRC = "QR" }, new ProxyProperties(), out logs);
+            Assert.Equal(1009, res.ResponseCode);
+            Assert.True(res.IsReceiptStatusRequiredToBeUpdated);
+        }
+
         [Theory]
         [InlineData("", 7.5, 401)]
         [InlineData("KEY", 9.0, 1005)]
