@@ -25,7 +25,13 @@ namespace Torvemex.VFDBox.Common
     public enum TargetDatabase
     {
         COMMON = 1,
-        SPECIFIC = 2
+        SPECIFIC = 2,
+        PLU = SPECIFIC,
+        ClientDatabase = SPECIFIC,
+        Provided = SPECIFIC,
+        Network = SPECIFIC,
+        CommonDatabase = COMMON,
+        Common = COMMON
     }
 
     /// <summary>
