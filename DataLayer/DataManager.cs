@@ -121,21 +121,32 @@ namespace Torvemex.VFDBox.Core.Interfaces
 
         private void CreateDatabase()
         {
-            string folder = Path.GetDirectoryName(Path.GetFullPath(dataSource));
-            Directory.CreateDirectory(folder);
             VFDLogger.LogInfoMessage("Creating database " + dataSource);
-            Batch(() =>
+            try
             {
-                foreach (KeyValuePair<string, Type> table in Tables)
-                {
-                    string columns = string.Join(", ", Columns(table.Key).Where(c => c.Name != "Id").Select(c => "[" + c.Name + "] " + SqlType(c.PropertyType)));
-                    Exec("CREATE TABLE [" + table.Key + "] (Id INTEGER PRIMARY KEY AUTOINCREMENT" + (columns.Length > 0 ? ", " + columns : "") + ")");
-                }
-                foreach (string sql in ExtraSchema)
-                {
-                    Exec(sql);
-                }
-            });
+                Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(dataSource)));
+                Batch(CreateTables);
+            }
+            catch (Exception ex)
+            {
+                // A half-made file would pass for a database next time, so it goes.
+                VFDLogger.LogErrorMessage("Database " + dataSource + " could not be created: " + ex.Message);
+                lastError = DB_ERROR;
+                File.Delete(dataSource);
+            }
+        }
+
+        private void CreateTables()
+        {
+            foreach (KeyValuePair<string, Type> table in Tables)
+            {
+                string columns = string.Join(", ", Columns(table.Key).Where(c => c.Name != "Id").Select(c => "[" + c.Name + "] " + SqlType(c.PropertyType)));
+                Exec("CREATE TABLE [" + table.Key + "] (Id INTEGER PRIMARY KEY AUTOINCREMENT" + (columns.Length > 0 ? ", " + columns : "") + ")");
+            }
+            foreach (string sql in ExtraSchema)
+            {
+                Exec(sql);
+            }
         }
 
         #region Columns and rows
