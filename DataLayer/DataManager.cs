@@ -132,7 +132,10 @@ namespace Torvemex.VFDBox.Core.Interfaces
                 // A half-made file would pass for a database next time, so it goes.
                 VFDLogger.LogErrorMessage("Database " + dataSource + " could not be created: " + ex.Message);
                 lastError = DB_ERROR;
-                File.Delete(dataSource);
+                if (File.Exists(dataSource))
+                {
+                    File.Delete(dataSource);
+                }
             }
         }
 
