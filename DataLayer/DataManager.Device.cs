@@ -29,9 +29,11 @@ namespace Torvemex.VFDBox.Core.Interfaces
         public const int VERSION_FAILED = 5;
 
         /// <summary>
-        /// The VFD list shows StatusValue as StatusDesc, which list filters name.
+        /// The VFD list adds StatusDesc, which list filters name ("StatusDesc ='IN-USE'"): status 2
+        /// is a registered device in use (activation stores 2, the service takes only 2 as
+        /// registered), other statuses show their StatusValue.
         /// </summary>
-        private const string VFDMasterView = "(SELECT *, StatusValue AS StatusDesc FROM VFDMaster)";
+        private const string VFDMasterView = "(SELECT *, CASE WHEN Status = 2 THEN 'IN-USE' ELSE StatusValue END AS StatusDesc FROM VFDMaster)";
 
         #region VFD master
 

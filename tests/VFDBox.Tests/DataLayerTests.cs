@@ -135,7 +135,7 @@ namespace VFDBox.Tests
             try
             {
                 ManageVFDMaster manager = new ManageVFDMaster();
-                Assert.True(manager.InsertVFDMaster(new VFDMaster { VFDSerial = "S1", BusinessTIN = "TIN1", IsActivated = 1, StatusValue = "IN-USE", AuthToken = "tok" }));
+                Assert.True(manager.InsertVFDMaster(new VFDMaster { VFDSerial = "S1", BusinessTIN = "TIN1", IsActivated = 1, Status = 2, AuthToken = "tok" }));
                 Assert.True(manager.InsertVFDMaster(new VFDMaster { VFDSerial = "S2", BusinessTIN = "TIN2", StatusValue = "BLOCKED" }));
                 Assert.True(manager.CheckForDuplicateBusinessTIN("TIN1"));
 
