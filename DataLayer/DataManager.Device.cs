@@ -19,8 +19,8 @@ namespace Torvemex.VFDBox.Core.Interfaces
     {
         /// <summary>
         /// Download states: a version the server offers is entered as available (VfdOperations
-        /// sets 2), a replaced one is ignored (-1, ManageDownloadManager); 3 to 5 follow the
-        /// download.
+        /// sets 2), a replaced one is ignored (-1, ManageDownloadManager); 3 downloading, 4
+        /// downloaded and validated, 5 failed (the states HandleVersionReceived lets go of).
         /// </summary>
         public const int VERSION_IGNORED = -1;
         public const int VERSION_AVAILABLE = 2;
