@@ -128,6 +128,7 @@ public sealed partial class TrayHostForm
                 if (!new PrintJob().Print(e.GetPrintFileMessage()))
                 {
                     dispatcher.SetBusy(false);
+                    ShowMessage("Unable to print " + e.GetPrintFileMessage().FileToPrint);
                 }
                 break;
             case MessageEventArgs.MessageKind.RestartTcpServer:
