@@ -80,7 +80,9 @@ internal sealed partial class PrintJob
             stream.Position = 0;
             _imagePageVisor = Image.FromStream(stream);
         }
-        e.Graphics.DrawImage(_imagePageVisor, e.PageBounds);
+        Rectangle bounds = e.PageBounds;
+        float scale = Math.Min(bounds.Width / (float)_imagePageVisor.Width, bounds.Height / (float)_imagePageVisor.Height);
+        e.Graphics.DrawImage(_imagePageVisor, bounds.X, bounds.Y, _imagePageVisor.Width * scale, _imagePageVisor.Height * scale);
         _imagePageVisor.Dispose();
         _currentPage++;
         _currentPDFPage++;
