@@ -80,7 +80,11 @@ namespace Torvemex.VFDBox.Common
         ///  One of the existing records is the same year as the new one,
         /// but old price is bigger then the new. So no need for update.
         /// </summary>
-        NO_UPDATE_REQUIRED
+        NO_UPDATE_REQUIRED,
+        Insert = INSERT_NEW,
+        Update = UPDATE_EXISTING,
+        InsertButDontUse = NO_UPDATE_REQUIRED + 1,
+        InsertButCouldntUse
     }
 
     /// <summary>

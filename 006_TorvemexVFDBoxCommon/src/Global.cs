@@ -1186,6 +1186,16 @@ namespace Torvemex.VFDBox.Common
         }
 
         /// <summary>
+        /// Text of a resource key in the configured language, or the key itself when the
+        /// resources hold no text for it.
+        /// </summary>
+        public static string GetResourceValue(string Key)
+        {
+            string Value = GetStringAccordngCulture(Key, GetLanguageCulture(GetCulture()));
+            return string.IsNullOrEmpty(Value) ? Key : Value;
+        }
+
+        /// <summary>
         /// Sets the localized title of each component for the given culture.
         /// </summary>
         /// <param name="ComponentList"></param>

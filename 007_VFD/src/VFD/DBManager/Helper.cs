@@ -12,10 +12,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Torvemex.VFDBox.Common;
-using Torvemex.VFDBox.traffic;
 using Torvemex.SignProcess.Core;
 using Torvemex.VFDBox.Core.Logging;
 using Torvemex.VFDProcess.Core;
+using SignInvoiceMessageResponse = Torvemex.SignProcess.Core.SignInvoiceMessageResponse;
+using Global = Torvemex.VFDBox.Common.Global;
 
 namespace VFD.DBManager
 {

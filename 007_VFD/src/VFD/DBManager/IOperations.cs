@@ -14,6 +14,9 @@ using System.Timers;
 using Torvemex.VFDBox.VFDOperationManager;
 using System.Security.Cryptography;
 using System.Net.NetworkInformation;
+using Item = Torvemex.VFDBox.Kernel.Item;
+using CapturedData = Torvemex.SignProcess.Core.CapturedData;
+using SignInvoiceMessageResponse = Torvemex.SignProcess.Core.SignInvoiceMessageResponse;
 
 namespace VFD.DBManager 
 
@@ -158,5 +161,6 @@ namespace Torvemex.VFDBox.VFDOperationManager
         INITIATED = 1,
         SUCCESS = 2,
         FAILED = 3,
+        CloseDayNone = 0,
     }
 }

@@ -13,6 +13,9 @@ using Torvemex.VFDBox.Kernel;
 using Torvemex.VFDBox.VFDOperationManager;
 using System;
 using System.Collections.Generic;
+using Item = Torvemex.VFDBox.Kernel.Item;
+using CapturedData = Torvemex.SignProcess.Core.CapturedData;
+using SignInvoiceMessageResponse = Torvemex.SignProcess.Core.SignInvoiceMessageResponse;
 
 namespace VFD.DBManager
 {
@@ -232,6 +235,12 @@ namespace VFD.DBManager
         public bool CheckIfLocallyProcessReceiptUploadingIsAllowed(string VendorTIN)
         {
             return true;
+        }
+
+        public bool SyncServiceCodes(VFDMaster objVFDMaster, OperationInputParams objInputParams, out string ErrMsg)
+        {
+            ErrMsg = "This functionality is not supported by current device operation mode.";
+            return false;
         }
     }
 }

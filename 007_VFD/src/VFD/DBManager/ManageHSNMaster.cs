@@ -13,6 +13,7 @@ using System.Collections.Generic;
 using Torvemex.VFDBox.Common;
 using Logger = Torvemex.VFDBox.Core.Logging;
 using Interfaces = Torvemex.VFDBox.Core.Interfaces;
+using VFD.GlobalCommon;
 namespace VFD.DBManager
 {
     public class ManageHSNMaster:GlobalDBManager

@@ -14,7 +14,6 @@ using System.Linq;
 using Torvemex.VFDBox.Common;
 using Torvemex.VFDBox.Core.Logging;
 using Torvemex.VFDBox.Core.Interfaces;
-using Torvemex.VFDBox.DataAccess;
 
 namespace VFD.DBManager
 {
@@ -704,6 +703,12 @@ namespace VFD.DBManager
         {
             // Always true, whatever VendorTIN is.
             return true;
+        }
+
+        public bool SyncServiceCodes(VFDMaster objVFDMaster, OperationInputParams objInputParams, out string ErrMsg)
+        {
+            ErrMsg = "This functionality is not supported by current device operation mode.";
+            return false;
         }
     }
 }

@@ -8,19 +8,21 @@
  * is a two-step sequence: PreProcessingDelinkVFD queries the live device status, then DelinkVFD
  * removes the stored rows.
  */
-using Torvemex.GlobalCommon.Core.Configuration;
 using Torvemex.SignProcess.Core;
 using Torvemex.VFDBox.Common;
 using Torvemex.VFDBox.Core.Configuration;
 using Torvemex.VFDBox.Core.Logging;
 using Torvemex.VFDBox.Kernel;
-using Torvemex.VFDBox.Kernel.DBOperations;
 using Torvemex.VFDBox.VFDOperationManager;
 using Torvemex.VFDProcess.Core;
 using Torvemex.VFDProcess.CoreClasses;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Item = Torvemex.VFDBox.Kernel.Item;
+using CapturedData = Torvemex.SignProcess.Core.CapturedData;
+using SignInvoiceMessageResponse = Torvemex.SignProcess.Core.SignInvoiceMessageResponse;
+using Global = Torvemex.VFDBox.Common.Global;
 
 namespace VFD.DBManager
 {

@@ -9,6 +9,9 @@ namespace Torvemex.SignProcess.Core
         INVOICE,
         RECEIPT,
         CREDIT_NOTE,
-        DEBIT_NOTE
+        DEBIT_NOTE,
+        FiscalInvoice = INVOICE,
+        FiscalCreditNote = CREDIT_NOTE,
+        FiscalDebitNote = DEBIT_NOTE
     }
 }

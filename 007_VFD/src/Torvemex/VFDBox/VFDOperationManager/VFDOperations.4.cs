@@ -15,33 +15,23 @@ using System.Linq;
 using Torvemex.VFDBox.Core.Logging;
 using System.ServiceProcess;
 using System.Diagnostics;
-using VFDService;
 using System.Security.AccessControl;
 using System.Security.Principal;
 using Torvemex.VFDBox.Common;
 using Torvemex.VFDBox.Core.Configuration;
-using VFD.ServiceManager;
-using Torvemex.VFDProcess.Policy;
-using Torvemex.VFDBox.Core.Request;
 using Torvemex.VFDProcess.CoreClasses;
 using Newtonsoft.Json;
 using Torvemex.VFDProcess.Core;
 using Torvemex.VFDProcess.Managers;
 using Newtonsoft.Json.Linq;
 using VFD.DBManager;
-using Torvemex.VFDBox.Common.VFDClientCommon;
-using Torvemex.VFD.Mediator;
-using Torvemex.VFDProcess.Results;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
-using Torvemex.VFDBox.FileIO;
-using Torvemex.VFDBox.Common.Requests;
 
-using Torvemex.VFDBox.Common.VFDTestSuit;
-using Torvemex.VFDBox.Common.Ean;
-using Torvemex.VFDBox.Common.Tokens;
 using Torvemex.SignProcess.Core;
 using Torvemex.VFDBox.Common.ZReports;
+using TaxData = Torvemex.VFDBox.Common.ZReports.TaxData;
+using CurrencyWiseDetails = Torvemex.VFDBox.Common.ZReports.CurrencyWiseDetails;
 
 
 namespace Torvemex.VFDBox.VFDOperationManager

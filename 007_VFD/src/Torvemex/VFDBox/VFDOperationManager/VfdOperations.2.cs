@@ -784,9 +784,9 @@ namespace Torvemex.VFDBox.VFDOperationManager
                             }
                             // Message is set by the processor here and returned to the caller
                             // unchanged.
-                            Torvemex.VFDProcess.CoreClasses.PLUResponse objPLUResponse = new VFDProcessor(dllName).GetPLUItems(objRequestParams, objProxyProperties, out lstLog, out Message);
+                            Torvemex.VFDProcess.Core.PLUResponse objPLUResponse = new VFDProcessor(dllName).GetPLUItems(objRequestParams, objProxyProperties, out lstLog, out Message);
                             LogProcess(lstLog);
-                            Torvemex.VFDProcess.CoreClasses.Item[] items = null;
+                            Torvemex.VFDProcess.Core.Item[] items = null;
                             if (objPLUResponse != null)
                             {
                                 if (objPLUResponse.ResponseCode == 0)
@@ -796,7 +796,7 @@ namespace Torvemex.VFDBox.VFDOperationManager
                                     if (objPLUResponse.Items != null && objPLUResponse.Items.Length > 0)
                                     {
                                         items = objPLUResponse.Items;
-                                        foreach (Torvemex.VFDProcess.CoreClasses.Item item in items)
+                                        foreach (Torvemex.VFDProcess.Core.Item item in items)
                                         {
                                             // A fresh manager is created for each item.
                                             ManageHSNMaster objMngHSN = new ManageHSNMaster();

@@ -18,12 +18,12 @@ using Torvemex.SignProcess.Core;
 using System.Security.Cryptography;
 using Newtonsoft.Json;
 using Torvemex.VFDProcess.Core;
-using Torvemex.VFDBox.Core.Utils;
 using Torvemex.VFDBox.Core.Logging;
-using Torvemex.VFDBox.Core.ExceptionHandling;
 using Torvemex.VFDBox.Core.Configuration;
 using VFDMaster = Torvemex.VFDBox.Common.VFDMaster;
 using Torvemex.Client.SignProcess;
+using Global = Torvemex.VFDBox.Common.Global;
+using SignInvoiceMessageResponse = Torvemex.SignProcess.Core.SignInvoiceMessageResponse;
 
 namespace Torvemex.VFDBox.VFDOperationManager
 {
@@ -102,7 +102,7 @@ namespace Torvemex.VFDBox.VFDOperationManager
                             // The processor hands back its response log through the out list,
                             // replacing the empty list created above. nErr reflects the call
                             // itself, while the server's own verdict is in ResponseCode.
-                            Torvemex.VFDProcess.CoreClasses.CheckUpdateResponse objCheckUpdateResponse = new Torvemex.VFDProcess.Managers.VFDProcessor(vfdProccessAssemblyName).CheckUpdate(objUpdateRequestParams, objProxyParams, out lstResponseLogData, out nErr);
+                            Torvemex.VFDProcess.Core.CheckUpdateResponse objCheckUpdateResponse = new Torvemex.VFDProcess.Managers.VFDProcessor(vfdProccessAssemblyName).CheckUpdate(objUpdateRequestParams, objProxyParams, out lstResponseLogData, out nErr);
                             if (nErr == 0)
                             {
                                 // Only response code 0 counts as success. Any other code is turned

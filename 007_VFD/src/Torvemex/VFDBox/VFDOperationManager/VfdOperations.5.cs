@@ -20,16 +20,12 @@ using Torvemex.Client.SignProcess;
 using Torvemex.VFDBox.Common;
 using Torvemex.VFDBox.Common.Xml;
 using Torvemex.VFDBox.Core.Logging;
-using Torvemex.VFDBox.Driver.Utils.CryptoUtility;
-using Torvemex.VFDBox.QRGenerator;
 using Torvemex.SignProcess.Core;
-using Torvemex.VFDProcess.Common;
 using Torvemex.VFDProcess.Core;
 using Torvemex.VFDProcess.CoreClasses;
-using Torvemex.VFDProcess.Device;
-using Torvemex.VFDProcess.Driver;
 using Newtonsoft.Json;
-using Torvemex.VFDBox.ServiceInteractionManager;
+using Global = Torvemex.VFDBox.Common.Global;
+using SignInvoiceMessageResponse = Torvemex.SignProcess.Core.SignInvoiceMessageResponse;
 namespace Torvemex.VFDBox.VFDOperationManager
 {
     /// <summary>

@@ -17,9 +17,7 @@ using Torvemex.VFDBox.Core.Logging;
 using Torvemex.VFDBox.Core.Configuration;
 using VFDClientCommon;
 using VFD.GlobalCommon.ACD;
-using VFD.GlobalCommon.bases;
 using VFD.GlobalCommon.Plu;
-using VFD.GlobalCommon.v1_1.Messaging;
 using System.ServiceProcess;
 
 namespace Torvemex.VFDBox.VFDOperationManager
@@ -282,7 +280,7 @@ namespace Torvemex.VFDBox.VFDOperationManager
         /// commands, success forces nError to 0, while failure keeps the value the update method
         /// wrote.
         /// </summary>
-        internal static bool HandleAllCommandTypes(ServerCommands objServerCommands, String Message, out long nError)
+        internal static bool ProcessServerCommand(ServerCommands objServerCommands, String Message, out long nError)
         {
             bool bSuccess = false;
             nError = -1;
@@ -500,7 +498,7 @@ namespace Torvemex.VFDBox.VFDOperationManager
         /// added. A failed clean-up or an exception returns false with strError left empty, so
         /// callers must not rely on strError to explain every false.
         /// </summary>
-        private bool DownloadNewUpadte(DownloadManager objVersion, bool forceUpdate, out string strError)
+        private bool ManageDownloadManager(DownloadManager objVersion, bool forceUpdate, out string strError)
         {
             strError = string.Empty;
             bool bSuccess = false;

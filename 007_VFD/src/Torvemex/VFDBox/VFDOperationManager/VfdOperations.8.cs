@@ -11,18 +11,17 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Torvemex.VFDBox.VFD.Common;
 using Torvemex.VFDBox.Common;
 using VFDClientCommon;
 using Torvemex.VFDBox.Core.Interfaces;
 using Torvemex.VFDBox.Core.Logging;
 
 using Newtonsoft.Json;
-using Torvemex.VFDBox.VFD.Kernel;
 using VFD.DBManager;
 using Torvemex.VFDBox.Kernel;
 using System.Net.NetworkInformation;
 using VFD.GlobalCommon;
+using GlobalCommon = VFD.GlobalCommon;
 
 namespace Torvemex.VFDBox.VFDOperationManager
 {

@@ -28,6 +28,7 @@ using Torvemex.VFDProcess.CoreClasses;
 using Newtonsoft.Json.Linq;
 using VFD.GlobalCommon.v1_1;
 using VFD.GlobalCommon;
+using Global = VFD.GlobalCommon.Global;
 
 
 namespace Torvemex.VFDBox.VFDOperationManager
@@ -153,7 +154,7 @@ namespace Torvemex.VFDBox.VFDOperationManager
         /// 1 picks the local server name, and a failure while reading config gives an empty string
         /// with -7034.
         /// </summary>
-        private static string GetSignProcessAssemblyName(int IsLocalServerAPIConnection, out long nErr)
+        private static string GetVFDProcessAssemblyName(int IsLocalServerAPIConnection, out long nErr)
         {
             string ProcessAssemblyName = string.Empty;
             nErr = 0;
