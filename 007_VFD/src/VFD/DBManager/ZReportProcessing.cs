@@ -19,6 +19,7 @@ using Torvemex.VFDBox.Core.Configuration;
 using Torvemex.VFDBox.Core.Logging;
 using Newtonsoft.Json;
 using VFD.GlobalCommon.v1_2;
+using VfdBaseResponse = Torvemex.SignProcess.Core.VfdBaseResponse;
 
 namespace VFD.DBManager
 {

@@ -26,6 +26,7 @@ using Torvemex.VFDProcess.CoreClasses;
 using Newtonsoft.Json;
 using Global = Torvemex.VFDBox.Common.Global;
 using SignInvoiceMessageResponse = Torvemex.SignProcess.Core.SignInvoiceMessageResponse;
+using PaymentMode = VFD.DBManager.PaymentMode;
 namespace Torvemex.VFDBox.VFDOperationManager
 {
     /// <summary>

@@ -19,6 +19,8 @@ using VFDClientCommon;
 using VFD.GlobalCommon.ACD;
 using VFD.GlobalCommon.Plu;
 using System.ServiceProcess;
+using VfdBaseResponse = Torvemex.SignProcess.Core.VfdBaseResponse;
+using VfdResponse = Torvemex.SignProcess.Core.VfdResponse;
 
 namespace Torvemex.VFDBox.VFDOperationManager
 {
@@ -41,7 +43,7 @@ namespace Torvemex.VFDBox.VFDOperationManager
             // registration date and the server key; the same key later unwraps the reply.
             byte[] Data = this.GetAuthTokenRequest(RegId, RegDate, ServerKey);
 
-            VFD.GlobalCommon.VfdBaseResponse objVfdBaseResponse = VFDClientCommon.Utility.SendRequest(Command + "?args=", Data, Params, "POST", false, objConfig.TrialExpiryDate);
+            VfdBaseResponse objVfdBaseResponse = VFDClientCommon.Utility.SendRequest(Command + "?args=", Data, Params, "POST", false, objConfig.TrialExpiryDate);
             if (objVfdBaseResponse == null)
             {
                 nError = 5001;
@@ -50,7 +52,7 @@ namespace Torvemex.VFDBox.VFDOperationManager
             {
                 // A direct cast, so a base response that is not a VfdResponse throws
                 // InvalidCastException instead of setting an error code.
-                VFD.GlobalCommon.VfdResponse objVfdResponse = (VFD.GlobalCommon.VfdResponse)objVfdBaseResponse;
+                VfdResponse objVfdResponse = (VfdResponse)objVfdBaseResponse;
                 // The error code is cleared before suc and err are checked, so every path below
                 // either keeps 0 or overwrites it with a specific code.
                 nError = 0;
