@@ -132,7 +132,7 @@ namespace Torvemex.VFDProcess.CoreClasses
             long nTime;
             // Only a positive nError or null bytes count as failure here; a zero or negative
             // nError that comes with a body is passed on as text.
-            byte[] byRes = Core.Global.SendRequest(url, "AppUpdate/CheckUpdate", null, "POST", dicHeader, dicqueryParameters, "application/x-www-form-urlencoded", objProxyProperties, objRequestParameters.LicenseExpiryDate, ref Logs, out nError,out nTime, true, out strServerRes);
+            byte[] byRes = Core.Global.SendRequest(url, "AppUpdate/CheckUpdate", null, "application/x-www-form-urlencoded", dicHeader, dicqueryParameters, "POST", objProxyProperties, objRequestParameters.LicenseExpiryDate, ref Logs, out nError,out nTime, true, out strServerRes);
             if ((nError > 0) || (byRes == null))
             {
                 Logs.Add(new Core.LogData(Core.LogLevel.ERROR, "Error in http response, nError=" + nError));
@@ -181,10 +181,10 @@ namespace Torvemex.VFDProcess.CoreClasses
                     {
                         foreach (XmlNode cNode in node.SelectNodes("ps" + str.ToLower()))
                         {
-                            if (cNode.Name.ToLower() == "version"
+                            if (cNode.Name.ToLower() == "psversion"
                                 && !string.IsNullOrWhiteSpace(cNode.InnerText))
                                 this._RemoteVersion = cNode.InnerText;
-                            else if (cNode.Name.ToLower() == "sqlupdate")
+                            else if (cNode.Name.ToLower() == "pssqlupdate")
                             {
                                 // Within one sqlupdate element the last file child and the last
                                 // checksum child win; children with other names are ignored.
@@ -361,7 +361,7 @@ namespace Torvemex.VFDProcess.CoreClasses
                 {
                     do
                     {
-                        byResponse = Core.Global.SendRequest(RequestUrl, "AppDownload/DownloadFile", null, "POST", dicHeader, dicQueryParams, "application/x-www-form-urlencoded", objProxyProperties, objRequestParams.LicenseExpiryDate, ref Logs, out nError, out nContLength, true,out strServerRes, nContShiftOffset, nRangeStart);
+                        byResponse = Core.Global.SendRequest(RequestUrl, "AppDownload/DownloadFile", null, "application/x-www-form-urlencoded", dicHeader, dicQueryParams, "POST", objProxyProperties, objRequestParams.LicenseExpiryDate, ref Logs, out nError, out nContLength, true,out strServerRes, nContShiftOffset, nRangeStart);
                         if ((nError > 0) || (byResponse == null || byResponse.Length < 1))
                         {
                             Logs.Add(new Core.LogData(Core.LogLevel.ERROR, "Error in http response, nError=" + nError));

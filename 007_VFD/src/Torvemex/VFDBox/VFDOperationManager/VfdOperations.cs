@@ -191,7 +191,7 @@ namespace Torvemex.VFDBox.VFDOperationManager
             string appendUrl = "/VERIFYAWESOME";
             // A GET with no body, sent to the fixed path appended by Utility, using UTF encoding;
             // the trial expiry date is passed along with the request.
-            byte[] data = Utility.SendRequest(VFDConstants.API_GET, null, appendUrl, null, null, VFDConstants.ENCODING_UTF, out nError, true, objConfig.TrialExpiryDate);
+            byte[] data = Utility.SendRequest(appendUrl, null, VFDConstants.ENCODING_UTF, null, null, VFDConstants.API_GET, out nError, true, objConfig.TrialExpiryDate);
             if (nError == 0)
             {
                 // Only reached when nError is 0, so the bytes are expected to hold a serialized
