@@ -12,6 +12,10 @@ namespace Torvemex.SignProcess.Core
         DEBIT_NOTE,
         FiscalInvoice = INVOICE,
         FiscalCreditNote = CREDIT_NOTE,
-        FiscalDebitNote = DEBIT_NOTE
+        FiscalDebitNote = DEBIT_NOTE,
+        // names the kernel (008) uses
+        TaxInvoice = INVOICE,
+        CashSales = RECEIPT,
+        Credit = CREDIT_NOTE
     }
 }
