@@ -124,6 +124,24 @@ namespace VFD.DBManager
         }
 
         /// <summary>
+        /// Sets the rate of a stored tax type to the given one; nError is -1 when the tax type is
+        /// not stored or the update fails.
+        /// </summary>
+        public bool UpdateTaxTypePercentage(TaxTypeMaster objTaxTypeMaster, out long nError)
+        {
+            TaxTypeMaster objTax = GetTaxDetails(objTaxTypeMaster.TaxType, out nError);
+            if (nError != 0 || objTax == null)
+            {
+                nError = nError != 0 ? nError : -1;
+                return false;
+            }
+            objTax.TaxRate = objTaxTypeMaster.TaxRate;
+            if (!UpdateTaxes(objTax))
+                nError = -1;
+            return nError == 0;
+        }
+
+        /// <summary>
         /// Get the tax List by Invoice Date i.e., As per Historical Data
         /// </summary>
         /// <param name="BusinessTIN"></param>
