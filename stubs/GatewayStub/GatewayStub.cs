@@ -19,7 +19,7 @@ using Newtonsoft.Json.Linq;
 
 namespace GatewayStub
 {
-    public class GatewayServer : IDisposable
+    public partial class GatewayServer : IDisposable
     {
         private readonly HttpListener listener = new HttpListener();
         private readonly Dictionary<string, string> issuedIrns = new Dictionary<string, string>();
@@ -171,6 +171,9 @@ namespace GatewayStub
         private object Vendor(string action, string body)
         {
             string name = action.ToLowerInvariant();
+            object operationsReply = OperationsVendor(name.TrimStart('/'), body);
+            if (operationsReply != null)
+                return operationsReply;
             if (name.Contains("licen") || name.Contains("activat") || name.Contains("link"))
                 return new { suc = 0, err = 401, data = "licence refused" };
             if (name.StartsWith("verifyawesome") || name.StartsWith("checkserverstatus"))

@@ -962,7 +962,7 @@ namespace VFD.DBManager
                         byte[] requestData = GetEncryptedData(ServerKey, objZreportRequestJson);
                         // Posted to the ZReport endpoint with the headers built above.
                         // config.TrialExpiryDate is handed to SendRequest as its last argument.
-                        res = VFDClientCommon.Utility.SendRequest(Constants.EndPoints.ZReport, requestData, dictHeaders, string.Empty, false, config.TrialExpiryDate);
+                        res = VFDClientCommon.Utility.SendRequest(Constants.EndPoints.ZReport, requestData, dictHeaders, "POST", false, config.TrialExpiryDate);
                         // The reply is decoded with the same ServerKey into objJsonResObj, which
                         // was created above so ParseResponse has an instance to fill.
                         Torvemex.VFDBox.VFDOperationManager.VfdOperations.ParseResponse<ZReportResponseJson>(res, ServerKey, ref objJsonResObj, out nError);
