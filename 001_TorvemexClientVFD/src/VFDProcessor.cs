@@ -218,6 +218,10 @@ namespace Torvemex.Client.VFD
                 Logs.Add(new LogData(LogLevel.Error, "Total Final HSN:" + finalHsnList.Count));
 
                 objHSNResponse.AdditionalData = finalHsnList;
+                // The same list as the added codes of an update dated now, as VfdOperations.UpdateHSCodes
+                // reads the reply.
+                objHSNResponse.AddedHSN = finalHsnList.ToArray();
+                objHSNResponse.UpdatedOn = DateTime.Now.ToString("yyyyMMddHHmmss");
                 return objHSNResponse;
             }
             catch (Exception ex)

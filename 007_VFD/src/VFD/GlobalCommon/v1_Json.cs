@@ -1,13 +1,13 @@
 /*
  * Version 1.1 and 1.2 JSON shapes: the credit-note sign request ("cnreq"), its offline wrapper
- * and sign response, and the HSN download reply kept by VfdOperations.
+ * and sign response, and the HSN download reply kept by VfdOperations (012's shape).
  */
 namespace VFD.GlobalCommon.v1_1
 {
     public class CreditNoteSignResponseJson { public CnResponse cnres; }
     public class CnResponse { public CredeitNoteRes creditnote; public string logdate; public string regid; }
     public class CredeitNoteRes { public Signature signature; public int rescode; public string qrurl; public string cnnum; }
-    public class HsnResponseDataJson { }
+    public class HsnResponseDataJson : Torvemex.VFDProcess.Core.HsnResponseDataJson { }
 }
 
 namespace VFD.GlobalCommon.v1_2
