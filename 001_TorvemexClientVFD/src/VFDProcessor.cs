@@ -45,14 +45,15 @@ namespace Torvemex.Client.VFD
             // Logs is assigned before the try so the catch block can always add to it, and every
             // caller gets a list even on failure.
             Logs = new List<LogData>();
-            // Unlike the other fetches, a null AuthKey or ClientID becomes an empty header value
-            // here. The same header dictionary is reused for both calls.
+            // A null AuthKey falls back to the device's AuthToken (what VfdOperations sends);
+            // unlike the other fetches, a null ClientID becomes an empty header value here. The
+            // same header dictionary is reused for both calls.
             try
             {
                 // ✅ Prepare headers
                 Dictionary<string, string> headerParams = new Dictionary<string, string>()
         {
-            { "access-key", objRequestParams.AuthKey ?? "" },
+            { "access-key", objRequestParams.AuthKey ?? objRequestParams.AuthToken ?? "" },
             { "client-id",  objRequestParams.ClientID ?? "" },
             { "model-type", "1" }
         };
@@ -245,7 +246,7 @@ namespace Torvemex.Client.VFD
             try
             {
                 Dictionary<string, string> headerParams = new Dictionary<string, string>();
-                headerParams.Add("access-key", objRequestParams.AuthKey);
+                headerParams.Add("access-key", objRequestParams.AuthKey ?? objRequestParams.AuthToken);
                 headerParams.Add("client-id", objRequestParams.ClientID);
                 headerParams.Add("model-type", "1");
 

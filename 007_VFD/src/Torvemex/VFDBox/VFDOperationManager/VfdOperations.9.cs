@@ -47,14 +47,12 @@ namespace Torvemex.VFDBox.VFDOperationManager
         }
 
         /// <summary>
-        /// The server refused the session (401): the stored auth token of the business TIN is
-        /// dropped, so the next run asks for activation again.
+        /// The server refused the session (401): the business TIN's session (auth token and
+        /// server key) is dropped, so the device has to be activated again.
         /// </summary>
         public static bool CleanSessionVariable(string BusinessTIN)
         {
-            long nError;
-            ManageVFDMaster objVFDManager = new ManageVFDMaster();
-            return objVFDManager.UpdateKeyValueVfdMasterByBusinessTIN("AuthToken", string.Empty, BusinessTIN, out nError);
+            return new ManageVFDMaster().ClearSessionVariables(BusinessTIN, string.Empty, 401);
         }
 
         public static string GetProcessAssemblyName(MODULES Module, out long nErr)
