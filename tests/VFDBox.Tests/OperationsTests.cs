@@ -10,6 +10,8 @@ using Torvemex.VFDBox.VFDOperationManager;
 using Torvemex.VFDProcess.Core;
 using Torvemex.VFDProcess.CoreClasses;
 using VFD.DBManager;
+using Newtonsoft.Json;
+using VFD.GlobalCommon;
 using Xunit;
 
 namespace VFDBox.Tests
@@ -56,17 +58,29 @@ namespace VFDBox.Tests
         }
 
         /// <summary>
-        /// A trial date for the configuration VfdOperations reads; null puts the product's
-        /// module back.
+        /// A trial date for the configuration VfdOperations reads, and for the objects Build
+        /// makes meanwhile; null puts the product's module back.
         /// </summary>
-        static void UseTrialDate(string expiry)
+        static T UseTrialDate<T>(string expiry, Func<T> Build)
         {
             string product = Config.AssemblyName;
             if (expiry != null)
                 Config.AssemblyName = typeof(ConfigMain).Assembly.GetName().Name;
             ConfigMain.Expiry = expiry ?? string.Empty;
-            VfdOperations.objConfig = new Config();
-            Config.AssemblyName = product;
+            try
+            {
+                VfdOperations.objConfig = new Config();
+                return Build();
+            }
+            finally
+            {
+                Config.AssemblyName = product;
+            }
+        }
+
+        static void UseTrialDate(string expiry)
+        {
+            UseTrialDate(expiry, () => 0);
         }
 
         [Fact]
@@ -183,7 +197,7 @@ namespace VFDBox.Tests
             VfdOperations ops = new VfdOperations();
             long nErr;
             string message, version;
-            OperationInputParams input = new OperationInputParams() { AccessKey = "KEY", ClientId = "CLIENT7" };
+            OperationInputParams input = new OperationInputParams() { AccessKey = "KEY", ClientId = "CLIENT7", ProxyAddress = "", ProxyUserName = "", ProxyPasscode = "" };
             Assert.True(ops.CheckIfUpdateAvailable(vfd, input, out nErr, out message, out version, true), nErr + " " + message);
             Assert.Equal("9.9.9", version);
             ops.DownloadNewVersion(vfd, input);
@@ -192,16 +206,23 @@ namespace VFDBox.Tests
         }
 
         [Fact]
-        public void ZReportIsBuiltSentAndItsReplyStored()
+        public void ZReportIsStoredStopsAtTheTrialCheckAndIsSentBehindIt()
         {
             Device();
             long nErr;
             new ManageDriverMetaBase().SetValuesForDriverMeta(Tin, "ZNo", "4", out nErr);
+            new ManageDriverMetaBase().SetValuesForDriverMeta(Tin, "LastZReportedGross", "1000", out nErr);
+            SignRequestJson sale = new SignRequestJson() { ejreq = new EjRequest() { receipt = new Receipt() { date = "20261218100000", total = new Total() { grandtotalbase = 107.5m, rate = 1, tax1 = new Tax1() { value = 7.5m, net = 100m }, tax2 = new Tax2(), tax3 = new Tax3(), tax4 = new Tax4(), tax5 = new Tax5(), tax6 = new Tax6(), tax7 = new Tax7(), tax8 = new Tax8() } } } };
+            new ManageInvoiceDataMaster().InsertInvoiceDetails(new InvoiceSignData() { InvoiceNumber = "INV1", ZNumber = 4, RectType = 1, SignObj = JsonConvert.SerializeObject(sale) }, Tin, out nErr);
             Assert.False(new ZReportProcessing().ZReportOpertion(Tin));
-
-            UseTrialDate(Vendor);
-            Assert.True(new ZReportProcessing().ZReportOpertion(Tin));
             ZReportDetails z = new ManageZReportDetails().GetZReport(Tin, 4, true);
+            Assert.Equal(107.5m, z.DailyTotalAmount);
+            Assert.Equal(1107.5m, z.Gross);
+            Assert.Equal(7.5m, z.Tax1);
+            Assert.Equal(-1, z.ResponseCode);
+
+            Assert.True(UseTrialDate(Vendor, () => new ZReportProcessing()).SendPendingZReports(Tin, 4));
+            z = new ManageZReportDetails().GetZReport(Tin, 4, true);
             Assert.Equal(0, z.ResponseCode);
             Assert.Equal(64, z.Checksum.Length);
         }
