@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using GatewayStub;
+using Torvemex.SignProcess.Core;
 using Torvemex.VFDBox.Common;
 using Torvemex.VFDBox.Core.Configuration;
 using Torvemex.VFDBox.Core.Interfaces;
@@ -13,6 +14,7 @@ using VFD.DBManager;
 using Newtonsoft.Json;
 using VFD.GlobalCommon;
 using Xunit;
+using Global = Torvemex.VFDBox.Common.Global;
 
 namespace VFDBox.Tests
 {
@@ -24,7 +26,9 @@ namespace VFDBox.Tests
     public class ConfigMain : Torvemex.VFDBox.Core.CommonConfiguration.ConfigMain, IConfig
     {
         public static string Expiry = string.Empty;
+        public static string Processor;
         public new string TrialExpiryDate { get { return Expiry; } }
+        public new string VFDProcessorName { get { return Processor ?? base.VFDProcessorName; } }
     }
 
     /// <summary>
@@ -176,18 +180,106 @@ namespace VFDBox.Tests
             Assert.Equal(2, new ManagePLUMaster().List(Tin, 0, 10, out total).Count);
         }
 
-        [Fact]
-        public void ServerCommandIsStoredActedOnAndAcknowledged()
+        [Theory]
+        [InlineData("AUTHCHG", "RESET_AUTHENTICATION", "NEW_AUTH_TOKEN_CHANGED")]
+        [InlineData("RSTTAX", "VAT_CHANGE_REQUIRED", "NEW_AUTH_TOKEN_CHANGED")]
+        public void ServerCommandIsStoredActedOnAndAcknowledged(string type, string key, string value)
         {
             VFDMaster vfd = Device();
             UseTrialDate(Processor);
-            gateway.Server.AddMessage(new { CommandId = "CMD9", Command = "", CommandType = "AUTHCHG", MsgToken = "TOKEN9", Status = 6600, IsProcessingRequiredAtClient = true });
+            gateway.Server.AddMessage(new { CommandId = "CMD9", Command = "", CommandType = type, MsgToken = "TOKEN9", Status = 6600, IsProcessingRequiredAtClient = true });
             bool received;
             VfdOperations.ProcessServerCommandMessage(vfd, new ProxyProperties(), "1.0.0", 0, out received);
             Assert.True(received);
             long nErr;
             Assert.Equal((int)CommandStatus.ACK_SENT, new ManageServerCommands().GetCommandDetails(Tin, "CMD9", out nErr).Status);
+            Assert.Equal(value, new ManageVFDMaster().GetValuesOfBuisnessTIN(Tin, key));
             Assert.False(gateway.Server.HasMessage("CMD9"));
+        }
+
+        static CapturedData Sale(string number)
+        {
+            return new CapturedData() { InvoiceNumber = number, InvoiceDate = new DateTime(2026, 12, 18), VendorTIN = Tin, Currency = "NGN", SubTotal = 100m, Total = 107.5m, ReceiptType = ReceiptIdentifier.INVOICE,
+                Customer = new customer() { Name = "Buyer Ltd", TIN = "87654321-0001" },
+                InvoiceItems = new[] { new InvoiceItemData() { ItemDesc = "Laptop", ItemQuantity = 1, Amount = 100m, HSN = "8471.30" } },
+                Taxes = new[] { new TaxData() { TaxCode = "STANDARD_VAT", TaxPercent = 7.5m, TaxNet = 100m, TaxValue = 7.5m } } };
+        }
+
+        /// <summary>
+        /// Uploads an offline-signed receipt stored for the device, as the service does, with the
+        /// IRN it was signed with offline.
+        /// </summary>
+        bool Upload(VFDMaster vfd, string number, string irn, string expiry, out long nErr)
+        {
+            new ManageInvoiceDataMaster().InsertInvoiceDetails(new InvoiceSignData() { InvoiceNumber = number, RectType = 1, Hash = irn, QRCString = "QR", SignObj = JsonConvert.SerializeObject(Sale(number)) }, Tin, out nErr);
+            InvoiceSignData receipt = new ManageInvoiceDataMaster().GetInvoiceDetails(number, Tin, out nErr);
+            SignRequestParams request = new SignRequestParams() { ServiceId = "SVC1", Certificate = "CERT", PublicKey = "PUB", AuthKey = "KEY", ClientID = "CLIENT7", LicenseExpiryDate = expiry };
+            bool stop, toUI;
+            string message;
+            return new VfdOperations().UploadLocalAuthorisedReceipts(VfdOperations.GetOperationClass(), receipt, vfd, request, new OperationOutputParams(), new ProxyProperties(), 0, out stop, out toUI, out message, out nErr);
+        }
+
+        [Fact]
+        public void OfflineReceiptUploadStopsAtTheTrialCheckAndReachesTheServerBehindIt()
+        {
+            VFDMaster vfd = Device();
+            long nErr;
+            Assert.False(Upload(vfd, "INV200", "INV200-SVC1-20261218", string.Empty, out nErr));
+            Assert.Equal((long)KeyMgmError.UNKNOWN, nErr);
+
+            // authorised by the server; the FIRS line (XRAOperations) records no reply
+            Assert.False(Upload(vfd, "INV201", "INV201-SVC1-20261218", Processor, out nErr));
+            Assert.Equal(0, nErr);
+            // a receipt offline-signed with another receipt's IRN: the server's refusal is stored
+            Assert.False(Upload(vfd, "INV202", "INV201-SVC1-20261218", Processor, out nErr));
+            Assert.Equal(1009, new ManageInvoiceDataMaster().GetInvoiceDetails("INV202", Tin, out nErr).ResponseCode);
+        }
+
+        [Fact]
+        public void ZimraDeviceJobsNeedTheCertificateAndEndAtTheFirsProcessor()
+        {
+            Device();
+            string message, reply;
+            int frequency;
+            Assert.False(VfdOperations.ZimraGetPingResponse(Tin, 7, "Server", "v1", "SER1", "", "", "", out message, out reply, out frequency));
+            Assert.Contains("Certificate details", message);
+
+            long nErr;
+            new ManageDriverMetaBase().SetValuesForDriverMeta(Tin, Global.CertificateKeyName, "CERT", out nErr);
+            new ManageDriverMetaBase().SetValuesForDriverMeta(Tin, Global.PrivateKeyKeyName, "KEY", out nErr);
+            Assert.False(VfdOperations.ZimraGetPingResponse(Tin, 7, "Server", "v1", "SER1", "", "", "", out message, out reply, out frequency));
+            Assert.Equal(Global.GetValueofError(-6002), message);
+            Assert.False(VfdOperations.ZimraUploadOfflineInvoicesInBatch(Tin, 7, "Server", "v1", 1, "20261218", 10, "", "", "", out message));
+        }
+
+        [Fact]
+        public void UnreachableServerAndMissingPlugInAreReported()
+        {
+            VFDMaster vfd = Device();
+            UseTrialDate(Processor);
+            long nErr;
+            gateway.SetHost("http://127.0.0.1:" + GatewayFixture.FreePort());
+            try
+            {
+                Assert.False(VfdOperations.UpdateTaxes(vfd, "", "", "", 0, out nErr));
+                Assert.NotEqual(0, nErr);
+                Assert.NotEqual(401, nErr);
+            }
+            finally
+            {
+                gateway.SetHost("http://127.0.0.1:" + gateway.Server.Port);
+            }
+            ConfigMain.Processor = "NoSuchProcessor";
+            try
+            {
+                UseTrialDate(Processor);
+                Assert.False(VfdOperations.UpdateTaxes(vfd, "", "", "", 0, out nErr));
+                Assert.Equal(-1000000, nErr);
+            }
+            finally
+            {
+                ConfigMain.Processor = null;
+            }
         }
 
         [Fact]
