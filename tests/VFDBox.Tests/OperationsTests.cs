@@ -177,7 +177,9 @@ namespace VFDBox.Tests
             Assert.Equal("NOS", items[1].UnitOfMeasurement);
             Assert.All(items, i => Assert.True(ops.AddItemsinPLU(i, Tin)));
             int total;
-            Assert.Equal(2, new ManagePLUMaster().List(Tin, 0, 10, out total).Count);
+            Assert.Equal(2, ops.GetItemList(Tin, 0, 10, out total).Count);
+            Assert.Equal("P002", Assert.Single(ops.GetItemList(Tin, 0, 10, out total, ops.GetPLUFIlterString("medic"))).ItemCode);
+            Assert.Empty(ops.GetItemList(Tin, 0, 10, out total, ops.GetPLUFIlterString("o'neil")));
         }
 
         [Theory]

@@ -177,13 +177,15 @@ namespace Torvemex.VFDBox.VFDOperationManager
         }
 
         /// <summary>
-        /// The PLU list filter for a search text: item code or item name containing it.
+        /// The PLU list filter (the WHERE text the data layer's list takes) for a search text: item
+        /// code or item name containing it, quotes doubled; empty for no text.
         /// </summary>
         public string GetPLUFIlterString(string InputText)
         {
             if (string.IsNullOrWhiteSpace(InputText))
                 return string.Empty;
-            return InputText.Trim();
+            string Text = InputText.Trim().Replace("'", "''");
+            return "(ItemCode LIKE '%" + Text + "%' OR ItemName LIKE '%" + Text + "%')";
         }
     }
 
