@@ -19,8 +19,8 @@ namespace Torvemex.VFDBox.Core.Interfaces
     {
         /// <summary>
         /// Download states: a version the server offers is entered as available (VfdOperations
-        /// sets 2), a replaced one is ignored (-1, ManageDownloadManager); 3 to 5 follow the
-        /// download.
+        /// sets 2), a replaced one is ignored (-1, ManageDownloadManager); 3 downloading, 4
+        /// downloaded and validated, 5 failed (the states HandleVersionReceived lets go of).
         /// </summary>
         public const int VERSION_IGNORED = -1;
         public const int VERSION_AVAILABLE = 2;
@@ -29,9 +29,11 @@ namespace Torvemex.VFDBox.Core.Interfaces
         public const int VERSION_FAILED = 5;
 
         /// <summary>
-        /// The VFD list shows StatusValue as StatusDesc, which list filters name.
+        /// The VFD list adds StatusDesc, which list filters name ("StatusDesc ='IN-USE'"): status 2
+        /// is a registered device in use (activation stores 2, the service takes only 2 as
+        /// registered), other statuses show their StatusValue.
         /// </summary>
-        private const string VFDMasterView = "(SELECT *, StatusValue AS StatusDesc FROM VFDMaster)";
+        private const string VFDMasterView = "(SELECT *, CASE WHEN Status = 2 THEN 'IN-USE' ELSE StatusValue END AS StatusDesc FROM VFDMaster)";
 
         #region VFD master
 
