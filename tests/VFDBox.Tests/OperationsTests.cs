@@ -62,10 +62,10 @@ namespace VFDBox.Tests
         }
 
         /// <summary>
-        /// A trial date for the configuration VfdOperations reads, and for the objects Build
+        /// A trial date for the configuration VfdOperations reads, and for the objects build
         /// makes meanwhile; null puts the product's module back.
         /// </summary>
-        static T UseTrialDate<T>(string expiry, Func<T> Build)
+        static T UseTrialDate<T>(string expiry, Func<T> build)
         {
             string product = Config.AssemblyName;
             if (expiry != null)
@@ -74,7 +74,7 @@ namespace VFDBox.Tests
             try
             {
                 VfdOperations.objConfig = new Config();
-                return Build();
+                return build();
             }
             finally
             {
@@ -252,6 +252,18 @@ namespace VFDBox.Tests
             Assert.False(VfdOperations.ZimraGetPingResponse(Tin, 7, "Server", "v1", "SER1", "", "", "", out message, out reply, out frequency));
             Assert.Equal(Global.GetValueofError(-6002), message);
             Assert.False(VfdOperations.ZimraUploadOfflineInvoicesInBatch(Tin, 7, "Server", "v1", 1, "20261218", 10, "", "", "", out message));
+        }
+
+        [Fact]
+        public void LicenceCheckStopsAtTheTrialCheckAndIsRefusedBehindIt()
+        {
+            long status;
+            string message;
+            Assert.False(new VfdOperations().ValidateLicense(Tin, "REG1", "SER1", new ProxyProperties(), "", "", false, null, true, out status, out message, false));
+            Assert.Equal((long)CustomExceptionCode.iUnableToCommunicateWithLicenseKE, status);
+            UseTrialDate(Vendor);
+            Assert.False(new VfdOperations().ValidateLicense(Tin, "REG1", "SER1", new ProxyProperties(), "", "", false, null, true, out status, out message, false));
+            Assert.Equal(401, status);
         }
 
         [Fact]
