@@ -108,7 +108,7 @@ namespace Torvemex.VFDBox.VFDOperationManager
 
         /// <summary>
         /// Registers a ZIMRA device: the processor answers with the device certificate and key,
-        /// which are saved for the TIN.
+        /// which go back to the caller to store.
         /// </summary>
         public bool RegisterZimraClient(string PhoneNumber, string BusinessTIN, string VerificationCode, string ClientName, string EmailId, string DeviceSerialNumber,
                                         string DeviceId, string ProxyAddress, string ProxyUserName, string ProxyPasscode,
@@ -136,9 +136,10 @@ namespace Torvemex.VFDBox.VFDOperationManager
                 Message = string.IsNullOrEmpty(objResponse.ErrMessage) ? Global.GetValueofError(objResponse.ResponseCode) : objResponse.ErrMessage;
                 return false;
             }
-            Certificate = objResponse.AccessKey;
-            PrivateKey = objResponse.ClientId;
-            return SaveCertificate(BusinessTIN, Certificate, PrivateKey, out Message);
+            ZimraRegisterClient objDevice = (ZimraRegisterClient)objResponse.AdditionalData;
+            Certificate = objDevice.Certificate;
+            PrivateKey = objDevice.PrivateKey;
+            return true;
         }
 
         /// <summary>
@@ -207,7 +208,8 @@ namespace Torvemex.VFDBox.VFDOperationManager
         }
 
         /// <summary>
-        /// Has the ZIMRA server issue a new device certificate and saves it for the TIN.
+        /// Has the ZIMRA server issue a new device certificate and stores it, with its key, where
+        /// the ZIMRA requests read them (the TIN's driver meta).
         /// </summary>
         public static bool ZimraIssueCertificate(string TIN, int DeviceId, string DeviceModelName, string DeviceModelVersion, string DeviceSerial,
                                                  string ProxyAddress, string ProxyPasscode, string ProxyUserName, out string ErrMsg)
@@ -221,9 +223,10 @@ namespace Torvemex.VFDBox.VFDOperationManager
             VFDIssueCertificateResponse objResponse = Processor.IssueCertificate(Request, Proxy(ProxyAddress, ProxyUserName, ProxyPasscode), out lLD);
             if (!ZimraReply(objResponse, lLD, ref ErrMsg))
                 return false;
-            string Certificate, PrivateKey, KeyErr;
-            GetCertificatePrivateKey(TIN, out Certificate, out PrivateKey, out KeyErr);
-            return SaveCertificate(TIN, Convert.ToString(objResponse.ResponseData), PrivateKey, out ErrMsg);
+            ZimraIssueCertificateResponse objCertificate = (ZimraIssueCertificateResponse)objResponse.ResponseData;
+            ManageDriverMetaBase objDriverMeta = new ManageDriverMetaBase();
+            return objDriverMeta.SetValuesForDriverMeta(TIN, Global.CertificateKeyName, objCertificate.Certificate, out nErr)
+                && objDriverMeta.SetValuesForDriverMeta(TIN, Global.PrivateKeyKeyName, objCertificate.PrivateKey, out nErr);
         }
 
         /// <summary>
