@@ -3,7 +3,6 @@
  * states (the ZIMRA day state numbers where they exist), error codes of the ZIMRA line, server
  * command states (the CommandStatus numbers), download states, and the constants the requests use.
  */
-using VFD.DBManager;
 
 namespace VFD.DBManager
 {
