@@ -199,6 +199,19 @@ namespace VFDBox.Tests
             Assert.False(gateway.Server.HasMessage("CMD9"));
         }
 
+        [Fact]
+        public void TaxRatesCommandStoresItsTaxes()
+        {
+            VFDMaster vfd = Device();
+            UseTrialDate(Processor);
+            gateway.Server.AddMessage(new { CommandId = "CMD8", Command = "{\"rates\":[{\"id\":1,\"taxCode\":\"VAT\",\"taxRate\":7.5}]}", CommandType = "RTXTYP", MsgToken = "TOKEN8", Status = 6600, IsProcessingRequiredAtClient = true });
+            bool received;
+            VfdOperations.ProcessServerCommandMessage(vfd, new ProxyProperties(), "1.0.0", 0, out received);
+            long nErr;
+            Assert.Equal("VAT", new ManageTaxTypeMaster().GetTaxDetails("VAT", out nErr).Name);
+            Assert.Equal(-556, new ManageServerCommands().GetCommandDetails(Tin, "CMD8", out nErr).ErrorCode);
+        }
+
         static CapturedData Sale(string number)
         {
             return new CapturedData() { InvoiceNumber = number, InvoiceDate = new DateTime(2026, 12, 18), VendorTIN = Tin, Currency = "NGN", SubTotal = 100m, Total = 107.5m, ReceiptType = ReceiptIdentifier.INVOICE,

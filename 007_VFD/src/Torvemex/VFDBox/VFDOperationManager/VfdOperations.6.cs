@@ -379,6 +379,7 @@ namespace Torvemex.VFDBox.VFDOperationManager
                                 TaxTypeMaster tax = new TaxTypeMaster();
                                 tax.Id = eachRate.id;
                                 tax.TaxRate = eachRate.taxRate;
+                                tax.TaxType = eachRate.taxCode;
                                 // Name is derived from TaxType: "VAT" stays "VAT", "NOTAX" becomes
                                 // "NO VAT", "CENVAT" becomes "CENTRAL VAT", and any other type is
                                 // used as its own name.
