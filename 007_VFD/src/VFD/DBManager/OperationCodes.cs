@@ -82,7 +82,7 @@ namespace VFD.DBManager
         public const string HSNMaster = "HSNMaster";
     }
 
-    public static class VFDCoreResKeys { public const string CONST_PROCESS_DLL_NAME = "VFDSignProcess"; }
+    public static class VFDCoreResKeys { public const string CONST_PROCESS_DLL_NAME = "VFDAPIFIRSSignProcess"; }
 
     public static class BCResKeys
     {
