@@ -28,6 +28,7 @@ using Torvemex.VFDProcess.CoreClasses;
 using Newtonsoft.Json.Linq;
 using VFD.GlobalCommon.v1_1;
 using VFD.GlobalCommon;
+using Global = VFD.GlobalCommon.Global;
 
 
 namespace Torvemex.VFDBox.VFDOperationManager
@@ -153,7 +154,7 @@ namespace Torvemex.VFDBox.VFDOperationManager
         /// 1 picks the local server name, and a failure while reading config gives an empty string
         /// with -7034.
         /// </summary>
-        private static string GetSignProcessAssemblyName(int IsLocalServerAPIConnection, out long nErr)
+        private static string GetVFDProcessAssemblyName(int IsLocalServerAPIConnection, out long nErr)
         {
             string ProcessAssemblyName = string.Empty;
             nErr = 0;
@@ -190,7 +191,7 @@ namespace Torvemex.VFDBox.VFDOperationManager
             string appendUrl = "/VERIFYAWESOME";
             // A GET with no body, sent to the fixed path appended by Utility, using UTF encoding;
             // the trial expiry date is passed along with the request.
-            byte[] data = Utility.SendRequest(VFDConstants.API_GET, null, appendUrl, null, null, VFDConstants.ENCODING_UTF, out nError, true, objConfig.TrialExpiryDate);
+            byte[] data = Utility.SendRequest(appendUrl, null, VFDConstants.ENCODING_UTF, null, null, VFDConstants.API_GET, out nError, true, objConfig.TrialExpiryDate);
             if (nError == 0)
             {
                 // Only reached when nError is 0, so the bytes are expected to hold a serialized
