@@ -31,8 +31,10 @@ namespace Torvemex.VFDBox.VFDService
         /// reports an internet connection and writes the connection flags to Description;
         /// ReservedValue must be passed as zero.
         /// </summary>
+#if DUPLICATE_INTERNETGETCONNECTEDSTATE
         [DllImport("wininet.dll", EntryPoint = "InternetGetConnectedState")]
         private static extern bool InternetGetConnectedState(out int Description, int ReservedValue);
+#endif
 
         #region Public Members
 

@@ -21,6 +21,8 @@ using Torvemex.VFDBox.Core.Logging;
 using Torvemex.SignProcess.Core;
 using Newtonsoft.Json;
 using VFD.DBManager;
+using CapturedData = Torvemex.SignProcess.Core.CapturedData;
+using SignInvoiceMessageResponse = Torvemex.SignProcess.Core.SignInvoiceMessageResponse;
 
 namespace Torvemex.VFDBox.VFDService
 {
@@ -29,8 +31,10 @@ namespace Torvemex.VFDBox.VFDService
     /// </summary>
     sealed partial class PdfProcessControl
     {
+#if DUPLICATE_INTERNETGETCONNECTEDSTATE
         [DllImport("wininet.dll")]
         private extern static bool InternetGetConnectedState(out int cnn, int val);
+#endif
 
         /// <summary>
         /// Handles CurrentDocument in one call. Each pass of the while loop dispatches on

@@ -25,6 +25,7 @@ using VFD.DBManager;
 using Torvemex.SignProcess.Core;
 using Torvemex.VFDBox.Core.Interfaces;
 using System.Diagnostics;
+using SignInvoiceMessageResponse = Torvemex.SignProcess.Core.SignInvoiceMessageResponse;
 
 namespace Torvemex.VFDBox.VFDService
 {
@@ -34,8 +35,10 @@ namespace Torvemex.VFDBox.VFDService
         /// Win32 import from wininet that returns true when the machine reports an Internet
         /// connection and fills the out argument with connection flags.
         /// </summary>
+#if DUPLICATE_INTERNETGETCONNECTEDSTATE
         [DllImport("wininet.dll")]
         private extern static bool InternetGetConnectedState(out int Description, int ReservedValue);
+#endif
 
         /// <summary>
         /// Maps a VFDErrors value to display text. The lookup uses the enum's numeric value unless
@@ -284,12 +287,12 @@ namespace Torvemex.VFDBox.VFDService
                     // off.
                     bool isPlotting = false;
 
-                    if (((TextPosition)CurrentDocument.SelectedModel.InvoiceSign).VerticalAlignement == VerticalAlignementType.Left)
+                    if (((TextPosition)CurrentDocument.SelectedModel().InvoiceSign).VerticalAlignement == VerticalAlignementType.Left)
                     {
                         isPlotting = false;
                     }
 
-                    if (((TextPosition)CurrentDocument.SelectedModel.InvoiceSign).VerticalAlignement == VerticalAlignementType.Right)
+                    if (((TextPosition)CurrentDocument.SelectedModel().InvoiceSign).VerticalAlignement == VerticalAlignementType.Right)
                     {
                         isPlotting = true;
                     }
@@ -313,12 +316,12 @@ namespace Torvemex.VFDBox.VFDService
                     // them.
                     if (HasExistingHash)
                     {
-                        CurrentDocument.RawBytes = CurrentDocument.BuildEscPosBytes(signedData.InvoiceStream, signText, isPlotting, true, LastMessage, IsDuplicateSign);
+                        CurrentDocument.RawBytes(CurrentDocument.BuildEscPosBytes(signedData.InvoiceStream, signText, isPlotting, true, LastMessage, IsDuplicateSign));
                     }
                     else
                     {
-                        CurrentDocument.RawBytes = CurrentDocument.BuildEscPosBytes(signedData.InvoiceStream, signText, isPlotting, true, LastMessage, false);
-                        signedData.InvoiceStream = CurrentDocument.RawBytes;
+                        CurrentDocument.RawBytes(CurrentDocument.BuildEscPosBytes(signedData.InvoiceStream, signText, isPlotting, true, LastMessage, false));
+                        signedData.InvoiceStream = CurrentDocument.RawBytes();
                     }
 
                     CurrentDocument.StatusText = qResult.InvoiceNum;
@@ -356,7 +359,7 @@ namespace Torvemex.VFDBox.VFDService
                             // The extension is "_B.tif" for PDF input, ".tif" when TIFF printing
                             // is 1, and ".pdf" otherwise. Example: folder F and name N with TIFF
                             // printing 0 give Path.Combine(F, N) + ".pdf".
-                            signedData.FilePath = Path.Combine(pdfPath.ToArray()) + (CurrentDocument.IsPdfInput ? "_B.tif" : (DriverConfiguration.Config.IsTiffPrinting == 1 ? ".tif" : ".pdf"));
+                            signedData.FilePath = Path.Combine(pdfPath.ToArray()) + (CurrentDocument.IsPdfInput() ? "_B.tif" : (DriverConfiguration.Config.IsTiffPrinting == 1 ? ".tif" : ".pdf"));
                         }
                     }
 
@@ -378,7 +381,7 @@ namespace Torvemex.VFDBox.VFDService
                         serverCommand.Param1 = qResult.GrandTotalDifferenceMessage;
                         serverCommand.CommandId = qResult.InvoiceNum;
                         serverCommand.Date = DateTime.Now.ToString(StringDecoder.ResolveString(-1998131714));
-                        if (!new ManageServerCommands().InsertServerCommands(serverCommand, CurrentDocument.CapturedTags.VendorTINForChecks))
+                        if (!new ManageServerCommands().InsertServerCommands(serverCommand, CurrentDocument.CapturedTags().VendorTINForChecks))
                         {
                             VFDLogger.LogErrorMessage(StringDecoder.ResolveString(-1998131770));
                         }
@@ -399,7 +402,7 @@ namespace Torvemex.VFDBox.VFDService
                         // response code 0, and no existing invoiceRecord.
                         if (!qResult.bIsTestMode && !qResult.bIsDuplicateSign && ((BaseInvoiceResponse)qResult).ResponseCode == 0 && invoiceRecord == null)
                         {
-                            if (IncrementDriverMetaCounters(CurrentDocument.CapturedTags.VendorTINForChecks))
+                            if (IncrementDriverMetaCounters(CurrentDocument.CapturedTags().VendorTINForChecks))
                             {
                                 VFDLogger.LogInfoMessage("Updating upload status for temporary file success");
                             }
@@ -419,7 +422,7 @@ namespace Torvemex.VFDBox.VFDService
 
                     // PDF input is checked at AlternatePath and other input at DocumentPath. If
                     // the file is gone, the method stops before any printing state is set.
-                    if (!File.Exists((CurrentDocument.IsPdfInput ? CurrentDocument.AlternatePath : CurrentDocument.DocumentPath)))
+                    if (!File.Exists((CurrentDocument.IsPdfInput() ? CurrentDocument.AlternatePath() : CurrentDocument.DocumentPath())))
                     {
                         VFDLogger.LogErrorMessage("Pdf Path obtained: " + signedData.FilePath);
                         return;
@@ -427,7 +430,7 @@ namespace Torvemex.VFDBox.VFDService
 
                     // Non-stream input starts the loop at CHECK_RESPONSE. Stream input keeps
                     // whatever ProcessState was already set.
-                    if (CurrentDocument == null || !CurrentDocument.IsStreamInput)
+                    if (CurrentDocument == null || !CurrentDocument.IsStreamInput())
                     {
                         CurrentDocument.StatusText = qResult.InvoiceNum;
                         ProcessState = ProcessState.CHECK_RESPONSE;
@@ -500,7 +503,7 @@ namespace Torvemex.VFDBox.VFDService
                             // Path for a freshly generated document: save the XML, sync the text,
                             // load the templates, then check the response.
                             case ProcessState.GEN_INVOICE_PDF:
-                                VFDLogger.LogOperationMessage("Generate Pdf - FileName: ", CurrentDocument.DocumentPath);
+                                VFDLogger.LogOperationMessage("Generate Pdf - FileName: ", CurrentDocument.DocumentPath());
                                 CurrentDocument.SaveTwcToXml(StringDecoder.ResolveString(-1998138726));
                                 CurrentDocument.SyncRenderedText();
                                 ProcessState = ProcessState.LOAD_TEMPLATE;
@@ -525,8 +528,8 @@ namespace Torvemex.VFDBox.VFDService
                                 if (responseCodeForPrinting != 0)
                                 {
                                     NotifyDaemonInfo(resultMessage);
-                                    VFDLogger.LogErrorMessage(CurrentDocument.DocumentPath + StringDecoder.ResolveString(-1998129447) + resultMessage);
-                                    if (CurrentDocument.IsPdfInput)
+                                    VFDLogger.LogErrorMessage(CurrentDocument.DocumentPath() + StringDecoder.ResolveString(-1998129447) + resultMessage);
+                                    if (CurrentDocument.IsPdfInput())
                                     {
                                         FilePath = FormatSignError(resultMessage, responseCodeForPrinting);
                                         ProcessState = ProcessState.PRINT;
@@ -540,7 +543,7 @@ namespace Torvemex.VFDBox.VFDService
                                 {
                                     // On success, PDF input carries the signature label with code
                                     // 0. IsAutoSign enables the backup copy in PrintInvoice.
-                                    if (CurrentDocument.IsPdfInput)
+                                    if (CurrentDocument.IsPdfInput())
                                     {
                                         FilePath = FormatSignError(DocumentLabel, responseCodeForPrinting);
                                     }
@@ -714,7 +717,7 @@ namespace Torvemex.VFDBox.VFDService
                 // Pending work means the row already exists, so it is updated instead of inserted.
                 if (!this.HasPendingWork)
                 {
-                    if (manageInvoiceDetailsObj.InsertInvoiceDetails(signedData, CurrentDocument.CapturedTags.VendorTINForChecks, out RetVal))
+                    if (manageInvoiceDetailsObj.InsertInvoiceDetails(signedData, CurrentDocument.CapturedTags().VendorTINForChecks, out RetVal))
                     {
                         VFDLogger.LogInfoMessage("Database Insert Operation is completed for Invoice No:" + signedData.InvoiceNumber + ".");
                         VFDLogger.LogOperationMessage(signedData.InvoiceNumber, "Saved the details in database for invoice num:" + signedData.InvoiceNumber + ".");
@@ -729,7 +732,7 @@ namespace Torvemex.VFDBox.VFDService
                 }
                 else
                 {
-                    if (manageInvoiceDetailsObj.UpdateInvoiceDetails(signedData, CurrentDocument.CapturedTags.VendorTINForChecks, out RetVal))
+                    if (manageInvoiceDetailsObj.UpdateInvoiceDetails(signedData, CurrentDocument.CapturedTags().VendorTINForChecks, out RetVal))
                     {
                         VFDLogger.LogInfoMessage("Database is updated for Invoice No:" + signedData.InvoiceNumber + ".");
                         VFDLogger.LogOperationMessage(signedData.InvoiceNumber, "Saved the details in database for invoice num:" + signedData.InvoiceNumber + ".");
@@ -751,7 +754,7 @@ namespace Torvemex.VFDBox.VFDService
                 // object.
                 signedData.IsUploaded = this.UploadStatus;
 
-                if (manageInvoiceDetailsObj.UpdateInvoiceDetailsForDuplicate(signedData, CurrentDocument.CapturedTags.VendorTINForChecks, out RetVal))
+                if (manageInvoiceDetailsObj.UpdateInvoiceDetailsForDuplicate(signedData, CurrentDocument.CapturedTags().VendorTINForChecks, out RetVal))
                 {
                     VFDLogger.LogInfoMessage("Database is updated for Invoice No:" + signedData.InvoiceNumber + ".");
                     VFDLogger.LogOperationMessage(signedData.InvoiceNumber, "Saved the details in database for invoice num:" + signedData.InvoiceNumber + ".");
@@ -809,7 +812,7 @@ namespace Torvemex.VFDBox.VFDService
             {
                 bool printStatus = false;
 
-                VFDLogger.LogInfoMessage(string.Format(StringDecoder.ResolveString(-1998139124), CurrentDocument.DocumentPath));
+                VFDLogger.LogInfoMessage(string.Format(StringDecoder.ResolveString(-1998139124), CurrentDocument.DocumentPath()));
 
                 if (IsBatchMode)
                 {
@@ -832,12 +835,12 @@ namespace Torvemex.VFDBox.VFDService
                     }
                 }
 
-                if (CurrentDocument.IsPdfInput)
+                if (CurrentDocument.IsPdfInput())
                 {
                     // FilePath takes the status text even when it is null, as it is from
                     // ShowDefaultMessage.
                     FilePath = statusMessage;
-                    VFDLogger.LogOperationMessage(CurrentDocument.StatusText, "Consolidation PdfPath Name: " + CurrentDocument.InputPath);
+                    VFDLogger.LogOperationMessage(CurrentDocument.StatusText, "Consolidation PdfPath Name: " + CurrentDocument.InputPath());
                     ProcessState = ProcessState.PRINT;
                 }
                 else
@@ -868,24 +871,24 @@ namespace Torvemex.VFDBox.VFDService
 
             // Stream input that has not been rendered has nothing to print and goes straight to
             // cleanup.
-            if (CurrentDocument.IsStreamInput && !CurrentDocument.IsRendered)
+            if (CurrentDocument.IsStreamInput() && !CurrentDocument.IsRendered())
             {
                 return;
             }
 
             // Classic style unless the template's flag is exactly 0.
             bool IsPrintingStyleClassic = true;
-            if (CurrentDocument.SelectedModel.Twc.IsPrintStyleClassic == 0)
+            if (CurrentDocument.SelectedModel().Twc.IsPrintStyleClassic == 0)
             {
                 IsPrintingStyleClassic = false;
             }
 
-            if (!(string.IsNullOrEmpty(DocumentLabel)) || (CurrentDocument.IsPdfInput && !string.IsNullOrEmpty(FilePath)))
+            if (!(string.IsNullOrEmpty(DocumentLabel)) || (CurrentDocument.IsPdfInput() && !string.IsNullOrEmpty(FilePath)))
             {
                 bool bStaticPrint = true;
                 bool print0forPOS = false;
 
-                string FileName = Path.GetFileName(CurrentDocument.DocumentPath);
+                string FileName = Path.GetFileName(CurrentDocument.DocumentPath());
 
                 if (!IsBatchMode)
                 {
@@ -894,10 +897,10 @@ namespace Torvemex.VFDBox.VFDService
                        FileName);
                 }
 
-                if (!CurrentDocument.IsPdfInput)
+                if (!CurrentDocument.IsPdfInput())
                 {
                     // One target path per configured copy.
-                    CopyFileNames = BuildPathArray(FileName, CurrentDocument.SelectedModel.Copies);
+                    CopyFileNames = BuildPathArray(FileName, CurrentDocument.SelectedModel().Copies);
 
                     bool isCashDrawerEnabled = false;
 
@@ -967,9 +970,9 @@ namespace Torvemex.VFDBox.VFDService
                     string signIdentifier = string.Empty;
                     // The sign identifier plus separator is prefixed only when the template
                     // defines one.
-                    if (CurrentDocument.SelectedModel != null && !string.IsNullOrWhiteSpace(CurrentDocument.SelectedModel.SignIdentifier))
+                    if (CurrentDocument.SelectedModel() != null && !string.IsNullOrWhiteSpace(CurrentDocument.SelectedModel().SignIdentifier))
                     {
-                        signIdentifier = CurrentDocument.SelectedModel.SignIdentifier + StringDecoder.ResolveString(-1998129447);
+                        signIdentifier = CurrentDocument.SelectedModel().SignIdentifier + StringDecoder.ResolveString(-1998129447);
                     }
 
                     CurrentDocument.AppendHeaderToFile(FilePath, prefixedFileName, signIdentifier, IsDuplicateSign, PrintOffset);
@@ -1005,26 +1008,26 @@ namespace Torvemex.VFDBox.VFDService
             // Set first so an early return still ends the state loop.
             ProcessState = ProcessState.CLEANUP;
 
-            if (CurrentDocument.IsStreamInput && !CurrentDocument.IsRendered)
+            if (CurrentDocument.IsStreamInput() && !CurrentDocument.IsRendered())
             {
                 return;
             }
 
-            if (!(string.IsNullOrEmpty(DocumentLabel)) || (CurrentDocument.IsPdfInput && !string.IsNullOrEmpty(FilePath)))
+            if (!(string.IsNullOrEmpty(DocumentLabel)) || (CurrentDocument.IsPdfInput() && !string.IsNullOrEmpty(FilePath)))
             {
                 bool bStaticPrint = true;
                 bool print0forPOS = false;
 
-                string FileName = Path.GetFileName(CurrentDocument.DocumentPath);
+                string FileName = Path.GetFileName(CurrentDocument.DocumentPath());
 
                 if (!IsBatchMode)
                 {
                     FileName = BuildOutputPath(FileName);
                 }
 
-                if (!CurrentDocument.IsPdfInput)
+                if (!CurrentDocument.IsPdfInput())
                 {
-                    CopyFileNames = BuildPathArray(FileName, CurrentDocument.SelectedModel.Copies);
+                    CopyFileNames = BuildPathArray(FileName, CurrentDocument.SelectedModel().Copies);
 
                     bool isCashDrawerEnabled = false;
 
@@ -1061,9 +1064,9 @@ namespace Torvemex.VFDBox.VFDService
                     DeviceName = deviceNameFilter.Replace(DeviceName, string.Empty);
                     string prefixedFileName = BuildPrefixedFileName(FileName);
                     string signIdentifier = string.Empty;
-                    if (CurrentDocument.SelectedModel != null && !string.IsNullOrWhiteSpace(CurrentDocument.SelectedModel.SignIdentifier))
+                    if (CurrentDocument.SelectedModel() != null && !string.IsNullOrWhiteSpace(CurrentDocument.SelectedModel().SignIdentifier))
                     {
-                        signIdentifier = CurrentDocument.SelectedModel.SignIdentifier + StringDecoder.ResolveString(-1998129447);
+                        signIdentifier = CurrentDocument.SelectedModel().SignIdentifier + StringDecoder.ResolveString(-1998129447);
                     }
 
                     CurrentDocument.AppendHeaderToFile(FilePath, prefixedFileName, signIdentifier, IsDuplicateSign, PrintOffset);

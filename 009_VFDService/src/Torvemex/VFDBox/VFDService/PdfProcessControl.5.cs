@@ -31,6 +31,7 @@ using VFD.DBManager;
 
 using Torvemex.VFDBox.EscPOS;
 using Torvemex.VFDBox.Core.Configuration;
+using CapturedData = Torvemex.SignProcess.Core.CapturedData;
 
 
 #endregion
@@ -48,8 +49,10 @@ namespace Torvemex.VFDBox.VFDService
         /// Windows API that reports whether the machine has an internet connection; it returns true
         /// when connected, puts connection flags in Description, and expects ReservedValue to be 0.
         /// </summary>
+#if DUPLICATE_INTERNETGETCONNECTEDSTATE
         [DllImport("wininet.dll")]
         private static extern bool InternetGetConnectedState(out int Description, int ReservedValue);
+#endif
 
         #endregion
  

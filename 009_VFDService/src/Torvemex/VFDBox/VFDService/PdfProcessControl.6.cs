@@ -19,11 +19,9 @@ using Torvemex.VFDBox.Core.Configuration;
 using Torvemex.VFDBox.Core.Logging;
 using System.Diagnostics;
 using System.Windows.Forms;
-using Torvemex.VFDBox.Driver;
 using Torvemex.SignProcess.Core;
 using VFD.DBManager;
 using Newtonsoft.Json;
-using Torvemex.VFDBox.Common.Cache;
 using System.Runtime.InteropServices;
 
 
@@ -36,8 +34,10 @@ namespace Torvemex.VFDBox.VFDService
         /// Windows P/Invoke into wininet; the return value tells whether the machine reports an
         /// internet connection, and the out parameter receives the connection flags.
         /// </summary>
+#if DUPLICATE_INTERNETGETCONNECTEDSTATE
         [DllImport("wininet.dll", EntryPoint = "InternetGetConnectedState")]
         private extern static bool InternetGetConnectedState(out int Description, int ReservedValue);
+#endif
         
         #endregion
 

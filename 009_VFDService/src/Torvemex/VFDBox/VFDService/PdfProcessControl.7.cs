@@ -43,8 +43,10 @@ namespace Torvemex.VFDBox.VFDService
         /// Win32 wininet call that returns true when the machine has a connection; conn receives
         /// the connection flags and value must be passed as 0.
         /// </summary>
+#if DUPLICATE_INTERNETGETCONNECTEDSTATE
         [DllImport("wininet.dll", EntryPoint = "InternetGetConnectedState")]
         private static extern bool InternetGetConnectedState(out int conn, int value);
+#endif
 
         #endregion Private Data Members
 

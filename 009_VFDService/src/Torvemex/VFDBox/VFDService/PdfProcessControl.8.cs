@@ -1,0 +1,151 @@
+/*
+ * The sign step of RunStateMachine and the small helpers the other parts call. SignInvoice builds
+ * the receipt from the captured tags (BuildReceipt), signs it through the sign plug-in the
+ * settings name, with the request parameters of the device master as UploadPendingReceipts builds
+ * them, and leaves the record to save in PreviousSignData. The amount helpers parse captured
+ * amount text with the configured amount format; the error helpers turn a code into ErrorMessage
+ * and keep the last validation error of the invoice.
+ */
+using System;
+using System.Collections.Generic;
+using Newtonsoft.Json;
+using Torvemex.Client.SignProcess;
+using Torvemex.VFDBox.Common;
+using Torvemex.VFDBox.Core.Logging;
+using Torvemex.VFDBox.Kernel;
+using Torvemex.VFDProcess.Core;
+using VFD.DBManager;
+using SignInvoiceMessageResponse = Torvemex.SignProcess.Core.SignInvoiceMessageResponse;
+
+namespace Torvemex.VFDBox.VFDService
+{
+    internal sealed partial class PdfProcessControl
+    {
+        /// <summary>
+        /// Returns the plug-in's response, or null with errorCode set when the receipt does not
+        /// validate or no sign plug-in is configured. A response the plug-in could not upload
+        /// (IsUploaded 0) is reported through isUnsupportedVersion, so that it is kept for the
+        /// offline upload.
+        /// </summary>
+        private SignInvoiceMessageResponse SignInvoice(CapturedDataTags tags, bool isForcedPrint, bool hasExistingHash, VFDMaster vfdMaster,
+            InvoiceSignData signatureObj, out bool isUnsupportedVersion, out long errorCode, out Torvemex.SignProcess.Core.CapturedData capturedData)
+        {
+            isUnsupportedVersion = false;
+            bool zeroRatedTaxCaptured;
+            capturedData = BuildReceipt(null, tags, isForcedPrint, false, vfdMaster, out errorCode, out zeroRatedTaxCaptured);
+            if (capturedData == null)
+            {
+                return null;
+            }
+            SignObjJson = JsonConvert.SerializeObject(capturedData);
+
+            string signProcessor = GetSignProcessorName(out errorCode);
+            if (errorCode != 0)
+            {
+                return null;
+            }
+
+            SignRequestParams signRequestParams = new SignRequestParams();
+            signRequestParams.AuthToken = vfdMaster.AuthToken;
+            signRequestParams.VFDSerial = vfdMaster.VFDSerial;
+            signRequestParams.ServerKey = vfdMaster.ServerKey;
+            signRequestParams.ClientVersion = new ManageDownloadManager().GetCurrentVersion();
+            signRequestParams.ClientID = vfdMaster.ClientId;
+            signRequestParams.IsPriceTaxincluding = DriverConfiguration.Config.IsPriceTaxIncluding.ToString();
+            signRequestParams.LicenseExpiryDate = AppConfig.TrialExpiryDate;
+            OperationOutputParams outputParams;
+            long paramsError;
+            object additionalParams = DatabaseOperations.GetSignRequestAdditionalParams(vfdMaster, new OperationInputParams(), out outputParams, out paramsError);
+            if (paramsError == 0)
+            {
+                signRequestParams.AddtionalRequestParamerters = additionalParams;
+            }
+
+            ProxyProperties proxyProperties = new ProxyProperties();
+            if (DriverConfiguration.Config.IsProxyEnable == 1)
+            {
+                proxyProperties.ProxyAddress = DriverConfiguration.Config.ProxyAddress;
+                proxyProperties.ProxyPasscode = DriverConfiguration.Config.ProxyPasscode;
+                proxyProperties.ProxyUserName = DriverConfiguration.Config.ProxyUserName;
+            }
+
+            List<LogData> logs;
+            SignInvoiceMessageResponse response = new Sign(signProcessor).GetSignature(capturedData, signRequestParams, proxyProperties, IsBatchRun, false, out logs);
+            if (response != null)
+            {
+                isUnsupportedVersion = response.IsUploaded == 0;
+            }
+
+            // The record ProcessSignResponse stores: this invoice, keeping the Id of a pending row.
+            FillSignData(tags, CurrentDocument.IsPdfInput() ? CurrentDocument.AlternatePath() : CurrentDocument.DocumentPath());
+            CurrentSignData.Id = PreviousSignData.Id;
+            CurrentSignData.isBatchMember = PreviousSignData.isBatchMember;
+            CurrentSignData.RectType = tags.ReceiptType;
+            CurrentSignData.SaleType = tags.SaleType;
+            PreviousSignData = CurrentSignData;
+            return response;
+        }
+
+        private void SetErrorFromCode(long code, string detail)
+        {
+            ErrorMessage = Global.GetValueofError(code) + detail;
+            if (CurrentDocument.IsPdfInput())
+            {
+                ErrorMessage = FormatSignError(ErrorMessage, code);
+            }
+        }
+
+        private bool ValidationRoutines(string amount, int amountFormat, out decimal value)
+        {
+            return Torvemex.VFDBox.Kernel.Common.ParseDecimal(amount, amountFormat, out value);
+        }
+
+        private bool ConvertIntoAmountSign(string amount, int amountFormat, out decimal value)
+        {
+            return Torvemex.VFDBox.Kernel.Common.ParseDecimal(amount, amountFormat, out value);
+        }
+
+        /// <summary>
+        /// The discount with the configured amount format; isPriceTaxIncluding gives the price mode
+        /// of the settings.
+        /// </summary>
+        private bool ConvertIntoAmountSign(string amount, out decimal value, out bool isPriceTaxIncluding)
+        {
+            isPriceTaxIncluding = DriverConfiguration.Config.IsPriceTaxIncluding == 1;
+            return ConvertIntoAmountSign(amount, DriverConfiguration.Config.AmountFormat, out value);
+        }
+
+        /// <summary>
+        /// Blank text gives 0; other text is parsed with the amount format and rounded to decimals.
+        /// </summary>
+        private bool ParseNullableDecimals(string amount, int decimals, out decimal value)
+        {
+            value = 0;
+            if (string.IsNullOrWhiteSpace(amount))
+            {
+                return true;
+            }
+            bool parsed = ConvertIntoAmountSign(amount, DriverConfiguration.Config.AmountFormat, out value);
+            value = decimal.Round(value, decimals);
+            return parsed;
+        }
+
+        private VFDMaster GetVfdMaster(string businessTin, out long errorCode)
+        {
+            return new ManageVFDMaster().GetVFDDetails(businessTin, out errorCode);
+        }
+
+        /// <summary>
+        /// Stores the validation error against the invoice number in the vendor's database and logs
+        /// the verification text.
+        /// </summary>
+        private void UpdateLastErrorinDB(long result, string verificationText)
+        {
+            VFDLogger.LogErrorMessage(Global.GetValueofError(result) + " " + verificationText);
+            if (DataAccess != null && CurrentDocument != null && CurrentDocument.CapturedTags() != null)
+            {
+                DataAccess.SetResponse((int)result, CurrentDocument.CapturedTags().InvoiceNumber);
+            }
+        }
+    }
+}
