@@ -150,7 +150,11 @@ namespace Torvemex.VFDBox.Common
     {
         DEFAULT = 0,
         TEXT = 1,
-        PORT = 2
+        PORT = 2,
+        // names the service (009) uses
+        None = DEFAULT,
+        Stream = PORT,
+        Pdf = 3
     }
 
     /// <summary>

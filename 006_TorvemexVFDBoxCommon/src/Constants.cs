@@ -10,7 +10,10 @@ namespace Torvemex.VFDBox.Common
     public enum ElementType:int
     {
         PLAIN_TEXT=1,
-        TOKEN=2
+        TOKEN=2,
+        // names the service (009) uses
+        PlainText = PLAIN_TEXT,
+        TimeFormatted = 3
     }
 
     /// <summary>

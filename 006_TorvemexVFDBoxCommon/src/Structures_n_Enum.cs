@@ -86,7 +86,9 @@ namespace Torvemex.VFDBox.Common
         iLicenseExpired = 17,
         iGenericServerError = 18,
         iUnableToCommunicateWithLicenseKE = 19,
-        iConfigurationNotFound = 20
+        iConfigurationNotFound = 20,
+        // the service (009)
+        elePortInvoicePrintError = 21
     }
     /// <summary>
     /// This Enum is used for handling Ack Messages

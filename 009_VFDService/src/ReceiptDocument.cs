@@ -21,6 +21,7 @@ using Torvemex.VFDBox.Core;
 using Torvemex.VFDBox.EscPOS;
 using Torvemex.VFDBox.Kernel;
 using Torvemex.VFDBox.VFDService;
+using UglyToad.PdfPig.Content;
 using UglyToad.PdfPig.Core;
 using UglyToad.PdfPig.Fonts.Standard14Fonts;
 using UglyToad.PdfPig.Writer;

@@ -29,9 +29,10 @@ namespace Torvemex.VFDBox.Common.Xml
         TRAINING,
         NORMAL,
         TEST,
-        
-       
-        
+        // names the service (009) uses: PRINT trains a layout on demand, BATCH is the test run
+        PRINT = TRAINING,
+        BATCH = TEST,
+        ePortInvoicePrinting
     }
     #endregion
 
@@ -302,6 +303,10 @@ namespace Torvemex.VFDBox.Common.Xml
         /// fixed location relative to either the boundary or the header/footer or any other defined keyword (ie extent of the invoice)
         /// </summary>
         FIXED_LOCATION,
+        // names the service (009) uses
+        None = SEARCH_NONE,
+        Text = SEARCH_TEXT,
+        Rect = SEARCH_COORDINATE,
     };
 
     /// <summary>
@@ -416,7 +421,11 @@ namespace Torvemex.VFDBox.Common.Xml
     public enum PrintFileStoreOption
     {
         PRINT_NONE_AND_LEAVE,
-        PRINT_NONE_AND_DELETE
+        PRINT_NONE_AND_DELETE,
+        // names the service (009) uses
+        eDelete = PRINT_NONE_AND_DELETE,
+        RetainPrintFile,
+        DoNotRetainPrintFile
     }
 
     /// <summary>

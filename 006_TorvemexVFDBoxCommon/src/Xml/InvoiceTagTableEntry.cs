@@ -43,6 +43,12 @@ namespace Torvemex.VFDBox.Common.Xml
         /// </summary>
         public InvoiceTagTableEntry() : base() { init(); }
 
+        /// <summary>
+        /// Key of the entry in its tag table (for example "PF.R.PT01", the receipt separator of a
+        /// text export).
+        /// </summary>
+        public string TagKey { get; set; }
+
        
         public ModelTagType Type
         {

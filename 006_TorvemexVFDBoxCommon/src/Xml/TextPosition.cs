@@ -26,8 +26,10 @@ namespace Torvemex.VFDBox.Common.Xml
         NONE,
         TOP,
         BOTTOM,
-        CENTRE
-       
+        CENTRE,
+        // names the service (009) uses
+        Left,
+        Right
     }
 
     public class TextPosition

@@ -7,6 +7,8 @@ namespace Torvemex.SignProcess.Core
     {
         UNKNOWN =0,
         COMPLETE = 1,
-        PARTIAL=2
+        PARTIAL=2,
+        // the service (009)
+        PartialRefundWithoutItemsList = 3
     }
 }

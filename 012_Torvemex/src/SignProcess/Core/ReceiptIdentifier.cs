@@ -9,6 +9,8 @@ namespace Torvemex.SignProcess.Core
         INVOICE,
         RECEIPT,
         CREDIT_NOTE,
-        DEBIT_NOTE
+        DEBIT_NOTE,
+        // the service (009)
+        CreditNote = CREDIT_NOTE
     }
 }

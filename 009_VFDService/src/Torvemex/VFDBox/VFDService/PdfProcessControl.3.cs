@@ -21,6 +21,7 @@ using Torvemex.VFDBox.Core.Logging;
 using Torvemex.SignProcess.Core;
 using Newtonsoft.Json;
 using VFD.DBManager;
+using VFDErrors = Torvemex.VFDBox.Common.VFDErrors;
 using CapturedData = Torvemex.SignProcess.Core.CapturedData;
 using SignInvoiceMessageResponse = Torvemex.SignProcess.Core.SignInvoiceMessageResponse;
 

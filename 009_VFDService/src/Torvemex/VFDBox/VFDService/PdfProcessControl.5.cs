@@ -1028,7 +1028,7 @@ namespace Torvemex.VFDBox.VFDService
             // Customer is created when any of TIN, name, ID number or ID type is non-empty.
             if (!string.IsNullOrEmpty(testInputData.CustTIN) || !string.IsNullOrEmpty(testInputData.CustName) || !string.IsNullOrEmpty(testInputData.CustIDNum) || !string.IsNullOrEmpty(testInputData.CustIDType))
             {
-                cdata.Customer = new UserData();
+                cdata.Customer = new customer();
                 cdata.Customer.ID = testInputData.CustIDNum;
                 cdata.Customer.IDNumber = testInputData.CustIDNum;
                 cdata.Customer.Name = testInputData.CustName;

@@ -33,6 +33,7 @@ using Torvemex.VFDProcess.Core;
 using VFD.DBManager;
 using VFD.GlobalCommon;
 using System.Drawing.Imaging;
+using Global = Torvemex.VFDBox.Common.Global;
 namespace Torvemex.VFDBox.VFDService
 {
     internal sealed partial class PdfProcessControl

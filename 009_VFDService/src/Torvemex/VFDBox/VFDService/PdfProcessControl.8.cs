@@ -15,6 +15,7 @@ using Torvemex.VFDBox.Core.Logging;
 using Torvemex.VFDBox.Kernel;
 using Torvemex.VFDProcess.Core;
 using VFD.DBManager;
+using Global = Torvemex.VFDBox.Common.Global;
 using SignInvoiceMessageResponse = Torvemex.SignProcess.Core.SignInvoiceMessageResponse;
 
 namespace Torvemex.VFDBox.VFDService

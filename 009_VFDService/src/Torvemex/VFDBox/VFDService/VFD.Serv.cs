@@ -182,6 +182,8 @@ namespace Torvemex.VFDBox.VFDService
             }
             // Serial of the currently active device, kept for the service.
             this.activeVfdSerial = manage.GetActiveVFDSerial();
+            // Device configurations walked by the reporting, close-hour and certificate threads.
+            this.vfdConfigs = new VFD.DBManager.ManageVFDConfig().GetVFDConfigList(out status);
             #region Loading Configurations
             // The first and second database credential entries are passed as the DataManager's two
             // constructor arguments. The watchers below share this DataManager.
@@ -306,7 +308,7 @@ namespace Torvemex.VFDBox.VFDService
 
             if (this.invoicesFolderThread == null)
             {
-                if (this.notifyControl != null)
+                if (this.notifyControl == null)
                 {
                     this.notifyControl = new PdfProcessControl(this.operations);
                 }
@@ -446,7 +448,7 @@ namespace Torvemex.VFDBox.VFDService
                                 // minutes. The new thread receives a TimeSpan built from the gap's
                                 // Hours, Minutes and Seconds parts and sleeps for that long.
                                 TimeSpan timeTo = notifyStart - DateTime.Now;
-                                Thread thread = new Thread(() => this.NotifyCloseHourAfter(new TimeSpan(timeTo.Hours, timeTo.Minutes, timeTo.Seconds), _master.DeviceSerialNo, _master.TaxPayerTradeName, closeHour));
+                                Thread thread = new Thread(() => this.NotifyCloseHourAfter(new TimeSpan(timeTo.Hours, timeTo.Minutes, timeTo.Seconds), _master.DeviceSerialNo, _master.TaxPayerName, closeHour));
                                 thread.Start();
                             }
                         }
@@ -620,7 +622,7 @@ namespace Torvemex.VFDBox.VFDService
 
                     VfdOperations operations = new VfdOperations();
                     ProxyProperties proxyObj = this.GetProxyProperties();
-                    operations.CheckIfUpdateAvailable(this.vfdMaster, new VFD.DBManager.OperationInputParams { AccessKey = this.driverConfig.Config.AccessKey, ClientId = this.driverConfig.Config.ClinetId, ProxyAddress = proxyObj.ProxyAddress, ProxyPasscode = proxyObj.ProxyPasscode, ProxyUserName = proxyObj.ProxyUserName }, ref num, ref newversion, ref downloadLink);
+                    operations.CheckIfUpdateAvailable(this.vfdMaster, new VFD.DBManager.OperationInputParams { AccessKey = this.driverConfig.Config.AccessKey, ClientId = this.driverConfig.Config.ClinetId, ProxyAddress = proxyObj.ProxyAddress, ProxyPasscode = proxyObj.ProxyPasscode, ProxyUserName = proxyObj.ProxyUserName }, out num, out newversion, out downloadLink);
                     VFDLogger.LogInfoMessage(newversion);
                     // Three minutes plus 23:57:59 adds up to 24 hours and 58 seconds per full
                     // cycle.
@@ -800,7 +802,7 @@ namespace Torvemex.VFDBox.VFDService
                 {
                     ProxyProperties proxyObj = this.GetProxyProperties();
                     long errCode = 0;
-                    VfdOperations.UpdateTaxes(vfdMaster, proxyObj, driverConfig.Config.IsDeviceConnectedToLocalServer, ref errCode, null);
+                    VfdOperations.UpdateTaxes(vfdMaster, proxyObj, driverConfig.Config.IsDeviceConnectedToLocalServer, out errCode, null);
                     if (errCode != 0)
                     {
                         VFDLogger.LogInfoMessage("Failed to update Taxes ");
