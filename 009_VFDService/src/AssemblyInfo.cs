@@ -1,0 +1,4 @@
+/*
+ * Lets the test project drive the service's internal classes.
+ */
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("VFDBox.Tests")]
