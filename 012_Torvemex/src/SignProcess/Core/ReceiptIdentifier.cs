@@ -10,6 +10,10 @@ namespace Torvemex.SignProcess.Core
         RECEIPT,
         CREDIT_NOTE,
         DEBIT_NOTE,
+        // names the kernel (008) uses
+        TaxInvoice = INVOICE,
+        CashSales = RECEIPT,
+        Credit = CREDIT_NOTE,
         // the service (009)
         CreditNote = CREDIT_NOTE
     }
