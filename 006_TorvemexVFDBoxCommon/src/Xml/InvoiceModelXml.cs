@@ -458,6 +458,14 @@ namespace Torvemex.VFDBox.Common.Xml
         MultiLangInvoiceTotal,
         MultiLangInvoiceDelivery,
         SpecialPositionValue,
+        // kinds the service (009) checks a model for
+        InvoiceInfo,
+        TaxType,
+        ReceiptIdentifier,
+        FuelItemSold,
+        NormalItemSold,
+        BdsReferenceId,
+        CustomerAttributeSellerTaxID,
         Unknow = INVOICE_TYPE_NONE,
         Payment_Mode = INVOICE_PAYMENT_MODE,
         Item_Value = ITEM_AMT,
@@ -538,7 +546,14 @@ namespace Torvemex.VFDBox.Common.Xml
         LINETOTAL = ITEM_AMT,
         QUANTITY = ITEM_QTY,
         TAXRATE = ITEM_TAX,
-        TOTAL = INVOICE_TGROSS
+        TOTAL = INVOICE_TGROSS,
+        // names the service (009) uses
+        InvoiceNumber = INVOICE_NO,
+        ReferenceInvoice = REFERENCE_INVOICE,
+        CustomerAttributeTaxpayerName = CUSTOMER_NAME,
+        CustomerAttributeSellerTIN = VENDOR_TIN,
+        Tax1Val = INVOICE_TAX_VALUE,
+        Tax1Net = INVOICE_TAX_NET
     };
 
     /// <summary>
