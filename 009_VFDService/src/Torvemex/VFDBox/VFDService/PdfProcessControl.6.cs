@@ -9,7 +9,6 @@
  */
 using System;
 using System.Collections.Generic;
-using Torvemex.VFDBox.Kernel.Interface;
 using Torvemex.VFDBox.Common.Xml;
 using System.Xml.Serialization;
 using Torvemex.VFDBox.Common;
