@@ -129,6 +129,18 @@ namespace VFDBox.Tests
             Assert.Equal(1, res.ReceiptStatus);
         }
 
+        [Fact]
+        public void OfflineReceiptWithAnotherInvoicesIrnIsFlaggedForStatusUpdate()
+        {
+            Assert.Equal(0, SignInvoice(Invoice("87654321-0001"), Request(Valid)).ResponseCode);
+            CapturedData other = Invoice(null);
+            other.InvoiceNumber = "INV300";
+            List<LogData> logs;
+            SignInvoiceMessageResponse res = new Sign(config.VFDSignProcessorName).AuthoriseOfflineSignedReceipt(other, Request(Valid), new OfflineSignProperties() { Hash = "INV100-SVC1-20261218", QRC = "QR" }, new ProxyProperties(), out logs);
+            Assert.Equal(1009, res.ResponseCode);
+            Assert.True(res.IsReceiptStatusRequiredToBeUpdated);
+        }
+
         [Theory]
         [InlineData("", 7.5, 401)]
         [InlineData("KEY", 9.0, 1005)]
@@ -170,6 +182,22 @@ namespace VFDBox.Tests
             VFDMessage message = processor.GetMessages(request, new ProxyProperties(), out logs).Messages.First();
             Assert.True(processor.SendMessageACK(new VFDMessageACK() { Cmdid = message.CommandId }, request, new ProxyProperties(), out logs).Result);
             Assert.DoesNotContain(processor.GetMessages(request, new ProxyProperties(), out logs).Messages, m => m.CommandId == message.CommandId);
+        }
+
+        [Fact]
+        public void UpdateIsFoundAndDownloadedWithItsChecksum()
+        {
+            VFDProcessor processor = new VFDProcessor(config.VFDProcessorName);
+            List<LogData> logs;
+            long nErr;
+            string folder = Path.Combine(Path.GetTempPath(), "vfdupdate" + gateway.Server.Port);
+            DownloadRequestParams request = new DownloadRequestParams() { ClientVersion = "1.0.0", AuthToken = "TOKEN", AuthKey = "KEY", ClientID = "CLIENT7", BasePathToDownload = folder, LicenseExpiryDate = config.TrialExpiryDate };
+            CheckUpdateResponse update = processor.CheckUpdate(request, new ProxyProperties(), out logs, out nErr);
+            Assert.Equal(0, nErr);
+            Assert.Equal("9.9.9", update.RemoteVersion);
+            Assert.True(processor.DownloadOTAUpdate(request, new ProxyProperties(), out logs, out nErr));
+            Assert.Equal(0, nErr);
+            Assert.True(File.Exists(Path.Combine(folder, update.FileName)));
         }
 
         [Fact]

@@ -10,6 +10,9 @@ namespace Torvemex.SignProcess.Core
         RECEIPT,
         CREDIT_NOTE,
         DEBIT_NOTE,
+        FiscalInvoice = INVOICE,
+        FiscalCreditNote = CREDIT_NOTE,
+        FiscalDebitNote = DEBIT_NOTE,
         // names the kernel (008) uses
         TaxInvoice = INVOICE,
         CashSales = RECEIPT,
