@@ -88,7 +88,8 @@ namespace Torvemex.VFDBox.Common
         iUnableToCommunicateWithLicenseKE = 19,
         iConfigurationNotFound = 20,
         // the service (009)
-        elePortInvoicePrintError = 21
+        elePortInvoicePrintError = 21,
+        PortAlreadyInUse = CUSTOM_EX_SOCKET_WHILE_STARTING_DAEMON
     }
     /// <summary>
     /// This Enum is used for handling Ack Messages
