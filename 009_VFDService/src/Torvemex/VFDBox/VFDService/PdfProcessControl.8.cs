@@ -47,19 +47,23 @@ namespace Torvemex.VFDBox.VFDService
             }
 
             SignRequestParams signRequestParams = new SignRequestParams();
-            signRequestParams.AuthToken = vfdMaster.AuthToken;
-            signRequestParams.VFDSerial = vfdMaster.VFDSerial;
-            signRequestParams.ServerKey = vfdMaster.ServerKey;
             signRequestParams.ClientVersion = new ManageDownloadManager().GetCurrentVersion();
-            signRequestParams.ClientID = vfdMaster.ClientId;
             signRequestParams.IsPriceTaxincluding = DriverConfiguration.Config.IsPriceTaxIncluding.ToString();
             signRequestParams.LicenseExpiryDate = AppConfig.TrialExpiryDate;
-            OperationOutputParams outputParams;
-            long paramsError;
-            object additionalParams = DatabaseOperations.GetSignRequestAdditionalParams(vfdMaster, new OperationInputParams(), out outputParams, out paramsError);
-            if (paramsError == 0)
+            // A forced print has no device master: the plug-in signs with the settings alone.
+            if (vfdMaster != null)
             {
-                signRequestParams.AddtionalRequestParamerters = additionalParams;
+                signRequestParams.AuthToken = vfdMaster.AuthToken;
+                signRequestParams.VFDSerial = vfdMaster.VFDSerial;
+                signRequestParams.ServerKey = vfdMaster.ServerKey;
+                signRequestParams.ClientID = vfdMaster.ClientId;
+                OperationOutputParams outputParams;
+                long paramsError;
+                object additionalParams = DatabaseOperations.GetSignRequestAdditionalParams(vfdMaster, new OperationInputParams(), out outputParams, out paramsError);
+                if (paramsError == 0)
+                {
+                    signRequestParams.AddtionalRequestParamerters = additionalParams;
+                }
             }
 
             ProxyProperties proxyProperties = new ProxyProperties();
