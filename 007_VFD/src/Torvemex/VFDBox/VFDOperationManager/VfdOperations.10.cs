@@ -100,7 +100,7 @@ namespace Torvemex.VFDBox.VFDOperationManager
             if (registrationResult != 0 || !objResponse.Result)
                 return false;
             VFDMaster objVFD = new VFDMaster() { BusinessName = BusinessName, BusinessTIN = BusinessTIN, AuthToken = objResponse.AccessKey, ClientId = objResponse.ClientId, RegID = objResponse.RegID, Status = 2 };
-            if (!new ManageVFDMaster().InsertVFDMaster(objVFD, out registrationResult))
+            if (!new ManageVFDMaster().InsertVFDMaster(objVFD))
                 return false;
             VfDmaster = objVFD;
             return true;
