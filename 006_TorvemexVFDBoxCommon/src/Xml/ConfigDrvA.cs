@@ -1040,8 +1040,9 @@ namespace Torvemex.VFDBox.Common.Xml
         {
             // CreateSpecificCulture builds a new, writable CultureInfo from the current culture's
             // name. The separators can then be changed without touching the thread's
-            // CurrentCulture, and each call returns a fresh object.
-            CultureInfo cc = CultureInfo.CreateSpecificCulture(CultureInfo.CurrentCulture.Name);
+            // CurrentCulture, and each call returns a fresh object. The clone keeps it writable when
+            // the current culture is the invariant one (Mono under LANG=C), which comes back read-only.
+            CultureInfo cc = (CultureInfo)CultureInfo.CreateSpecificCulture(CultureInfo.CurrentCulture.Name).Clone();
             // Only the two number separators are replaced; dates and currency keep the base
             // culture's settings. For example, with decimalSymbol "," and digitGroupingSymbol ".",
             // the value 1234.5 formatted with N2 becomes 1.234,50.

@@ -295,7 +295,8 @@ namespace Torvemex.VFDBox.VFDService
             }
 
             VFDLogger.LogInfoMessage(String.Format("Started watching folder {0} for pdf files, out folder {1}", sourcePath, targetPath));
-            DirectoryWatcher.Path = WatchDirectory;
+            // The paths are joined with backslashes; a watcher on another host needs its own separator.
+            DirectoryWatcher.Path = WatchDirectory.Replace('\\', Path.DirectorySeparatorChar);
             // LastWrite lets a file that is still being written raise several Changed events;
             // QueueFileIfNew collapses these into one queue entry.
             DirectoryWatcher.NotifyFilter = NotifyFilters.DirectoryName | NotifyFilters.LastWrite;
@@ -311,7 +312,7 @@ namespace Torvemex.VFDBox.VFDService
             {
                 CreatedWatcher = new FileSystemWatcher();
                 VFDLogger.LogInfoMessage(String.Format("Started watching folder {0} for invoices", sourcePath, targetPath));
-                CreatedWatcher.Path = WatchDirectory;
+                CreatedWatcher.Path = WatchDirectory.Replace('\\', Path.DirectorySeparatorChar);
                 // Exports must carry the configured name prefix and end in TargetExtension to be
                 // picked up.
                 CreatedWatcher.Filter = StringResolver.ResolveString(-1998128208) + TargetExtension;
@@ -324,7 +325,7 @@ namespace Torvemex.VFDBox.VFDService
                 {
                     PortInvoiceWatcher = new FileSystemWatcher();
                 }
-                PortInvoiceWatcher.Path = DriverConfiguration.DirPathPortInvoicesIn;
+                PortInvoiceWatcher.Path = DriverConfiguration.DirPathPortInvoicesIn.Replace('\\', Path.DirectorySeparatorChar);
                 PortInvoiceWatcher.Filter = StringResolver.ResolveString(-1998128208) + GetPortInvoiceFilter();
                 PortInvoiceWatcher.Created += new FileSystemEventHandler(OnPortInvoiceCreated);
                 PortInvoiceWatcher.EnableRaisingEvents = true;
