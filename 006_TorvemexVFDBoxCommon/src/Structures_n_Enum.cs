@@ -87,6 +87,8 @@ namespace Torvemex.VFDBox.Common
         iGenericServerError = 18,
         iUnableToCommunicateWithLicenseKE = 19,
         iConfigurationNotFound = 20,
+        // the service (009)
+        elePortInvoicePrintError = 21,
         PortAlreadyInUse = CUSTOM_EX_SOCKET_WHILE_STARTING_DAEMON
     }
     /// <summary>

@@ -33,6 +33,7 @@ using Torvemex.VFDProcess.Core;
 using VFD.DBManager;
 using VFD.GlobalCommon;
 using System.Drawing.Imaging;
+using Global = Torvemex.VFDBox.Common.Global;
 namespace Torvemex.VFDBox.VFDService
 {
     internal sealed partial class PdfProcessControl
@@ -43,8 +44,10 @@ namespace Torvemex.VFDBox.VFDService
         /// Win32 wininet call that returns true when the machine has a connection; conn receives
         /// the connection flags and value must be passed as 0.
         /// </summary>
+#if DUPLICATE_INTERNETGETCONNECTEDSTATE
         [DllImport("wininet.dll", EntryPoint = "InternetGetConnectedState")]
         private static extern bool InternetGetConnectedState(out int conn, int value);
+#endif
 
         #endregion Private Data Members
 
