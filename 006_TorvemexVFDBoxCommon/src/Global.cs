@@ -724,6 +724,13 @@ namespace Torvemex.VFDBox.Common
         /// </summary>
         public static string ESDDatabaseName = "EsdDACore.db";
         public static string DBBackupKeyFile = "dbkey.dat";
+
+        /// <summary>
+        /// XTea key of the proxy passcode and auth token saved in Config.xml (011 Utility reads the
+        /// passcode back with the same key).
+        /// </summary>
+        public const string SecurityKey = "Torvemex";
+
         public static string DriverADatabaseName = "DriverADACore.db";
         public static string IndividualDB = "DriverADACore.db";
         

@@ -593,7 +593,7 @@ public sealed partial class VfdListForm : Form
     {
         if (!string.IsNullOrEmpty(this.config.ActivationFormName))
         {
-            ((BaseForm)Activator.CreateInstance(Type.GetType("Torvemex.VFDBox.ProductActivation." + this.config.ActivationFormName, true))).ShowDialog();
+            ((BaseForm)Activator.CreateInstance(Type.GetType("Torvemex.VFDBox.UI." + this.config.ActivationFormName, true))).ShowDialog();
         }
         else
         {
@@ -920,8 +920,10 @@ public sealed partial class VfdListForm : Form
                 var row = this.vfdGrid.Rows[e.RowIndex];
                 string deviceId = row.Cells["ConfirmedDaisy"].Value.ToString();
                 string probableDaisy = row.Cells["ProbableDaisy"].Value.ToString();
+#if MAINFORM
                 var vfdLogForm = new Torvemex.VFDBox.UI.MainForm(deviceId, probableDaisy, this.driveName, false);
                 vfdLogForm.ShowDialog();
+#endif
             }
             else if (e.ColumnIndex == 14)
             {
@@ -985,7 +987,7 @@ public sealed partial class VfdListForm : Form
                 string operationFormName = this.config.GetOperationFormName(batchNumber, operationStatus);
                 if (!string.IsNullOrEmpty(operationFormName))
                 {
-                    ((BaseForm)Activator.CreateInstance(Type.GetType("Torvemex.VFDBox.ProductActivation." + operationFormName, true), new object[] { param })).ShowDialog();
+                    ((BaseForm)Activator.CreateInstance(Type.GetType("Torvemex.VFDBox.UI." + operationFormName, true), new object[] { param })).ShowDialog();
                     if (operationStatus == "Pending")
                     {
                         SessionExpiredVfds = this.vfdMasterManager.GetSessionExpiredVFD();
