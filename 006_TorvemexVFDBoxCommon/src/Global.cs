@@ -51,7 +51,7 @@ namespace Torvemex.VFDBox.Common
     /// must create a Global object to use SetPolling and its companions, while everything else is
     /// reached through the type.
     /// </summary>
-    public class Global
+    public partial class Global
     {
         public static string OutputPathTokenInitalizer = "%{";
         public static string OutputPathTokenTerminator = "}";
@@ -1190,6 +1190,16 @@ namespace Torvemex.VFDBox.Common
             }
 
             return GetString;
+        }
+
+        /// <summary>
+        /// Text of a resource key in the configured language, or the key itself when the
+        /// resources hold no text for it.
+        /// </summary>
+        public static string GetResourceValue(string Key)
+        {
+            string Value = GetStringAccordngCulture(Key, GetLanguageCulture(GetCulture()));
+            return string.IsNullOrEmpty(Value) ? Key : Value;
         }
 
         /// <summary>

@@ -9,6 +9,13 @@ namespace Torvemex.SignProcess.Core
         INVOICE,
         RECEIPT,
         CREDIT_NOTE,
-        DEBIT_NOTE
+        DEBIT_NOTE,
+        FiscalInvoice = INVOICE,
+        FiscalCreditNote = CREDIT_NOTE,
+        FiscalDebitNote = DEBIT_NOTE,
+        // names the kernel (008) uses
+        TaxInvoice = INVOICE,
+        CashSales = RECEIPT,
+        Credit = CREDIT_NOTE
     }
 }
