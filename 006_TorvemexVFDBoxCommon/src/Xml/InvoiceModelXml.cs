@@ -29,9 +29,10 @@ namespace Torvemex.VFDBox.Common.Xml
         TRAINING,
         NORMAL,
         TEST,
-        
-       
-        
+        // names the service (009) uses: PRINT trains a layout on demand, BATCH is the test run
+        PRINT = TRAINING,
+        BATCH = TEST,
+        ePortInvoicePrinting
     }
     #endregion
 
@@ -317,6 +318,10 @@ namespace Torvemex.VFDBox.Common.Xml
         AMOUNT,
         RelativeSearchFromDisconnectedText,
         TEXT = SEARCH_TEXT,
+        // names the service (009) uses
+        None = SEARCH_NONE,
+        Text = SEARCH_TEXT,
+        Rect = SEARCH_COORDINATE,
     };
 
     /// <summary>
@@ -453,6 +458,14 @@ namespace Torvemex.VFDBox.Common.Xml
         MultiLangInvoiceTotal,
         MultiLangInvoiceDelivery,
         SpecialPositionValue,
+        // kinds the service (009) checks a model for
+        InvoiceInfo,
+        TaxType,
+        ReceiptIdentifier,
+        FuelItemSold,
+        NormalItemSold,
+        BdsReferenceId,
+        CustomerAttributeSellerTaxID,
         Unknow = INVOICE_TYPE_NONE,
         Payment_Mode = INVOICE_PAYMENT_MODE,
         Item_Value = ITEM_AMT,
@@ -533,7 +546,14 @@ namespace Torvemex.VFDBox.Common.Xml
         LINETOTAL = ITEM_AMT,
         QUANTITY = ITEM_QTY,
         TAXRATE = ITEM_TAX,
-        TOTAL = INVOICE_TGROSS
+        TOTAL = INVOICE_TGROSS,
+        // names the service (009) uses
+        InvoiceNumber = INVOICE_NO,
+        ReferenceInvoice = REFERENCE_INVOICE,
+        CustomerAttributeTaxpayerName = CUSTOMER_NAME,
+        CustomerAttributeSellerTIN = VENDOR_TIN,
+        Tax1Val = INVOICE_TAX_VALUE,
+        Tax1Net = INVOICE_TAX_NET
     };
 
     /// <summary>
@@ -551,7 +571,11 @@ namespace Torvemex.VFDBox.Common.Xml
     public enum PrintFileStoreOption
     {
         PRINT_NONE_AND_LEAVE,
-        PRINT_NONE_AND_DELETE
+        PRINT_NONE_AND_DELETE,
+        // names the service (009) uses
+        eDelete = PRINT_NONE_AND_DELETE,
+        RetainPrintFile,
+        DoNotRetainPrintFile
     }
 
     /// <summary>

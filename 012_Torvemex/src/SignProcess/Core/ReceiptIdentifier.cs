@@ -16,6 +16,8 @@ namespace Torvemex.SignProcess.Core
         // names the kernel (008) uses
         TaxInvoice = INVOICE,
         CashSales = RECEIPT,
-        Credit = CREDIT_NOTE
+        Credit = CREDIT_NOTE,
+        // the service (009)
+        CreditNote = CREDIT_NOTE
     }
 }
