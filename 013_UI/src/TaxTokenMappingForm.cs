@@ -47,7 +47,7 @@ using System.Collections.Generic;
             {
                 txtTaxType.Items.Add(new ListItem("--Select Tax Type--", string.Empty));
                 long rowId = 0;
-                List<TaxTypeMaster> taxTypes = objOperations.GetApplicableTaxes(indexId, ref rowId, null);
+                List<TaxTypeMaster> taxTypes = objOperations.GetApplicableTaxes(indexId, out rowId, null);
                 if (taxTypes != null && taxTypes.Count > 0)
                 {
                     foreach (TaxTypeMaster tax in taxTypes)

@@ -1505,7 +1505,7 @@ public sealed partial class VfdListForm : Form
             parameters.ProxyAddress = this.driverConfiguration.Config.ProxyAddress;
             parameters.ProxyPasscode = this.driverConfiguration.Config.ProxyPasscode;
             parameters.ProxyUserName = this.driverConfiguration.Config.ProxyUserName;
-            if (vfd.CheckIfUpdateAvailable(this.firstVfd, parameters, ref error, ref responseCode, ref responseMessage))
+            if (vfd.CheckIfUpdateAvailable(this.firstVfd, parameters, out error, out responseCode, out responseMessage))
             {
                 PendingUpdateVersion = responseMessage;
             }

@@ -31,6 +31,8 @@ namespace VFD.DBManager
 
          List<TaxTypeMaster> GetApplicableTaxes(string BusinessTIN, out long nError);
 
+         List<TaxTypeMaster> GetApplicableTaxes(string BusinessTIN, out long nCount, Dictionary<string, string> Params);
+
          bool AddTokenTaxMapping(string BusinessTIN, TaxTokenMapping objMapping, out long nErr);
 
          List<TaxTokenMapping> GetTokenTaxMapping(string BusinessTIN, out long nError);

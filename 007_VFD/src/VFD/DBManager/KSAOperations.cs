@@ -128,6 +128,11 @@ namespace VFD.DBManager
             return objOp.GetApplicableTaxes(out nError);
         }
 
+        public List<TaxTypeMaster> GetApplicableTaxes(string BusinessTIN, out long nCount, Dictionary<string, string> Params)
+        {
+            return new Torvemex.VFDBox.VFDOperationManager.VfdOperations().GetApplicableTaxes(BusinessTIN, out nCount, Params);
+        }
+
         public bool GetItemHSNDetails(string VendorTIN, ref Item objItem, string MasterHSN, List<TaxDetails> TaxList, out long ResCode)
         {
             VfdOperations objOp = new VfdOperations();

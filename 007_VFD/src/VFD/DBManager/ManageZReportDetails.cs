@@ -541,6 +541,11 @@ namespace VFD.DBManager
             return objOperator.GetApplicableTaxes(out nError);
         }
 
+        public List<TaxTypeMaster> GetApplicableTaxes(string BusinessTIN, out long nCount, Dictionary<string, string> Params)
+        {
+            return new Torvemex.VFDBox.VFDOperationManager.VfdOperations().GetApplicableTaxes(BusinessTIN, out nCount, Params);
+        }
+
         /// <summary>
         /// Method to get the list of Item Details for the given HSN
         /// </summary>

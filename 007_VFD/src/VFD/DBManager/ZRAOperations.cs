@@ -326,6 +326,11 @@ namespace VFD.DBManager
             return objVFDOps.GetApplicableTaxes(out nError);
         }
 
+        public List<TaxTypeMaster> GetApplicableTaxes(string BusinessTIN, out long nCount, Dictionary<string, string> Params)
+        {
+            return new Torvemex.VFDBox.VFDOperationManager.VfdOperations().GetApplicableTaxes(BusinessTIN, out nCount, Params);
+        }
+
         public Boolean GetItemHSNDetails(String VendorTIN, ref Item objItem, String MasterHSN, List<TaxDetails> TaxList, out long ResCode)
         {
             VfdOperations objVFdOps = new VfdOperations();
