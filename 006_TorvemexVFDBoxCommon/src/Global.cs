@@ -731,6 +731,24 @@ namespace Torvemex.VFDBox.Common
         /// </summary>
         public const string SecurityKey = "Torvemex";
 
+        /// <summary>
+        /// The admin UI's daily batch export (013 InvoiceRecord.GetBatchResult) reads the signed
+        /// receipts of a business database as EDTR_TABLE, numbered by their row id; IsBatchMember
+        /// is the receipt's batch number.
+        /// </summary>
+        public const string INVOICE_TABLE = "EDTR_TABLE";
+        public const string INVOICE_DATE_COL = "DateTime";
+        public const string INVOICE_NUMBER_COL = "InvoiceNumber";
+        public const string AUTH_HASH_COL = "Hash";
+        public const string QRC_STRING_COL = "QRCString";
+        public const string RESPONSE_CODE_COL = "ResponseCode";
+        public const string SELECT_BATCH_REPORT = "SELECT * FROM (SELECT Id AS EDTRNUMBER, DateTime, InvoiceNumber, Hash, QRCString, ResponseCode, BatchNumber AS IsBatchMember FROM InvoiceSignData) AS " + INVOICE_TABLE;
+
+        /// <summary>
+        /// Verification page that a receipt's QR text is appended to when it is not a URL itself.
+        /// </summary>
+        public static string ETIMS_URL = "https://etims.example/verify/";
+
         public static string DriverADatabaseName = "DriverADACore.db";
         public static string IndividualDB = "DriverADACore.db";
         

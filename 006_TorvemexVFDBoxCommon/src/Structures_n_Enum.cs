@@ -89,7 +89,10 @@ namespace Torvemex.VFDBox.Common
         iConfigurationNotFound = 20,
         // the service (009)
         elePortInvoicePrintError = 21,
-        PortAlreadyInUse = CUSTOM_EX_SOCKET_WHILE_STARTING_DAEMON
+        PortAlreadyInUse = CUSTOM_EX_SOCKET_WHILE_STARTING_DAEMON,
+        // the admin UI (013 SettingsForm): reading and writing Config.xml
+        ReadFileError = CUSTOM_EX_XMLPARSER_READ_ERR_GENERIC,
+        DriverconfigurationUpdateError = CUSTOM_EX_XMLPARSER_WRITE_ERR_GENERIC
     }
     /// <summary>
     /// This Enum is used for handling Ack Messages

@@ -504,6 +504,9 @@ namespace Torvemex.VFDBox.Common
             }
         }
 
-
+        /// <summary>
+        /// The store the device belongs to (the admin UI passes it with the tax-list request).
+        /// </summary>
+        public long StoreEntityId { get; set; }
     }
 }

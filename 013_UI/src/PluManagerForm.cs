@@ -15,6 +15,7 @@ using Torvemex.VFDBox.VFDOperationManager;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;
+using BorderStyle = System.Windows.Forms.BorderStyle;
 using VFD.DBManager;
 
 /// <summary>

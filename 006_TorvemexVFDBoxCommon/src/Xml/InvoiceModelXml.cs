@@ -575,7 +575,10 @@ namespace Torvemex.VFDBox.Common.Xml
         // names the service (009) uses
         eDelete = PRINT_NONE_AND_DELETE,
         RetainPrintFile,
-        DoNotRetainPrintFile
+        DoNotRetainPrintFile,
+        // names the admin UI (013 SettingsForm) uses
+        Store = RetainPrintFile,
+        NotStore = DoNotRetainPrintFile
     }
 
     /// <summary>

@@ -147,7 +147,10 @@ namespace VFD.DBManager
     public enum Mode
     {
         UPDATE_MODE = 1,
-        INSERT_MODE = 2
+        INSERT_MODE = 2,
+        // names the admin UI (013 AddItems, PluManagerForm) uses
+        Edit = UPDATE_MODE,
+        Add = INSERT_MODE
     }
 
 }
