@@ -456,7 +456,7 @@ public sealed partial class VfdListForm : Form
 
         var errorColumn = new DataGridViewImageColumn();
         errorColumn.HeaderText = string.Empty;
-        errorColumn.DataPropertyName = "ImageError";
+        errorColumn.DataPropertyName = "StatIcon";
         errorColumn.Name = "ImageError";
         errorColumn.ToolTipText = "Vfd status";
         errorColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.DisplayedCells;
@@ -464,7 +464,7 @@ public sealed partial class VfdListForm : Form
 
         var drillDownColumn = new DataGridViewImageColumn();
         drillDownColumn.HeaderText = string.Empty;
-        drillDownColumn.DataPropertyName = "DrillDown";
+        drillDownColumn.DataPropertyName = "TransactionIcon";
         drillDownColumn.Name = "DrillDown";
         drillDownColumn.ToolTipText = "Make a selection";
         drillDownColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.DisplayedCells;
@@ -472,7 +472,7 @@ public sealed partial class VfdListForm : Form
 
         var remapColumn = new DataGridViewImageColumn();
         remapColumn.HeaderText = string.Empty;
-        remapColumn.DataPropertyName = "Remap";
+        remapColumn.DataPropertyName = "PLUIcon";
         remapColumn.Name = "Remap";
         remapColumn.ToolTipText = "Open Remap page";
         remapColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.DisplayedCells;
@@ -481,7 +481,7 @@ public sealed partial class VfdListForm : Form
 
         var logsColumn = new DataGridViewImageColumn();
         logsColumn.HeaderText = string.Empty;
-        logsColumn.DataPropertyName = "Logs";
+        logsColumn.DataPropertyName = "ModelIcon";
         logsColumn.Name = "Logs";
         logsColumn.ToolTipText = "Rotate VFD log files";
         logsColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.DisplayedCells;
@@ -489,7 +489,7 @@ public sealed partial class VfdListForm : Form
 
         var upgradeColumn = new DataGridViewImageColumn();
         upgradeColumn.HeaderText = string.Empty;
-        upgradeColumn.DataPropertyName = "Client_upgrade";
+        upgradeColumn.DataPropertyName = "MessageIcon";
         upgradeColumn.Name = "Client_upgrade";
         upgradeColumn.ToolTipText = "Update available";
         upgradeColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.DisplayedCells;
@@ -497,7 +497,7 @@ public sealed partial class VfdListForm : Form
 
         var reprintColumn = new DataGridViewImageColumn();
         reprintColumn.HeaderText = string.Empty;
-        reprintColumn.DataPropertyName = "EsdReprint";
+        reprintColumn.DataPropertyName = "ReportingIcon";
         reprintColumn.Name = "EsdReprint";
         reprintColumn.ToolTipText = "ESD Reprint";
         reprintColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.DisplayedCells;
@@ -505,7 +505,7 @@ public sealed partial class VfdListForm : Form
 
         var registrationColumn = new DataGridViewImageColumn();
         registrationColumn.HeaderText = string.Empty;
-        registrationColumn.DataPropertyName = "Registration";
+        registrationColumn.DataPropertyName = "ActionIcon";
         registrationColumn.Name = "Registration";
         registrationColumn.ToolTipText = "Registration";
         registrationColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.DisplayedCells;
@@ -513,20 +513,20 @@ public sealed partial class VfdListForm : Form
 
         this.vfdGrid.Columns[7].HeaderText = this.probableDaisyText.Name;
         this.vfdGrid.Columns[7].Name = "ProbableDaisy";
-        this.vfdGrid.Columns[7].DataPropertyName = "ProbableDaisy";
+        this.vfdGrid.Columns[7].DataPropertyName = "VFDSerial";
         this.vfdGrid.Columns[7].Width = 60;
         this.vfdGrid.Columns[8].HeaderText = this.confirmedDaisyText.Name + this.config.TinIdentifier;
         this.vfdGrid.Columns[8].Name = "ConfirmedDaisy";
-        this.vfdGrid.Columns[8].DataPropertyName = "ConfirmedDaisy";
+        this.vfdGrid.Columns[8].DataPropertyName = "BusinessTIN";
         this.vfdGrid.Columns[8].Width = 50;
         this.vfdGrid.Columns[9].HeaderText = this.esdStatusText.Name;
         this.vfdGrid.Columns[9].Name = "EsdStatus";
-        this.vfdGrid.Columns[9].DataPropertyName = "EsdStatus";
+        this.vfdGrid.Columns[9].DataPropertyName = "StatusValue";
         this.vfdGrid.Columns[9].Width = 100;
 
         this.vfdGrid.Columns[10].HeaderText = this.errorCodeText.Name;
         this.vfdGrid.Columns[10].Name = "Error";
-        this.vfdGrid.Columns[10].DataPropertyName = "ErrorDescription";
+        this.vfdGrid.Columns[10].DataPropertyName = "ToolTipText";
         this.vfdGrid.Columns[10].Width = 70;
         this.vfdGrid.Columns[11].HeaderText = this.freeVendText.Name;
         this.vfdGrid.Columns[11].Name = "Issue_Status";
@@ -537,7 +537,7 @@ public sealed partial class VfdListForm : Form
         this.vfdGrid.Columns[12].DataPropertyName = "VFD_TYPE_ID";
         this.vfdGrid.Columns[13].Name = "XL";
         this.vfdGrid.Columns[13].HeaderText = string.Empty;
-        this.vfdGrid.Columns[13].DataPropertyName = "Error";
+        this.vfdGrid.Columns[13].DataPropertyName = "LicenseStatus";
         this.vfdGrid.Columns[14].Name = "ModelName";
         this.vfdGrid.Columns[14].HeaderText = string.Empty;
         this.vfdGrid.Columns[14].DataPropertyName = "ModelName";
@@ -547,15 +547,15 @@ public sealed partial class VfdListForm : Form
         this.vfdGrid.Columns[15].Width = 50;
         this.vfdGrid.Columns[16].Name = "GSTName";
         this.vfdGrid.Columns[16].HeaderText = this.taxBreakupText.Name;
-        this.vfdGrid.Columns[16].DataPropertyName = "GST_FLAG";
+        this.vfdGrid.Columns[16].DataPropertyName = "IsVatEnable";
         this.vfdGrid.Columns[16].Width = 60;
         this.vfdGrid.Columns[17].Name = "batchNumber";
         this.vfdGrid.Columns[17].HeaderText = "batchNumber";
-        this.vfdGrid.Columns[17].DataPropertyName = "batchNumber";
+        this.vfdGrid.Columns[17].DataPropertyName = "IsBatch";
         this.vfdGrid.Columns[17].Visible = false;
         this.vfdGrid.Columns[18].Name = "ErpID";
         this.vfdGrid.Columns[18].HeaderText = "ErpID";
-        this.vfdGrid.Columns[18].DataPropertyName = "ErpID";
+        this.vfdGrid.Columns[18].DataPropertyName = "RegID";
         this.vfdGrid.Columns[18].Visible = false;
         this.vfdGrid.Columns[12].Visible = false;
         this.vfdGrid.Columns[13].Visible = false;
@@ -855,7 +855,7 @@ public sealed partial class VfdListForm : Form
     {
         foreach (DataGridViewRow row in this.vfdGrid.Rows)
         {
-            string status = row.Cells["Error"].Value.ToString();
+            string status = Convert.ToString(row.Cells["Error"].Value);
 
             if (status.ToLower() == "free vend")
             {
@@ -903,7 +903,7 @@ public sealed partial class VfdListForm : Form
                 var row = this.vfdGrid.Rows[e.RowIndex];
                 string deviceId = row.Cells["ConfirmedDaisy"].Value.ToString();
                 string probableDaisy = string.Empty;
-                string esdStatus = row.Cells["EsdStatus"].Value.ToString();
+                string esdStatus = Convert.ToString(row.Cells["EsdStatus"].Value);
                 probableDaisy = row.Cells["ProbableDaisy"].Value.ToString();
                 var param = new SessionContext();
                 param.ProbableDaisy = esdStatus;
@@ -927,7 +927,7 @@ public sealed partial class VfdListForm : Form
             }
             else if (e.ColumnIndex == 14)
             {
-                if (this.vfdGrid.Rows[e.RowIndex].Cells["RetailerName"].Value.ToString().ToLower() == "offline")
+                if (Convert.ToString(this.vfdGrid.Rows[e.RowIndex].Cells["RetailerName"].Value).ToLower() == "offline")
                 {
                     MessageBox.Show("The call center application is not installed for " + this.config.ProductShortName + "\n1. Device is not registered", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;
@@ -935,7 +935,7 @@ public sealed partial class VfdListForm : Form
             }
             else if (e.ColumnIndex == 15)
             {
-                if (this.vfdGrid.Rows[e.RowIndex].Cells["GSTName"].Value.ToString().ToLower() == "no")
+                if (Convert.ToString(this.vfdGrid.Rows[e.RowIndex].Cells["GSTName"].Value).ToLower() == "no")
                 {
                     MessageBox.Show(this.config.ProductShortName + " will capture the quote number from the printed receipts, for the ESD application to forward this to the host. Though no error will be thrown by the " + this.config.ProductShortName + " if this number is not present, hereby please be informed that that host uses this number to fetch the required tax values.", this.config.ProductShortName + " Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;
@@ -973,9 +973,9 @@ public sealed partial class VfdListForm : Form
                 string deviceId = row.Cells["ConfirmedDaisy"].Value.ToString();
                 string probableDaisy = row.Cells["ProbableDaisy"].Value.ToString();
                 string batchNumber = row.Cells["batchNumber"].Value.ToString();
-                string operationStatus = row.Cells["XL"].Value.ToString();
-                string esdStatus = row.Cells["EsdStatus"].Value.ToString();
-                string erpId = row.Cells["ErpID"].Value.ToString();
+                string operationStatus = Convert.ToString(row.Cells["XL"].Value);
+                string esdStatus = Convert.ToString(row.Cells["EsdStatus"].Value);
+                string erpId = Convert.ToString(row.Cells["ErpID"].Value);
                 var param = new SessionContext();
                 param.ProbableDaisy = esdStatus;
                 param.ConfirmedDaisy = deviceId;
@@ -1306,7 +1306,7 @@ public sealed partial class VfdListForm : Form
             return;
         }
 
-        string value = this.vfdGrid.Rows[e.RowIndex].Cells["ModelName"].Value.ToString();
+        string value = Convert.ToString(this.vfdGrid.Rows[e.RowIndex].Cells["ModelName"].Value);
         DataGridViewCell cell = this.vfdGrid.Rows[e.RowIndex].Cells[e.ColumnIndex];
         if (e.ColumnIndex == 0)
         {
