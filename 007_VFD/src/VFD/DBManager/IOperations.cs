@@ -31,6 +31,8 @@ namespace VFD.DBManager
 
          List<TaxTypeMaster> GetApplicableTaxes(string BusinessTIN, out long nError);
 
+         List<TaxTypeMaster> GetApplicableTaxes(string BusinessTIN, out long nCount, Dictionary<string, string> Params);
+
          bool AddTokenTaxMapping(string BusinessTIN, TaxTokenMapping objMapping, out long nErr);
 
          List<TaxTokenMapping> GetTokenTaxMapping(string BusinessTIN, out long nError);
@@ -145,7 +147,10 @@ namespace VFD.DBManager
     public enum Mode
     {
         UPDATE_MODE = 1,
-        INSERT_MODE = 2
+        INSERT_MODE = 2,
+        // names the admin UI (013 AddItems, PluManagerForm) uses
+        Edit = UPDATE_MODE,
+        Add = INSERT_MODE
     }
 
 }
