@@ -466,6 +466,8 @@ namespace Torvemex.VFDBox.Common.Xml
         NormalItemSold,
         BdsReferenceId,
         CustomerAttributeSellerTaxID,
+        CustomerAttributeSellerTIN,
+        CustomerAttributeTaxpayerName,
         Unknow = INVOICE_TYPE_NONE,
         Payment_Mode = INVOICE_PAYMENT_MODE,
         Item_Value = ITEM_AMT,
@@ -550,8 +552,6 @@ namespace Torvemex.VFDBox.Common.Xml
         // names the service (009) uses
         InvoiceNumber = INVOICE_NO,
         ReferenceInvoice = REFERENCE_INVOICE,
-        CustomerAttributeTaxpayerName = CUSTOMER_NAME,
-        CustomerAttributeSellerTIN = VENDOR_TIN,
         Tax1Val = INVOICE_TAX_VALUE,
         Tax1Net = INVOICE_TAX_NET
     };

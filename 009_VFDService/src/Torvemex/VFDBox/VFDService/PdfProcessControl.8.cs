@@ -1,8 +1,8 @@
 /*
  * The sign step of RunStateMachine and the small helpers the other parts call. SignInvoice builds
  * the receipt from the captured tags (BuildReceipt), signs it through the sign plug-in the
- * settings name, with the request parameters of the device master as UploadPendingReceipts builds
- * them, and leaves the record to save in PreviousSignData. The amount helpers parse captured
+ * settings name, with the request parameters of the device master and the settings as
+ * UploadPendingReceipts builds them, and leaves the record to save in PreviousSignData. The amount helpers parse captured
  * amount text with the configured amount format; the error helpers turn a code into ErrorMessage
  * and keep the last validation error of the invoice.
  */
@@ -64,6 +64,18 @@ namespace Torvemex.VFDBox.VFDService
                 {
                     signRequestParams.AddtionalRequestParamerters = additionalParams;
                 }
+            }
+
+            if (AppConfig.ShowClientInfoPanel)
+            {
+                signRequestParams.BranchId = DriverConfiguration.Config.BranchId;
+                signRequestParams.PosId = DriverConfiguration.Config.POSId;
+                signRequestParams.RegistrationId = DriverConfiguration.Config.RegId;
+                signRequestParams.AuthKey = DriverConfiguration.Config.AccessKey;
+                signRequestParams.ClientID = DriverConfiguration.Config.ClinetId;
+                signRequestParams.ServiceId = DriverConfiguration.Config.MerchantServiceID;
+                signRequestParams.PublicKey = DriverConfiguration.Config.PublicKey;
+                signRequestParams.Certificate = DriverConfiguration.Config.Certificate;
             }
 
             ProxyProperties proxyProperties = new ProxyProperties();

@@ -1,0 +1,230 @@
+/*
+ * Service (009) jobs: an invoice through the state machine (sign with the FIRS plug-in, its
+ * signed copy and daemon messages; the error paths: no model, a model missing required tags, a
+ * bad TIN), a port invoice's print stream, the offline QR stock rule of the background threads,
+ * and the service switches meeting the missing service control manager. The databases are
+ * temporary ones, put in place of the driver's through GlobalDBManager's wrappers; layout models
+ * are built in memory (the model reader does not read back what the writer writes: hidden names).
+ */
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using Torvemex.VFDBox.Common;
+using Torvemex.VFDBox.Common.TcpIp;
+using Torvemex.VFDBox.Common.Xml;
+using DataManager = Torvemex.VFDBox.Core.Interfaces.DataManager;
+using Torvemex.VFDBox.VFDService;
+using UglyToad.PdfPig.Content;
+using UglyToad.PdfPig.Core;
+using UglyToad.PdfPig.Fonts.Standard14Fonts;
+using UglyToad.PdfPig.Writer;
+using VFD.DBManager;
+using Xunit;
+
+namespace VFDBox.Tests
+{
+    [CollectionDefinition("Service", DisableParallelization = true)]
+    public class ServiceCollection { }
+
+    [Collection("Service")]
+    public class ServiceTests : IDisposable
+    {
+        const string Tin = "12345678-0001";
+        readonly string folder = Path.Combine(Path.GetTempPath(), "vfdsvc-" + Guid.NewGuid().ToString("N"));
+        readonly List<string> daemonTexts = new List<string>();
+        readonly MessageTcpServer daemon;
+        readonly PdfProcessControl control;
+
+        public ServiceTests()
+        {
+            Directory.CreateDirectory(folder);
+            GlobalDBManager.DataWrappers.Add(new DataWrapper { TIN = null, DataAccessWrapper = new DataManager(Path.Combine(folder, "DriverADACore.db"), "pw") });
+            GlobalDBManager.DataWrappers.Add(new DataWrapper { TIN = Tin, DataAccessWrapper = new DataManager(Path.Combine(folder, Tin, "DriverADACore.db"), "pw") });
+            control = new PdfProcessControl(true, Torvemex.VFDBox.VFDOperationManager.VfdOperations.GetOperationClass());
+            control.StartWatching(folder, folder, GlobalDBManager.GetdataAccessWrapperForCommon(), Path.Combine(folder, "last.xml"), true);
+            control.StopWatchers();
+
+            // The tray's side of the daemon port: every message is kept and acknowledged.
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            PdfProcessControl.DriverConfiguration.Config.DaemonTcpPort = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            daemon = new MessageTcpServer(PdfProcessControl.DriverConfiguration.Config.DaemonTcpPort, IPAddress.Loopback);
+            daemon.SetAcceptCallback(sock =>
+            {
+                MessageSocketClient peer = new MessageSocketClient(sock);
+                BaseMessage message = peer.ReceiveMsg();
+                lock (daemonTexts) { daemonTexts.Add(message is MessageInfo ? ((MessageInfo)message).Info : message.GetType().Name); }
+                peer.SendMsg(new MessageACK());
+                peer.Close();
+            });
+            daemon.StartListenerThread();
+            PdfProcessControl.DriverConfiguration.Config.PdfOutputFolder = Path.Combine(folder, "out");
+            PdfProcessControl.DriverConfiguration.Config.OutputFolderPathSetting = 2;
+            PdfProcessControl.DriverConfiguration.Config.DateFormat = "dd/MM/yyyy";
+            PdfProcessControl.DriverConfiguration.Config.GraphicBasedCapturing = 0;
+        }
+
+        public void Dispose()
+        {
+            daemon.StopListenerThread();
+            GlobalDBManager.ReleaseDataManager(null);
+            GlobalDBManager.ReleaseDataManager(Tin);
+            PdfProcessControl.XmlModels = null;
+            Directory.Delete(folder, true);
+        }
+
+        static readonly string[] Invoice = { "TAX INVOICE", "TIN: 12345678-0001", "Invoice No: INV-1001", "Date: 15/03/2024", "Grand Total 5.38" };
+
+        // A tag as the designer stores it: the label, its line and the value area beside it.
+        static InvoiceTagTableEntry Tag(ModelTagType type, string label, int line = 0, string sample = "", ModelSearchType search = ModelSearchType.Pattern_Match, double x = 195)
+        {
+            InvoiceTagTableEntry tag = new InvoiceTagTableEntry { Type = type, Text = label, SearchType = search };
+            TwcRect rect = new TwcRect { Text = label };
+            rect.TextRect.CoorY = line;
+            rect.GraphicRect.CoorX = 40;
+            rect.GraphicRect.CoorY = line;
+            rect.ValueRect.Text = sample;
+            rect.ValueRect.StartGraphicRect = new TwcGraphicRect { CoorX = x, CoorY = line, Width = 120, Height = 10 };
+            rect.ValueRect.EndGraphicRect = new TwcGraphicRect { CoorX = x, CoorY = line, Width = 120, Height = 10 };
+            tag.RectItemList.Add(rect);
+            return tag;
+        }
+
+        // A model with the tags IsInvoiceValid requires and the fields to capture.
+        static Model InvoiceModel()
+        {
+            Model model = new Model();
+            model.TagTableList.AddRange(new[]
+            {
+                Tag(ModelTagType.InvoiceInfo, "TAX INVOICE", 0, "", ModelSearchType.Static),
+                Tag(ModelTagType.ReceiptIdentifier, "TAX INVOICE", 0, "", ModelSearchType.Static),
+                Tag(ModelTagType.Vendor_TIN, "TIN:", 1, "12345678-0001"),
+                Tag(ModelTagType.Invoice_Number, "Invoice No:", 2, "INV-1001"),
+                Tag(ModelTagType.InvoiceDate, "Date:", 3, "15/03/2024"),
+                Tag(ModelTagType.Total, "Grand Total", 4, "5.38"),
+            });
+            return model;
+        }
+
+        string WriteText(string name, params string[] lines)
+        {
+            string path = Path.Combine(folder, name);
+            File.WriteAllLines(path, lines.Select(l => l.PadRight(40)));
+            return path;
+        }
+
+        string WritePdf(string name, params string[] lines)
+        {
+            PdfDocumentBuilder builder = new PdfDocumentBuilder();
+            PdfPageBuilder page = builder.AddPage(PageSize.A4);
+            PdfDocumentBuilder.AddedFont font = builder.AddStandard14Font(Standard14Font.Helvetica);
+            // Labels at x 40, the value of a "label value" line at x 200, where the model's value areas are.
+            for (int i = 0; i < lines.Length; i++)
+            {
+                int cut = lines[i].LastIndexOf(' ');
+                page.AddText(i == 0 ? lines[i] : lines[i].Substring(0, cut), 10, new PdfPoint(40, 800 - 20 * i), font);
+                if (i > 0)
+                {
+                    page.AddText(lines[i].Substring(cut + 1), 10, new PdfPoint(200, 800 - 20 * i), font);
+                }
+            }
+            string path = Path.Combine(folder, name);
+            File.WriteAllBytes(path, builder.Build());
+            return path;
+        }
+
+        void Run(string path, params Model[] models)
+        {
+            PdfProcessControl.XmlModels = models.ToList();
+            control.IsBatchMode = !path.EndsWith(".txt");
+            control.CurrentDocument = new ReceiptDocument(path, false);
+            control.RunStateMachine();
+            Assert.Equal(ProcessState.EOF_Reached, control.ProcessState);
+        }
+
+        [Fact]
+        public void PdfInvoiceIsSignedThroughTheFirsPlugIn()
+        {
+            string pdf = WritePdf("inv1.pdf", Invoice);
+            PdfProcessControl.DriverConfiguration.Config.GraphicBasedCapturing = 1;
+            PdfProcessControl.DriverConfiguration.Config.MerchantServiceID = "SVC-01";
+            Run(pdf, InvoiceModel());
+
+            // No activated device in the database: the forced print signs B2C locally (IRN and QR
+            // from the sicore stand-in) and stamps the copy; its name is a hidden format string.
+            string signed = Path.Combine(PdfProcessControl.DriverConfiguration.DirPathDbInvoicesOut, StringResolver.ResolveString(-1998127975));
+            Assert.True(File.Exists(signed), string.Join(" | ", daemonTexts));
+            string text;
+            using (UglyToad.PdfPig.PdfDocument doc = UglyToad.PdfPig.PdfDocument.Open(signed))
+            {
+                text = string.Join(" ", doc.GetPage(1).GetWords().Select(w => w.Text));
+            }
+            // The stamped header ends with the QR text: base64 of {"irn":"INV-1001-SVC-01-..."}.
+            string qr = text.Substring(text.IndexOf("eyJpcm4iOi")).Split(' ')[0].TrimEnd('=');
+            Assert.StartsWith("{\"irn\":\"INV-1001", Encoding.UTF8.GetString(Convert.FromBase64String(qr.Substring(0, qr.Length / 4 * 4))));
+            Assert.Contains("Validating the Invoice:INV-1001", daemonTexts);
+            Assert.Contains(daemonTexts, m => m.StartsWith("Preparing invoice for invoice num: INV-1001"));
+            Assert.False(File.Exists(pdf));
+        }
+
+        [Theory]
+        [InlineData(false, "TIN: 12345678-0001", -447)]
+        [InlineData(true, "TIN: 1234", -420)]
+        public void RejectedTextInvoiceGoesToTheFailedFolderWithItsCode(bool fullModel, string tinLine, long code)
+        {
+            string txt = WriteText("inv2.txt", Invoice.Select(l => l.StartsWith("TIN") ? tinLine : l).ToArray());
+            Run(txt, fullModel ? InvoiceModel() : new Model());
+
+            Assert.False(File.Exists(txt));
+            string failed = Directory.GetFiles(Path.Combine(folder, "out", "MissedReceipts")).Single();
+            Assert.EndsWith("_QRNotfound_QRSEQ_#" + code + ".txt", failed);
+        }
+
+        [Fact]
+        public void InvoiceWithoutModelEndsThroughPrintPending()
+        {
+            string txt = WriteText("inv3.txt", Invoice);
+            Run(txt);
+            Assert.True(File.Exists(txt));
+            Assert.False(Directory.Exists(Path.Combine(folder, "out", "MissedReceipts")));
+        }
+
+        [Fact]
+        public void PortInvoiceStreamIsReadAndSignedBeforeTheCut()
+        {
+            byte[] stream = Encoding.ASCII.GetBytes("\x1b@\x1b!\x08TAX INVOICE\nInvoice No: P-7\n\x1dV\x41\x03");
+            ReceiptDocument document = new ReceiptDocument(stream, "port.xml", false, string.Empty, false, false, null, string.Empty, false);
+            Assert.Equal("TAX INVOICE\nInvoice No: P-7\n", document.RenderedText());
+
+            byte[] signed = document.BuildEscPosBytes(stream, "IRN-1", true, true, "qr://1", false);
+            string printed = Encoding.ASCII.GetString(signed);
+            Assert.EndsWith("\x1b" + "a\x02\nIRN-1\nqr://1\n\x1b" + "a\x00\x1dV\x41\x03", printed);
+        }
+
+        [Theory]
+        [InlineData(250, 100, true)]
+        [InlineData(250, 101, false)]
+        [InlineData(0, 0, false)]
+        public void OfflineQrCodesAreFetchedWhenTheStockIsLow(int qrCount, int available, bool needed)
+        {
+            for (int i = 0; i < available; i++)
+            {
+                ManageQRCodes.InsertQrCodes(new QRCodes { QRString = "QR" + i, IsActive = 1 }, Tin);
+            }
+            Assert.Equal(needed, new PseudoVFDSvc().IsQrReplenishmentNeeded(qrCount, Tin));
+        }
+
+        [Fact]
+        public void SwitchesMeetTheMissingServiceControlManager()
+        {
+            ServiceLauncher.StartService(VFDSvcInstall.VFDBoxSvc_Name, 1000);
+            ServiceLauncher.StopService(VFDSvcInstall.VFDBoxSvc_Name, 1000);
+            Assert.ThrowsAny<Exception>(() => ServiceLauncher.StopServiceProcess(VFDSvcInstall.VFDBoxSvc_Name));
+        }
+    }
+}
