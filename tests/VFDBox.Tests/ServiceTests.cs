@@ -172,6 +172,33 @@ namespace VFDBox.Tests
             Assert.False(File.Exists(pdf));
         }
 
+        // With an activated device the checks run. Its flags are compared with a hidden string, so
+        // "YES" (what the activation forms store) reads as blocked (-450, code 1809); behind that
+        // comparison (the flags hold the token) the receipt reaches validation, which rejects it
+        // for want of tax rates (-415): the tax sync that would store them stops at the trial check.
+        [Theory]
+        [InlineData(false, -450)]
+        [InlineData(true, -415)]
+        public void ActivatedDeviceIsCheckedBeforeSigning(bool behindHiddenFlags, long code)
+        {
+            string flag = behindHiddenFlags ? StringResolver.ResolveString(-1998133214) : "YES";
+            Assert.True(new ManageVFDMaster().InsertVFDMaster(new VFDMaster { VFDSerial = "VFD-1", BusinessTIN = Tin, AuthToken = "t", IsActivated = 1, Status = 2,
+                IsUnblock = flag, IsVatEnable = flag, IMC = flag, CMP = flag, IsBatch = 1 }));
+            string driverFile = Path.Combine(PdfProcessControl.DriverConfiguration.DirPathDrvA, Tin + StringResolver.ResolveString(-1998133741));
+            File.WriteAllText(driverFile, string.Empty);
+            PdfProcessControl.DriverConfiguration.Config.GraphicBasedCapturing = 1;
+            try
+            {
+                Run(WritePdf("inv4.pdf", Invoice), InvoiceModel());
+            }
+            finally
+            {
+                File.Delete(driverFile);
+            }
+            Assert.Equal(code, (long)typeof(PdfProcessControl).GetField("ErrorCode", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(control));
+            Assert.Equal(behindHiddenFlags, !daemonTexts.Any(m => m.Contains("VFD is in block") && m.Contains("1809")));
+        }
+
         [Theory]
         [InlineData(false, "TIN: 12345678-0001", -447)]
         [InlineData(true, "TIN: 1234", -420)]

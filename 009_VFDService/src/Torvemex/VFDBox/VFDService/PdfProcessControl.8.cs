@@ -33,7 +33,7 @@ namespace Torvemex.VFDBox.VFDService
         {
             isUnsupportedVersion = false;
             bool zeroRatedTaxCaptured;
-            capturedData = BuildReceipt(null, tags, isForcedPrint, false, vfdMaster, out errorCode, out zeroRatedTaxCaptured);
+            capturedData = BuildReceipt(CapturedInvoiceData, tags, isForcedPrint, false, vfdMaster, out errorCode, out zeroRatedTaxCaptured);
             if (capturedData == null)
             {
                 return null;
