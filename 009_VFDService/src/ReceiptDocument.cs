@@ -31,7 +31,6 @@ internal sealed class ReceiptDocument
 {
     public string StatusText = string.Empty;
     private Twc twc = new Twc();
-    private List<Model> models;
     private Model selectedModel;
     private CapturedDataTags capturedTags;
     private string documentPath = string.Empty;
@@ -177,13 +176,11 @@ internal sealed class ReceiptDocument
 
     public void LoadModels(List<Model> list)
     {
-        models = list;
         MatchModel(list);
     }
 
     public void MatchModel(List<Model> list)
     {
-        models = list;
         selectedModel = list == null ? null : list.FirstOrDefault(m => new InvoiceMatcher(m).MatchesTemplate(twc));
     }
 
