@@ -150,14 +150,15 @@ namespace VFDBox.Tests
         [Fact]
         public void PdfInvoiceIsSignedThroughTheFirsPlugIn()
         {
+            // No activated device in the database: the forced print signs B2C locally (IRN and QR
+            // from the sicore stand-in) and stamps the copy; its name is a hidden format string.
+            string signed = Path.Combine(PdfProcessControl.DriverConfiguration.DirPathDbInvoicesOut, StringResolver.ResolveString(-1998127975));
+            File.Delete(signed);
             string pdf = WritePdf("inv1.pdf", Invoice);
             PdfProcessControl.DriverConfiguration.Config.GraphicBasedCapturing = 1;
             PdfProcessControl.DriverConfiguration.Config.MerchantServiceID = "SVC-01";
             Run(pdf, InvoiceModel());
 
-            // No activated device in the database: the forced print signs B2C locally (IRN and QR
-            // from the sicore stand-in) and stamps the copy; its name is a hidden format string.
-            string signed = Path.Combine(PdfProcessControl.DriverConfiguration.DirPathDbInvoicesOut, StringResolver.ResolveString(-1998127975));
             Assert.True(File.Exists(signed), string.Join(" | ", daemonTexts));
             string text;
             using (UglyToad.PdfPig.PdfDocument doc = UglyToad.PdfPig.PdfDocument.Open(signed))
