@@ -7,11 +7,11 @@ using Torvemex.VFDBox.Common.Xml;
 
 internal sealed class ServiceStarter
 {
-    private readonly object owner;
-
+    /// <summary>
+    /// The service passes no owner (null).
+    /// </summary>
     public ServiceStarter(object owner)
     {
-        this.owner = owner;
     }
 
     public void Initialize()
