@@ -29,6 +29,11 @@ namespace VFDBox.Tests
             TrayTests.WaitForPort(Port);
         }
 
+        public T OnUiThread<T>(Func<T> work)
+        {
+            return (T)_form.Invoke(work);
+        }
+
         public void Dispose()
         {
             _form.Invoke(new Action(_form.Close));
@@ -75,6 +80,20 @@ namespace VFDBox.Tests
             Assert.Equal(0, Send(_tray.Port, d => d.SendInfoMessage("invoice 12 signed")));
             Assert.Equal(0, Send(_tray.Port, d => d.SendServerResponse(12, "signed")));
             Assert.True(watch.ElapsedMilliseconds < 5000);
+        }
+
+        [Fact]
+        public void AboutBoxShowsTheRevenueAuthority()
+        {
+            string title = _tray.OnUiThread(() =>
+            {
+                using (AboutForm about = new AboutForm(Global.GetCulture()))
+                {
+                    about.Show();
+                    return string.Join("|", about.Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>()).Select(c => c.Text));
+                }
+            });
+            Assert.Contains("About - " + Global.GetRAName(), title);
         }
 
         [Fact]
