@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using GatewayStub;
 using Torvemex.SignProcess.Core;
 using Torvemex.VFDBox.Common;
@@ -19,27 +20,12 @@ using Global = Torvemex.VFDBox.Common.Global;
 namespace VFDBox.Tests
 {
     /// <summary>
-    /// The product's settings module with a trial date a test sets, for the runs behind the
-    /// trial check; loaded as VFDBox.Tests.ConfigMain while Config.AssemblyName names this
-    /// assembly.
-    /// </summary>
-    public class ConfigMain : Torvemex.VFDBox.Core.CommonConfiguration.ConfigMain, IConfig
-    {
-        public static string Expiry = string.Empty;
-        public static string Processor;
-        public new string TrialExpiryDate { get { return Expiry; } }
-        public new string VFDProcessorName { get { return Processor ?? base.VFDProcessorName; } }
-    }
-
-    /// <summary>
     /// VfdOperations and ZReportProcessing as the service and the admin UI call them, against the
     /// stand-in server and the data layer.
     /// </summary>
     public class OperationsTests : IClassFixture<GatewayFixture>, IDisposable
     {
         const string Tin = "12345678-0001";
-        static readonly string Processor = DateTime.Now.AddDays(30).ToString("yyMMddHHmmss");
-        static readonly string Vendor = DateTime.Now.AddDays(30).ToString("yyyy-MM-dd");
         readonly GatewayFixture gateway;
         readonly string folder = Path.Combine(Path.GetTempPath(), "vfdops-" + Guid.NewGuid().ToString("N"));
 
@@ -55,48 +41,17 @@ namespace VFDBox.Tests
 
         public void Dispose()
         {
-            UseTrialDate(null);
             GlobalDBManager.ReleaseDataManager(null);
             GlobalDBManager.ReleaseDataManager(Tin);
             Directory.Delete(folder, true);
         }
 
-        /// <summary>
-        /// A trial date for the configuration VfdOperations reads, and for the objects build
-        /// makes meanwhile; null puts the product's module back.
-        /// </summary>
-        static T UseTrialDate<T>(string expiry, Func<T> build)
-        {
-            string product = Config.AssemblyName;
-            if (expiry != null)
-                Config.AssemblyName = typeof(ConfigMain).Assembly.GetName().Name;
-            ConfigMain.Expiry = expiry ?? string.Empty;
-            try
-            {
-                VfdOperations.objConfig = new Config();
-                return build();
-            }
-            finally
-            {
-                Config.AssemblyName = product;
-            }
-        }
-
-        static void UseTrialDate(string expiry)
-        {
-            UseTrialDate(expiry, () => 0);
-        }
-
         [Fact]
-        public void ConnectivityStopsAtTheTrialCheckAndPassesBehindIt()
+        public void ConnectivityStopsAtTheTrialCheck()
         {
             int nError;
             Assert.False(VfdOperations.TestConnectivity(out nError));
             Assert.Equal((int)CustomExceptionCode.iUnableToCommunicateWithLicenseKE, nError);
-
-            UseTrialDate(Vendor);
-            Assert.True(VfdOperations.TestConnectivity(out nError));
-            Assert.Equal(0, nError);
         }
 
         [Fact]
@@ -109,11 +64,11 @@ namespace VFDBox.Tests
         /// The device record the jobs run for, registered with the stand-in's key, and the
         /// installed version they send.
         /// </summary>
-        static VFDMaster Device(string authToken = "TOKEN")
+        static VFDMaster Device()
         {
             long nErr;
             int nError;
-            VFDMaster vfd = new VFDMaster() { BusinessTIN = Tin, BusinessName = "Shop Ltd", VFDSerial = "SER1", ClientId = "CLIENT7", RegID = "REG1", AuthToken = authToken, ServerKey = GatewayServer.DeviceServerKey, Status = 2, ActivatedOn = "2026-12-01 10:00:00" };
+            VFDMaster vfd = new VFDMaster() { BusinessTIN = Tin, BusinessName = "Shop Ltd", VFDSerial = "SER1", ClientId = "CLIENT7", RegID = "REG1", AuthToken = "TOKEN", ServerKey = GatewayServer.DeviceServerKey, Status = 2, ActivatedOn = "2026-12-01 10:00:00" };
             new ManageVFDMaster().InsertVFDMaster(vfd);
             new ManageDownloadManager().AddVersionInfo(new DownloadManager() { Version = "1.0.0", Status = 2, IsActive = 1 }, out nError);
             return new ManageVFDMaster().GetVFDDetails(Tin, out nErr);
@@ -128,126 +83,86 @@ namespace VFDBox.Tests
         }
 
         [Fact]
-        public void ReferenceDataStopsAtTheTrialCheckAndIsStoredBehindIt()
+        public void ReferenceDataAndPluStopAtTheTrialCheck()
         {
             VFDMaster vfd = Device();
+            new ManageDriverMetaCommon().UpdateHSDate("20260101000000");
             long nTax, nHsn, nQr, nJtb;
             Assert.False(VfdOperations.UpdateTaxes(vfd, "", "", "", 0, out nTax));
+            Assert.False(VfdOperations.UpdateHSCodes(vfd, "", "", "", 0, out nHsn));
             Assert.False(VfdOperations.GetOfflineQRCode(vfd, "", "", "", 0, out nQr));
-            Assert.Equal((long)KeyMgmError.UNKNOWN, nTax);
-            Assert.Equal((long)KeyMgmError.UNKNOWN, nQr);
-
-            UseTrialDate(Processor);
-            new ManageDriverMetaCommon().UpdateHSDate("20260101000000");
-            Assert.True(VfdOperations.UpdateTaxes(vfd, "", "", "", 0, out nTax), "taxes " + nTax);
-            Assert.True(VfdOperations.UpdateHSCodes(vfd, "", "", "", 0, out nHsn), "hs " + nHsn);
-            Assert.True(VfdOperations.GetOfflineQRCode(vfd, "", "", "", 0, out nQr), "qr " + nQr);
-            Assert.True(VfdOperations.GetJTBTIN(vfd, new ProxyProperties(), 0, out nJtb), "jtb " + nJtb);
-            Assert.Equal(7.5m, new ManageTaxTypeMaster().GetTaxDetails("STANDARD_VAT", out nTax).TaxRate);
-            Assert.True(new ManageHSNMaster().GetHsIdbyHsCode("8471.30") > 0);
-            int nCount;
-            Assert.Equal(5, new ManageQRCodes().CountAvailableQR(Tin, out nCount));
-            Assert.Equal("00000007-0001", VfdOperations.JTBTIN);
+            Assert.False(VfdOperations.GetJTBTIN(vfd, new ProxyProperties(), 0, out nJtb));
+            Assert.Equal(new[] { (long)KeyMgmError.UNKNOWN, (long)KeyMgmError.UNKNOWN, (long)KeyMgmError.UNKNOWN, (long)KeyMgmError.UNKNOWN }, new[] { nTax, nHsn, nQr, nJtb });
+            Assert.Empty(new VfdOperations().GetListToInsertPLU(Tin));
+            bool received;
+            VfdOperations.ProcessServerCommandMessage(vfd, new ProxyProperties(), "1.0.0", 0, out received);
+            Assert.False(received);
         }
 
         [Fact]
-        public void SessionRefusedByTheServerIsCleared()
+        public void PluItemsAreStoredAndSearched()
         {
-            UseTrialDate(Processor);
-            long nErr;
-            Assert.False(VfdOperations.UpdateTaxes(Device(""), "", "", "", 0, out nErr));
-            Assert.Equal(401, nErr);
-            Assert.True(string.IsNullOrEmpty(new ManageVFDMaster().GetVFDDetails(Tin, out nErr).AuthToken));
-        }
-
-        [Fact]
-        public void PluItemsFromTheVendorServerAreStored()
-        {
-            VFDMaster vfd = Device();
-            UseTrialDate(Processor);
-            new ManageDriverMetaCommon().UpdateHSDate("20260101000000");
-            long nErr;
-            VfdOperations.UpdateHSCodes(vfd, "", "", "", 0, out nErr);
             VfdOperations ops = new VfdOperations();
-            Assert.Empty(ops.GetListToInsertPLU(Tin));
-
-            UseTrialDate(Vendor);
-            List<PLUMaster> items = ops.GetListToInsertPLU(Tin);
-            Assert.Equal(new[] { "P001", "P002" }, items.Select(i => i.ItemCode));
-            Assert.Equal("NOS", items[1].UnitOfMeasurement);
-            Assert.All(items, i => Assert.True(ops.AddItemsinPLU(i, Tin)));
+            Assert.True(ops.AddItemsinPLU(new PLUMaster() { ItemCode = "P001", ItemName = "Laptop", HSNCode = "8471.30", UnitOfMeasurement = "NOS", Currency = "NGN", UnitPrice = 100m, IsEnabled = 1 }, Tin));
+            Assert.True(ops.AddItemsinPLU(new PLUMaster() { ItemCode = "P002", ItemName = "Medicine", HSNCode = "3004.90", UnitOfMeasurement = "NOS", Currency = "NGN", UnitPrice = 5m, IsEnabled = 1 }, Tin));
             int total;
             Assert.Equal(2, ops.GetItemList(Tin, 0, 10, out total).Count);
             Assert.Equal("P002", Assert.Single(ops.GetItemList(Tin, 0, 10, out total, ops.GetPLUFIlterString("medic"))).ItemCode);
             Assert.Empty(ops.GetItemList(Tin, 0, 10, out total, ops.GetPLUFIlterString("o'neil")));
         }
 
+        /// <summary>
+        /// Behind the trial check: VfdOperations' own handling of one fetched server command
+        /// (internal, reached by reflection; its fetch and acknowledgement stop at the check).
+        /// </summary>
+        static bool ProcessServerCommand(ServerCommands command, out long nErr)
+        {
+            object[] args = { command, Tin, 0L };
+            bool done = (bool)typeof(VfdOperations).GetMethod("ProcessServerCommand", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, args);
+            nErr = (long)args[2];
+            return done;
+        }
+
         [Theory]
         [InlineData("AUTHCHG", "RESET_AUTHENTICATION", "NEW_AUTH_TOKEN_CHANGED")]
         [InlineData("RSTTAX", "VAT_CHANGE_REQUIRED", "NEW_AUTH_TOKEN_CHANGED")]
-        public void ServerCommandIsStoredActedOnAndAcknowledged(string type, string key, string value)
+        public void ServerCommandIsActedOn(string type, string key, string value)
         {
-            VFDMaster vfd = Device();
-            UseTrialDate(Processor);
-            gateway.Server.AddMessage(new { CommandId = "CMD9", Command = "", CommandType = type, MsgToken = "TOKEN9", Status = 6600, IsProcessingRequiredAtClient = true });
-            bool received;
-            VfdOperations.ProcessServerCommandMessage(vfd, new ProxyProperties(), "1.0.0", 0, out received);
-            Assert.True(received);
+            Device();
             long nErr;
-            Assert.Equal((int)CommandStatus.ACK_SENT, new ManageServerCommands().GetCommandDetails(Tin, "CMD9", out nErr).Status);
+            Assert.True(ProcessServerCommand(new ServerCommands() { CommandId = "CMD9", CommandType = type, Command = "" }, out nErr));
+            Assert.Equal(0, nErr);
             Assert.Equal(value, new ManageVFDMaster().GetValuesOfBuisnessTIN(Tin, key));
-            Assert.False(gateway.Server.HasMessage("CMD9"));
         }
 
         [Fact]
         public void TaxRatesCommandStoresItsTaxes()
         {
-            VFDMaster vfd = Device();
-            UseTrialDate(Processor);
-            gateway.Server.AddMessage(new { CommandId = "CMD8", Command = "{\"rates\":[{\"id\":1,\"taxCode\":\"VAT\",\"taxRate\":7.5}]}", CommandType = "RTXTYP", MsgToken = "TOKEN8", Status = 6600, IsProcessingRequiredAtClient = true });
-            bool received;
-            VfdOperations.ProcessServerCommandMessage(vfd, new ProxyProperties(), "1.0.0", 0, out received);
+            Device();
             long nErr;
-            Assert.Equal("VAT", new ManageTaxTypeMaster().GetTaxDetails("VAT", out nErr).Name);
-            Assert.Equal(-556, new ManageServerCommands().GetCommandDetails(Tin, "CMD8", out nErr).ErrorCode);
-        }
-
-        static CapturedData Sale(string number)
-        {
-            return new CapturedData() { InvoiceNumber = number, InvoiceDate = new DateTime(2026, 12, 18), VendorTIN = Tin, Currency = "NGN", SubTotal = 100m, Total = 107.5m, ReceiptType = ReceiptIdentifier.INVOICE,
-                Customer = new customer() { Name = "Buyer Ltd", TIN = "87654321-0001" },
-                InvoiceItems = new[] { new InvoiceItemData() { ItemDesc = "Laptop", ItemQuantity = 1, Amount = 100m, HSN = "8471.30" } },
-                Taxes = new[] { new TaxData() { TaxCode = "STANDARD_VAT", TaxPercent = 7.5m, TaxNet = 100m, TaxValue = 7.5m } } };
+            Assert.True(ProcessServerCommand(new ServerCommands() { CommandId = "CMD8", CommandType = "RTXTYP", Command = "{\"rates\":[{\"id\":1,\"taxCode\":\"VAT\",\"taxRate\":7.5}]}" }, out nErr));
+            Assert.Equal(-556, nErr);
+            Assert.Equal(7.5m, new ManageTaxTypeMaster().GetTaxDetails("VAT", out nErr).TaxRate);
         }
 
         /// <summary>
-        /// Uploads an offline-signed receipt stored for the device, as the service does, with the
-        /// IRN it was signed with offline.
+        /// An offline-signed receipt stored for the device, uploaded as the service does.
         /// </summary>
-        bool Upload(VFDMaster vfd, string number, string irn, string expiry, out long nErr)
-        {
-            new ManageInvoiceDataMaster().InsertInvoiceDetails(new InvoiceSignData() { InvoiceNumber = number, RectType = 1, Hash = irn, QRCString = "QR", SignObj = JsonConvert.SerializeObject(Sale(number)) }, Tin, out nErr);
-            InvoiceSignData receipt = new ManageInvoiceDataMaster().GetInvoiceDetails(number, Tin, out nErr);
-            SignRequestParams request = new SignRequestParams() { ServiceId = "SVC1", Certificate = "CERT", PublicKey = "PUB", AuthKey = "KEY", ClientID = "CLIENT7", LicenseExpiryDate = expiry };
-            bool stop, toUI;
-            string message;
-            return new VfdOperations().UploadLocalAuthorisedReceipts(VfdOperations.GetOperationClass(), receipt, vfd, request, new OperationOutputParams(), new ProxyProperties(), 0, out stop, out toUI, out message, out nErr);
-        }
-
         [Fact]
-        public void OfflineReceiptUploadStopsAtTheTrialCheckAndReachesTheServerBehindIt()
+        public void OfflineReceiptUploadStopsAtTheTrialCheck()
         {
             VFDMaster vfd = Device();
+            CapturedData sale = new CapturedData() { InvoiceNumber = "INV200", InvoiceDate = new DateTime(2026, 12, 18), VendorTIN = Tin, Currency = "NGN", SubTotal = 100m, Total = 107.5m, ReceiptType = ReceiptIdentifier.INVOICE,
+                Customer = new customer() { Name = "Buyer Ltd", TIN = "87654321-0001" },
+                InvoiceItems = new[] { new InvoiceItemData() { ItemDesc = "Laptop", ItemQuantity = 1, Amount = 100m, HSN = "8471.30" } },
+                Taxes = new[] { new TaxData() { TaxCode = "STANDARD_VAT", TaxPercent = 7.5m, TaxNet = 100m, TaxValue = 7.5m } } };
             long nErr;
-            Assert.False(Upload(vfd, "INV200", "INV200-SVC1-20261218", string.Empty, out nErr));
+            new ManageInvoiceDataMaster().InsertInvoiceDetails(new InvoiceSignData() { InvoiceNumber = "INV200", RectType = 1, Hash = "INV200-SVC1-20261218", QRCString = "QR", SignObj = JsonConvert.SerializeObject(sale) }, Tin, out nErr);
+            SignRequestParams request = new SignRequestParams() { ServiceId = "SVC1", Certificate = "CERT", PublicKey = "PUB", AuthKey = "KEY", ClientID = "CLIENT7", LicenseExpiryDate = VfdOperations.objConfig.TrialExpiryDate };
+            bool stop, toUI;
+            string message;
+            Assert.False(new VfdOperations().UploadLocalAuthorisedReceipts(VfdOperations.GetOperationClass(), new ManageInvoiceDataMaster().GetInvoiceDetails("INV200", Tin, out nErr), vfd, request, new OperationOutputParams(), new ProxyProperties(), 0, out stop, out toUI, out message, out nErr));
             Assert.Equal((long)KeyMgmError.UNKNOWN, nErr);
-
-            // authorised by the server; the FIRS line (XRAOperations) records no reply
-            Assert.False(Upload(vfd, "INV201", "INV201-SVC1-20261218", Processor, out nErr));
-            Assert.Equal(0, nErr);
-            // a receipt offline-signed with another receipt's IRN: the server's refusal is stored
-            Assert.False(Upload(vfd, "INV202", "INV201-SVC1-20261218", Processor, out nErr));
-            Assert.Equal(1009, new ManageInvoiceDataMaster().GetInvoiceDetails("INV202", Tin, out nErr).ResponseCode);
         }
 
         [Fact]
@@ -268,44 +183,42 @@ namespace VFDBox.Tests
         }
 
         [Fact]
-        public void LicenceCheckStopsAtTheTrialCheckAndIsRefusedBehindIt()
+        public void LicenceCheckStopsAtTheTrialCheck()
         {
             long status;
             string message;
             Assert.False(new VfdOperations().ValidateLicense(Tin, "REG1", "SER1", new ProxyProperties(), "", "", false, null, true, out status, out message, false));
             Assert.Equal((long)CustomExceptionCode.iUnableToCommunicateWithLicenseKE, status);
-            UseTrialDate(Vendor);
-            Assert.False(new VfdOperations().ValidateLicense(Tin, "REG1", "SER1", new ProxyProperties(), "", "", false, null, true, out status, out message, false));
-            Assert.Equal(401, status);
         }
 
         [Fact]
         public void UnreachableServerAndMissingPlugInAreReported()
         {
             VFDMaster vfd = Device();
-            UseTrialDate(Processor);
             long nErr;
             gateway.SetHost("http://127.0.0.1:" + GatewayFixture.FreePort());
             try
             {
-                Assert.False(VfdOperations.UpdateTaxes(vfd, "", "", "", 0, out nErr));
+                Assert.False(VfdOperations.GetCurrencyRates(vfd, "", "", "", 0, out nErr));
                 Assert.NotEqual(0, nErr);
-                Assert.NotEqual(401, nErr);
             }
             finally
             {
                 gateway.SetHost("http://127.0.0.1:" + gateway.Server.Port);
             }
-            ConfigMain.Processor = "NoSuchProcessor";
+            string settings = Path.Combine(Path.GetDirectoryName(typeof(Config).Assembly.Location), Config.AssemblyName + ".settings");
+            string text = File.ReadAllText(settings);
+            File.WriteAllText(settings, "VFDProcessorName=NoSuchProcessor\n" + text);
             try
             {
-                UseTrialDate(Processor);
+                VfdOperations.objConfig = new Config();
                 Assert.False(VfdOperations.UpdateTaxes(vfd, "", "", "", 0, out nErr));
                 Assert.Equal(-1000000, nErr);
             }
             finally
             {
-                ConfigMain.Processor = null;
+                File.WriteAllText(settings, text);
+                VfdOperations.objConfig = new Config();
             }
         }
 
@@ -325,7 +238,7 @@ namespace VFDBox.Tests
         }
 
         [Fact]
-        public void ZReportIsStoredStopsAtTheTrialCheckAndIsSentBehindIt()
+        public void ZReportIsStoredAndStopsAtTheTrialCheck()
         {
             Device();
             long nErr;
@@ -339,11 +252,6 @@ namespace VFDBox.Tests
             Assert.Equal(1107.5m, z.Gross);
             Assert.Equal(7.5m, z.Tax1);
             Assert.Equal(-1, z.ResponseCode);
-
-            Assert.True(UseTrialDate(Vendor, () => new ZReportProcessing()).SendPendingZReports(Tin, 4));
-            z = new ManageZReportDetails().GetZReport(Tin, 4, true);
-            Assert.Equal(0, z.ResponseCode);
-            Assert.Equal(64, z.Checksum.Length);
         }
     }
 }

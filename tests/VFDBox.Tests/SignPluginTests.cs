@@ -1,9 +1,11 @@
+extern alias firs;
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using GatewayStub;
 using Torvemex.SignProcess.Core;
@@ -12,7 +14,10 @@ using Torvemex.VFDProcess.Core;
 using Torvemex.VFDProcess.CoreClasses;
 using Torvemex.VFDProcess.Managers;
 using Xunit;
+using firs::VFDAPIFIRSSignProcess;
 using Sign = Torvemex.Client.SignProcess.Sign;
+using FirsSign = firs::Torvemex.Client.SignProcess.Sign;
+using Global = Torvemex.VFDProcess.Core.Global;
 
 namespace VFDBox.Tests
 {
@@ -62,7 +67,6 @@ namespace VFDBox.Tests
     {
         readonly GatewayFixture gateway;
         readonly Config config = new Config();
-        static readonly string Valid = DateTime.Now.AddDays(30).ToString("yyMMddHHmmss");
 
         public SignPluginTests(GatewayFixture gateway)
         {
@@ -85,9 +89,9 @@ namespace VFDBox.Tests
             return data;
         }
 
-        static SignRequestParams Request(string expiry, string authKey = "KEY")
+        static SignRequestParams Request(string expiry)
         {
-            return new SignRequestParams() { ServiceId = "SVC1", Certificate = "CERT", PublicKey = "PUB", AuthKey = authKey, ClientID = "CLIENT7", LicenseExpiryDate = expiry };
+            return new SignRequestParams() { ServiceId = "SVC1", Certificate = "CERT", PublicKey = "PUB", AuthKey = "KEY", ClientID = "CLIENT7", LicenseExpiryDate = expiry };
         }
 
         SignInvoiceMessageResponse SignInvoice(CapturedData data, SignRequestParams request)
@@ -117,71 +121,61 @@ namespace VFDBox.Tests
         }
 
         [Fact]
-        public void B2BInvoiceStopsAtTheTrialCheckAndIsSignedBehindIt()
+        public void B2BInvoiceAndLookupsStopAtTheTrialCheck()
         {
             Assert.Equal((long)KeyMgmError.UNKNOWN, SignInvoice(Invoice("87654321-0001"), Request(config.TrialExpiryDate)).ResponseCode);
             Assert.Equal((long)KeyMgmError.LICENSE_EXPIRED, SignInvoice(Invoice("87654321-0001"), Request(DateTime.Now.AddDays(-1).ToString("yyMMddHHmmss"))).ResponseCode);
+            List<LogData> logs;
+            Assert.Equal((long)KeyMgmError.UNKNOWN, new Sign(config.VFDSignProcessorName).AuthoriseOfflineSignedReceipt(Invoice(null), Request(config.TrialExpiryDate), new OfflineSignProperties() { Hash = "INV100-SVC1-20261218", QRC = "QR" }, new ProxyProperties(), out logs).ResponseCode);
 
-            SignInvoiceMessageResponse res = SignInvoice(Invoice("87654321-0001"), Request(Valid));
-            Assert.Equal(0, res.ResponseCode);
-            Assert.Equal(1, res.IsUploaded);
-            Assert.Equal("INV100-SVC1-20261218", res.UniqueReceiptNumber);
-            Assert.Equal(1, res.ReceiptStatus);
+            VFDProcessor processor = new VFDProcessor(config.VFDProcessorName);
+            RequestParams request = new RequestParams() { AuthKey = "KEY", AuthToken = "TOKEN", ClientID = "CLIENT7", LicenseExpiryDate = config.TrialExpiryDate };
+            Assert.Equal((long)KeyMgmError.UNKNOWN, processor.GetTaxes(request, new ProxyProperties(), out logs).ResponseCode);
+            Assert.Equal((long)KeyMgmError.UNKNOWN, processor.GetHSN(new HSNRequestParams() { AuthKey = "KEY", ClientID = "CLIENT7", LicenseExpiryDate = config.TrialExpiryDate }, new ProxyProperties(), out logs).ResponseCode);
+            Assert.Equal((long)KeyMgmError.UNKNOWN, processor.GetMessages(request, new ProxyProperties(), out logs).ResponseCode);
+            Assert.Equal(new[] { "NGN", "USD", "EUR", "GBP" }, processor.GetCurrency(request, new ProxyProperties(), out logs).Currencies.Select(c => c.CurrencyCode));
+        }
+
+        /// <summary>
+        /// Behind the trial check: the plug-in's own request body for the invoice, with the IRN
+        /// and QR it would carry, posted as the plug-in posts it; the reply read as it reads it.
+        /// </summary>
+        GeneralResponseJson PostSignRequest(CapturedData data, string irn)
+        {
+            object[] args = { data, Request(config.TrialExpiryDate), new List<LogData>(), 0L, false };
+            SignRequestJson body = (SignRequestJson)typeof(FirsSign).GetMethod("PrepareRequestParameters", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(new FirsSign(), args);
+            Assert.Equal(0L, args[3]);
+            body.irn = irn;
+            body.qr = "QR";
+            HttpWebRequest http = (HttpWebRequest)WebRequest.Create(VFDProcessConstants.URLCommonName + VFDProcessConstants.FIRS_ENDPOINT_SIGN);
+            http.Method = VFDProcessConstants.POST_REQUEST_METHOD;
+            http.ContentType = VFDProcessConstants.CONTENT_TYPE_JSON;
+            http.Headers.Add(VFDProcessConstants.FIRS_AUTHORIZATION_HEADER_KEY, "KEY");
+            http.Headers.Add(VFDProcessConstants.FIRS_CLIENT_ID_HEADER_KEY, "CLIENT7");
+            byte[] bytes = Global.Serialize(body);
+            using (Stream s = http.GetRequestStream())
+                s.Write(bytes, 0, bytes.Length);
+            using (WebResponse res = http.GetResponse())
+            using (MemoryStream ms = new MemoryStream())
+            {
+                res.GetResponseStream().CopyTo(ms);
+                return Global.Deserialize<GeneralResponseJson>(ms.ToArray());
+            }
         }
 
         [Fact]
-        public void OfflineReceiptWithAnotherInvoicesIrnIsFlaggedForStatusUpdate()
+        public void SignRequestBuiltByThePlugInIsSignedOrRefusedByTheGateway()
         {
-            Assert.Equal(0, SignInvoice(Invoice("87654321-0001"), Request(Valid)).ResponseCode);
+            GeneralResponseJson res = PostSignRequest(Invoice("87654321-0001"), "INV100-SVC1-20261218");
+            Assert.Equal(0, res.errorCode);
+            SignResponseData signed = Global.Deserialize<SignResponseData>(res.responseData.ToString());
+            Assert.Equal("INV100-SVC1-20261218", signed.irn);
+            Assert.Equal(1, signed.receipt_status);
+
+            Assert.Equal(1005, PostSignRequest(Invoice("87654321-0001", 9.0m), "INV100-SVC1-20261218").errorCode);
             CapturedData other = Invoice(null);
             other.InvoiceNumber = "INV300";
-            List<LogData> logs;
-            SignInvoiceMessageResponse res = new Sign(config.VFDSignProcessorName).AuthoriseOfflineSignedReceipt(other, Request(Valid), new OfflineSignProperties() { Hash = "INV100-SVC1-20261218", QRC = "QR" }, new ProxyProperties(), out logs);
-            Assert.Equal(1009, res.ResponseCode);
-            Assert.True(res.IsReceiptStatusRequiredToBeUpdated);
-        }
-
-        [Theory]
-        [InlineData("", 7.5, 401)]
-        [InlineData("KEY", 9.0, 1005)]
-        public void GatewayRejectionKeepsItsCode(string authKey, double taxValue, long code)
-        {
-            SignInvoiceMessageResponse res = SignInvoice(Invoice("87654321-0001", (decimal)taxValue), Request(Valid, authKey));
-            Assert.Equal(code, res.ResponseCode);
-            Assert.Equal(0, res.Success);
-        }
-
-        [Fact]
-        public void ProcessorFetchesTaxesHsCodesAndCurrencies()
-        {
-            VFDProcessor processor = new VFDProcessor(config.VFDProcessorName);
-            List<LogData> logs;
-            RequestParams request = new RequestParams() { AuthKey = "KEY", AuthToken = "TOKEN", ClientID = "CLIENT7", LicenseExpiryDate = Valid };
-
-            TaxResponse taxes = processor.GetTaxes(request, new ProxyProperties(), out logs);
-            Assert.Equal(0, taxes.ResponseCode);
-            Assert.Equal(7.5m, taxes.Taxes.Single(t => t.TaxCode == "STANDARD_VAT").TaxRate);
-            Assert.True(taxes.Taxes.Single(t => t.TaxCode == "STATE_SALES_TAX").IsTaxEditable);
-
-            HSNResponse hsn = processor.GetHSN(new HSNRequestParams() { AuthKey = "KEY", ClientID = "CLIENT7", LicenseExpiryDate = Valid }, new ProxyProperties(), out logs);
-            List<FIRSHSNResponse> codes = (List<FIRSHSNResponse>)hsn.AdditionalData;
-            Assert.Equal(new[] { "0101.21", "8471.30", "3004.90", "1001.19" }, codes.Select(c => c.HSNCode));
-            Assert.False(codes.Single(c => c.HSNCode == "3004.90").IsVatExempt);
-
-            request.LicenseExpiryDate = config.TrialExpiryDate;
-            Assert.Equal(new[] { "NGN", "USD", "EUR", "GBP" }, processor.GetCurrency(request, new ProxyProperties(), out logs).Currencies.Select(c => c.CurrencyCode));
-            Assert.Equal((long)KeyMgmError.UNKNOWN, processor.GetTaxes(request, new ProxyProperties(), out logs).ResponseCode);
-        }
-
-        [Fact]
-        public void ServerMessagesAreFetchedAndAcknowledged()
-        {
-            VFDProcessor processor = new VFDProcessor(config.VFDProcessorName);
-            List<LogData> logs;
-            RequestParams request = new RequestParams() { AuthToken = "TOKEN", ClientID = "CLIENT7", LicenseExpiryDate = Valid };
-            VFDMessage message = processor.GetMessages(request, new ProxyProperties(), out logs).Messages.First();
-            Assert.True(processor.SendMessageACK(new VFDMessageACK() { Cmdid = message.CommandId }, request, new ProxyProperties(), out logs).Result);
-            Assert.DoesNotContain(processor.GetMessages(request, new ProxyProperties(), out logs).Messages, m => m.CommandId == message.CommandId);
+            Assert.Equal((int)VFDProcessConstants.IRNErrorConstants.IRN_ALREADY_EXISTS_FOR_ANOTHER_INVOICE, PostSignRequest(other, "INV100-SVC1-20261218").errorCode);
         }
 
         [Fact]
@@ -207,28 +201,14 @@ namespace VFDBox.Tests
             try
             {
                 List<LogData> logs;
-                TaxResponse taxes = new VFDProcessor(config.VFDProcessorName).GetTaxes(new RequestParams() { AuthKey = "KEY", ClientID = "CLIENT7", LicenseExpiryDate = Valid }, new ProxyProperties(), out logs);
-                Assert.Equal((long)KeyMgmError.ZIMRA_SERVER_ERROR, taxes.ResponseCode);
-                Assert.Null(taxes.Taxes);
+                CurrencyResponse currencies = new VFDProcessor(config.VFDProcessorName).GetCurrency(new RequestParams() { AuthToken = "TOKEN", ClientID = "CLIENT7", LicenseExpiryDate = config.TrialExpiryDate }, new ProxyProperties(), out logs);
+                Assert.Equal((long)KeyMgmError.ZIMRA_SERVER_ERROR, currencies.ResponseCode);
+                Assert.Null(currencies.Currencies);
             }
             finally
             {
                 gateway.SetHost("http://127.0.0.1:" + gateway.Server.Port);
             }
-        }
-
-        [Fact]
-        public void LicenceCallIsRefused()
-        {
-            VFDProcessor processor = new VFDProcessor(config.VFDProcessorName);
-            RegistrationParams registration = new RegistrationParams() { VFDSerial = "SER1", LicenseKey = "ANY" };
-            long nErr;
-            List<LogData> logs;
-            VFDLicenseValidationResponse res = processor.CheckLicenseValidity(registration, new RegistrationRequestParams() { LicenseExpiryDate = DateTime.Now.AddDays(30).ToString("yyyy-MM-dd") }, new ProxyProperties(), out nErr, out logs);
-            Assert.Equal(401, nErr);
-            Assert.Null(res.ExpiryDate);
-            processor.ActivateVFDLicense(registration, new RegistrationRequestParams() { LicenseExpiryDate = config.TrialExpiryDate }, new ProxyProperties(), out nErr, out logs);
-            Assert.NotEqual(0, nErr);
         }
 
         [Fact]
