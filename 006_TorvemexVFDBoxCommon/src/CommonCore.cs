@@ -82,7 +82,11 @@ namespace Torvemex.VFDBox.Common
         ///  One of the existing records is the same year as the new one,
         /// but old price is bigger then the new. So no need for update.
         /// </summary>
-        NO_UPDATE_REQUIRED
+        NO_UPDATE_REQUIRED,
+        Insert = INSERT_NEW,
+        Update = UPDATE_EXISTING,
+        InsertButDontUse = NO_UPDATE_REQUIRED + 1,
+        InsertButCouldntUse
     }
 
     /// <summary>
@@ -152,7 +156,11 @@ namespace Torvemex.VFDBox.Common
     {
         DEFAULT = 0,
         TEXT = 1,
-        PORT = 2
+        PORT = 2,
+        // names the service (009) uses
+        None = DEFAULT,
+        Stream = PORT,
+        Pdf = 3
     }
 
     /// <summary>

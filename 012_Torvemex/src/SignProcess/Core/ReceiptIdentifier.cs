@@ -10,9 +10,14 @@ namespace Torvemex.SignProcess.Core
         RECEIPT,
         CREDIT_NOTE,
         DEBIT_NOTE,
+        FiscalInvoice = INVOICE,
+        FiscalCreditNote = CREDIT_NOTE,
+        FiscalDebitNote = DEBIT_NOTE,
         // names the kernel (008) uses
         TaxInvoice = INVOICE,
         CashSales = RECEIPT,
-        Credit = CREDIT_NOTE
+        Credit = CREDIT_NOTE,
+        // the service (009)
+        CreditNote = CREDIT_NOTE
     }
 }

@@ -17,10 +17,10 @@ using Torvemex.VFDBox.Core.Logging;
 using Torvemex.VFDBox.Core.Configuration;
 using VFDClientCommon;
 using VFD.GlobalCommon.ACD;
-using VFD.GlobalCommon.bases;
 using VFD.GlobalCommon.Plu;
-using VFD.GlobalCommon.v1_1.Messaging;
 using System.ServiceProcess;
+using VfdBaseResponse = Torvemex.SignProcess.Core.VfdBaseResponse;
+using VfdResponse = Torvemex.SignProcess.Core.VfdResponse;
 
 namespace Torvemex.VFDBox.VFDOperationManager
 {
@@ -43,7 +43,7 @@ namespace Torvemex.VFDBox.VFDOperationManager
             // registration date and the server key; the same key later unwraps the reply.
             byte[] Data = this.GetAuthTokenRequest(RegId, RegDate, ServerKey);
 
-            VFD.GlobalCommon.VfdBaseResponse objVfdBaseResponse = VFDClientCommon.Utility.SendRequest(Command + "?args=", Data, Params, "POST", false, objConfig.TrialExpiryDate);
+            VfdBaseResponse objVfdBaseResponse = VFDClientCommon.Utility.SendRequest(Command + "?args=", Data, Params, "POST", false, objConfig.TrialExpiryDate);
             if (objVfdBaseResponse == null)
             {
                 nError = 5001;
@@ -52,7 +52,7 @@ namespace Torvemex.VFDBox.VFDOperationManager
             {
                 // A direct cast, so a base response that is not a VfdResponse throws
                 // InvalidCastException instead of setting an error code.
-                VFD.GlobalCommon.VfdResponse objVfdResponse = (VFD.GlobalCommon.VfdResponse)objVfdBaseResponse;
+                VfdResponse objVfdResponse = (VfdResponse)objVfdBaseResponse;
                 // The error code is cleared before suc and err are checked, so every path below
                 // either keeps 0 or overwrites it with a specific code.
                 nError = 0;
@@ -282,7 +282,7 @@ namespace Torvemex.VFDBox.VFDOperationManager
         /// commands, success forces nError to 0, while failure keeps the value the update method
         /// wrote.
         /// </summary>
-        internal static bool HandleAllCommandTypes(ServerCommands objServerCommands, String Message, out long nError)
+        internal static bool ProcessServerCommand(ServerCommands objServerCommands, String Message, out long nError)
         {
             bool bSuccess = false;
             nError = -1;
@@ -500,7 +500,7 @@ namespace Torvemex.VFDBox.VFDOperationManager
         /// added. A failed clean-up or an exception returns false with strError left empty, so
         /// callers must not rely on strError to explain every false.
         /// </summary>
-        private bool DownloadNewUpadte(DownloadManager objVersion, bool forceUpdate, out string strError)
+        private bool ManageDownloadManager(DownloadManager objVersion, bool forceUpdate, out string strError)
         {
             strError = string.Empty;
             bool bSuccess = false;

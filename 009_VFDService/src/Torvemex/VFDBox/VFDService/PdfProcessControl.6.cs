@@ -9,7 +9,6 @@
  */
 using System;
 using System.Collections.Generic;
-using Torvemex.VFDBox.Kernel.Interface;
 using Torvemex.VFDBox.Common.Xml;
 using System.Xml.Serialization;
 using Torvemex.VFDBox.Common;
@@ -19,11 +18,9 @@ using Torvemex.VFDBox.Core.Configuration;
 using Torvemex.VFDBox.Core.Logging;
 using System.Diagnostics;
 using System.Windows.Forms;
-using Torvemex.VFDBox.Driver;
 using Torvemex.SignProcess.Core;
 using VFD.DBManager;
 using Newtonsoft.Json;
-using Torvemex.VFDBox.Common.Cache;
 using System.Runtime.InteropServices;
 
 
@@ -36,8 +33,10 @@ namespace Torvemex.VFDBox.VFDService
         /// Windows P/Invoke into wininet; the return value tells whether the machine reports an
         /// internet connection, and the out parameter receives the connection flags.
         /// </summary>
+#if DUPLICATE_INTERNETGETCONNECTEDSTATE
         [DllImport("wininet.dll", EntryPoint = "InternetGetConnectedState")]
         private extern static bool InternetGetConnectedState(out int Description, int ReservedValue);
+#endif
         
         #endregion
 
