@@ -58,6 +58,7 @@ namespace VFDBox.Tests
         }
     }
 
+    [Collection("Gateway")]
     public class SignPluginTests : IClassFixture<GatewayFixture>
     {
         readonly GatewayFixture gateway;

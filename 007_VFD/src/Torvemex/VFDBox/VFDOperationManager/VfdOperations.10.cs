@@ -207,7 +207,8 @@ namespace Torvemex.VFDBox.VFDOperationManager
         }
 
         /// <summary>
-        /// Has the ZIMRA server issue a new device certificate and saves it for the TIN.
+        /// Has the ZIMRA server issue a new device certificate and saves it, with its new private
+        /// key, for the TIN.
         /// </summary>
         public static bool ZimraIssueCertificate(string TIN, int DeviceId, string DeviceModelName, string DeviceModelVersion, string DeviceSerial,
                                                  string ProxyAddress, string ProxyPasscode, string ProxyUserName, out string ErrMsg)
@@ -221,9 +222,8 @@ namespace Torvemex.VFDBox.VFDOperationManager
             VFDIssueCertificateResponse objResponse = Processor.IssueCertificate(Request, Proxy(ProxyAddress, ProxyUserName, ProxyPasscode), out lLD);
             if (!ZimraReply(objResponse, lLD, ref ErrMsg))
                 return false;
-            string Certificate, PrivateKey, KeyErr;
-            GetCertificatePrivateKey(TIN, out Certificate, out PrivateKey, out KeyErr);
-            return SaveCertificate(TIN, Convert.ToString(objResponse.ResponseData), PrivateKey, out ErrMsg);
+            ZimraIssueCertificateResponse objCertificate = (ZimraIssueCertificateResponse)objResponse.ResponseData;
+            return SaveCertificate(TIN, objCertificate.Certificate, objCertificate.PrivateKey, out ErrMsg);
         }
 
         /// <summary>
@@ -251,7 +251,7 @@ namespace Torvemex.VFDBox.VFDOperationManager
 
         /// <summary>
         /// Opens the next fiscal day once the ZIMRA server reports the current one closed: the
-        /// day is recorded as open locally, to close 24 hours later.
+        /// server opens it, and the day is recorded as open locally, to close 24 hours later.
         /// </summary>
         public static bool ZimraOpenDay(string TIN, string VatNumber, ZimraCurrentDayStatus CurrentStatus, long VFDConfigId, int DeviceId, string DeviceModelName,
                                         string DeviceModelVersion, string DeviceSerial, int CurrentFiscalDay, int IsDayOpenLocally, DateTime OpenDate,
@@ -276,6 +276,15 @@ namespace Torvemex.VFDBox.VFDOperationManager
             }
             int LastDay;
             int.TryParse(objStatus.LastFiscalDayNo, out LastDay);
+            VFDProcessor Processor;
+            RequestParams Request;
+            if (!PrepareZimraRequest(TIN, DeviceId, DeviceModelName, DeviceModelVersion, DeviceSerial, out Processor, out Request, out nErr, out ErrMsg))
+                return false;
+            List<LogData> lLD;
+            VFDCompositeConfigResponse objOpened = Processor.GetVFDCompositeConfig(Request, Proxy(ProxyAddress, ProxyUserName, ProxyPasscode), out lLD);
+            nErr = objOpened.ResponseCode;
+            if (!ZimraReply(objOpened, lLD, ref ErrMsg))
+                return false;
             if (!new ManageVFDConfig().OpenDayLocally(TIN, LastDay + 1, OpenDate.AddHours(24).ToString(Global.DateTimeDbFormat), OpenDate.ToString(Global.DateTimeDbFormat)))
             {
                 nErr = (long)ErrorOneClientEnum.ERROR_VFD_CONFIG;
