@@ -208,7 +208,7 @@ namespace Torvemex.VFDBox.VFDOperationManager
 
         /// <summary>
         /// Has the ZIMRA server issue a new device certificate and saves it, with its new private
-        /// key, for the TIN.
+        /// key, for the TIN: in the driver meta, where the requests read them, and as files.
         /// </summary>
         public static bool ZimraIssueCertificate(string TIN, int DeviceId, string DeviceModelName, string DeviceModelVersion, string DeviceSerial,
                                                  string ProxyAddress, string ProxyPasscode, string ProxyUserName, out string ErrMsg)
@@ -223,6 +223,12 @@ namespace Torvemex.VFDBox.VFDOperationManager
             if (!ZimraReply(objResponse, lLD, ref ErrMsg))
                 return false;
             ZimraIssueCertificateResponse objCertificate = (ZimraIssueCertificateResponse)objResponse.ResponseData;
+            ManageDriverMetaBase objMeta = new ManageDriverMetaBase();
+            if (!objMeta.SetValuesForDriverMeta(TIN, Global.CertificateKeyName, objCertificate.Certificate, out nErr) || !objMeta.SetValuesForDriverMeta(TIN, Global.PrivateKeyKeyName, objCertificate.PrivateKey, out nErr))
+            {
+                ErrMsg = Global.GetValueofError(nErr);
+                return false;
+            }
             return SaveCertificate(TIN, objCertificate.Certificate, objCertificate.PrivateKey, out ErrMsg);
         }
 
