@@ -104,7 +104,8 @@ namespace Torvemex.VFDBox.Common
         /// <summary>
         /// UPDATE takes the implicit value 2, one more than INSERT.
         /// </summary>
-        UPDATE
+        UPDATE,
+        ProductionSave
     }
 
     /// <summary>

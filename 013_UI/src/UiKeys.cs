@@ -68,7 +68,7 @@ public static class Messages
 
 namespace Torvemex.VFDBox
 {
-    public static class Resources
+    public static partial class Resources
     {
         public const string lb_shouldEnterMasterHSN = nameof(lb_shouldEnterMasterHSN);
         public const string lb_err_onCur = nameof(lb_err_onCur);

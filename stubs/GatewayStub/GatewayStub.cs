@@ -2,8 +2,9 @@
  * Stand-in for the two servers the plug-ins call: the FIRS tax gateway (/firs/api/core lookups,
  * the PLU, JTB TIN, offline QR and message jobs, /firs/api/invoice/sign, /firs/api/update) and the
  * vendor's licence and messaging server (/api/v2.0/: messages, clear, ack, fdplu2, Z report,
- * VERIFYAWESOME; its licence endpoints always refuse), and the ZIMRA fiscal server
- * (GatewayStub.Zimra.cs). It listens on 127.0.0.1 only, answers from its own small data and the
+ * VERIFYAWESOME; its licence endpoints always refuse), the ZIMRA fiscal server
+ * (GatewayStub.Zimra.cs), the error-report upload and the KRA local server
+ * (GatewayStub.Reports.cs). It listens on 127.0.0.1 only, answers from its own small data and the
  * request, and keeps the issued IRNs and pending messages in memory.
  * Start: mono bin/GatewayStub.exe [port] (8790 by default, the ServerHost of the settings file).
  */
@@ -72,6 +73,11 @@ namespace GatewayStub
         private void Handle(HttpListenerContext context)
         {
             HttpListenerRequest request = context.Request;
+            if (request.Url.AbsolutePath.EndsWith("/report/upload"))
+            {
+                ReceiveReport(context);
+                return;
+            }
             string body = new StreamReader(request.InputStream, Encoding.UTF8).ReadToEnd();
             string path = request.Url.AbsolutePath;
             byte[] reply;
@@ -86,6 +92,8 @@ namespace GatewayStub
                     reply = Encoding.UTF8.GetBytes(UpdateSchema());
                 else if (path.StartsWith("/firs/api/"))
                     reply = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(Gateway(path.Substring("/firs/api/".Length), request, body)));
+                else if (path == "/initializer/selectInitInfo")
+                    reply = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(KraInit(body)));
                 else if (path.StartsWith("/Public/v1/") || path.StartsWith("/Device/v1/"))
                     reply = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(Zimra(path, body)));
                 else if (path.StartsWith("/api/v2.0/"))

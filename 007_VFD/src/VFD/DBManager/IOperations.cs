@@ -116,7 +116,8 @@ namespace VFD.DBManager
     {
         CURRENT_FISCAL_DAY = 0,
         CURRENT_DAY_STATUS = 1,
-        VAT_NUMBER = 2
+        VAT_NUMBER = 2,
+        current_fiscal_day_status = CURRENT_DAY_STATUS
     }
 
     /// <summary>
@@ -167,5 +168,7 @@ namespace Torvemex.VFDBox.VFDOperationManager
         SUCCESS = 2,
         FAILED = 3,
         CloseDayNone = 0,
+        CompletedSsuccessfully = SUCCESS,
+        Confirmed = SUCCESS,
     }
 }

@@ -13,6 +13,11 @@ namespace Torvemex.SignProcess.Core
         NEVER_INITIATED = -5,
         VAT_ENABLE_DETECTED=-6,
         VAT_DISABLE_DETECTED=-7,
-        UNKNOWN = -8
+        UNKNOWN = -8,
+        FiscalDayClosed = CLOSED,
+        FiscalDayOpened = OPEN,
+        FiscalDayClosing = CLOSE_INITIATED,
+        FiscalDayCloseFailed = CLOSE_FAILED,
+        FiscalDayOpening = 5
     }
 }

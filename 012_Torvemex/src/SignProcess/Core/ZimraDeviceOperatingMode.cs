@@ -16,6 +16,9 @@ namespace Torvemex.SignProcess.Core
         /// <summary>
         /// Running offline
         /// </summary>
-        OFFLINE=2
+        OFFLINE=2,
+        Online = ONLINE,
+        Offline = OFFLINE,
+        NotAvaliable = UNKNOWN
     }
 }

@@ -78,12 +78,12 @@ namespace Torvemex.VFDBox.VFDOperationManager
         /// record it answers with. registrationResult is the processor's code.
         /// </summary>
         public bool RegisterClient(string BusinessName, string BusinessAddress, string BusinessTIN, string EmailID, string PhoneNumber, object FeedbackConfig,
-                                   string DevAdd, string DevPort, int IsDeviceConnectedToLocalServer, int IsDeviceConnectedOnSerialPort, _SerialPort SerialPort,
+                                   string DevAdd, string DevPort, bool IsDeviceConnectedToLocalServer, bool IsDeviceConnectedOnSerialPort, _SerialPort SerialPort,
                                    string ProxyAddress, string ProxyUserName, string ProxyPasscode, bool IsPrimaryRegistration, string AuthToken,
                                    out long registrationResult, out string jsonStr, bool IsUpdate)
         {
             jsonStr = string.Empty;
-            string ProcessorName = GetProcessAssemblyName(IsDeviceConnectedToLocalServer, out registrationResult);
+            string ProcessorName = GetProcessAssemblyName(IsDeviceConnectedToLocalServer ? 1 : 0, out registrationResult);
             if (registrationResult != 0 || string.IsNullOrWhiteSpace(ProcessorName))
             {
                 registrationResult = registrationResult != 0 ? registrationResult : -7035;
@@ -110,7 +110,7 @@ namespace Torvemex.VFDBox.VFDOperationManager
         /// Registers a ZIMRA device: the processor answers with the device certificate and key,
         /// which are saved for the TIN.
         /// </summary>
-        public bool RegisterZimraClient(string PhoneNumber, string BusinessTIN, string VerificationCode, string ClientName, string EmailId, string DeviceSerialNumber,
+        public bool RegisterZimraClient(string PhoneNumber, string BusinessTIN, int VerificationCode, string ClientName, string EmailId, string DeviceSerialNumber,
                                         string DeviceId, string ProxyAddress, string ProxyUserName, string ProxyPasscode,
                                         out string Message, out string Certificate, out string PrivateKey, out string HttpsCertificate)
         {
@@ -125,7 +125,7 @@ namespace Torvemex.VFDBox.VFDOperationManager
             }
             int nDeviceId;
             int.TryParse(DeviceId, out nDeviceId);
-            RegistrationParams objParams = new RegistrationParams() { MerchantTIN = BusinessTIN, VFDSerial = DeviceSerialNumber, LicenseKey = VerificationCode };
+            RegistrationParams objParams = new RegistrationParams() { MerchantTIN = BusinessTIN, VFDSerial = DeviceSerialNumber, LicenseKey = VerificationCode.ToString() };
             objParams.AddtionalRequestParamerters = new ZimraRequestParameter() { DeviceId = nDeviceId, DeviceSerial = DeviceSerialNumber };
             List<LogData> lLD;
             VFDRegistrationResponse objResponse = new VFDProcessor(ProcessorName).RegisterClient(objParams, new RegistrationRequestParams() { LicenseExpiryDate = objConfig.TrialExpiryDate },

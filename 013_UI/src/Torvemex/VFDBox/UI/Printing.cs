@@ -5,7 +5,6 @@ using System.Drawing.Printing;
 using System.Drawing;
 using System.Windows.Forms;
 using Torvemex.VFDBox.Common.ZReports;
-using Torvemex.VFDBox.Common.Enums;
 using Torvemex.VFDBox.Core.Logging;
 
 namespace Torvemex.VFDBox.UI

@@ -10,11 +10,12 @@ namespace Torvemex.VFDBox.UI
     using Torvemex.SignProcess.Core;
     using Torvemex.VFDBox.Common.Xml;
     using Torvemex.VFDBox.VFDOperationManager;
-    using Torvemex.VFDBox.VFDOperationManager.zimra;
     using Torvemex.VFDBox.Common.ZReports;
     using Torvemex.VFDBox.Core.Logging;
     using VFD.DBManager;
-    using Torvemex.Integrations;
+    using FiscalDayStatus = Torvemex.SignProcess.Core.ZimraCurrentDayStatus;
+    using DeviceOnlineMode = Torvemex.SignProcess.Core.ZimraDeviceOperatingMode;
+    using CloseDayStatus = Torvemex.VFDBox.VFDOperationManager.FiscalCloseDayStatus;
 
     #endregion
 
