@@ -44,6 +44,9 @@ namespace GatewayStub
         {
             using (GatewayServer server = new GatewayServer(args.Length > 0 ? int.Parse(args[0]) : 8790))
             {
+                // A ZIMRA device and a KRA taxpayer the admin UI can register (activation key 12345678).
+                server.AddZimraDevice(1001, "SN-1001", "12345678", "Sample Retailer", "2000123456", "220012345");
+                server.AddKraTaxpayer("P051234567A", "Sample Traders");
                 Console.WriteLine("Gateway and vendor-server stand-in listening on http://127.0.0.1:" + server.Port + "/");
                 Thread.Sleep(Timeout.Infinite);
             }

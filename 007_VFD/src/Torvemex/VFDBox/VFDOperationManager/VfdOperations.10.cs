@@ -108,7 +108,7 @@ namespace Torvemex.VFDBox.VFDOperationManager
 
         /// <summary>
         /// Registers a ZIMRA device: the processor answers with the device certificate and key,
-        /// which are saved for the TIN.
+        /// which are saved for the TIN with the device record and its configuration.
         /// </summary>
         public bool RegisterZimraClient(string PhoneNumber, string BusinessTIN, int VerificationCode, string ClientName, string EmailId, string DeviceSerialNumber,
                                         string DeviceId, string ProxyAddress, string ProxyUserName, string ProxyPasscode,
@@ -138,7 +138,19 @@ namespace Torvemex.VFDBox.VFDOperationManager
             }
             Certificate = objResponse.AccessKey;
             PrivateKey = objResponse.ClientId;
-            return SaveCertificate(BusinessTIN, Certificate, PrivateKey, out Message);
+            // The business folder, the device record the VFD list shows, the key pair where the
+            // ZIMRA requests read it, and the device's configuration from the server.
+            ManageDriverMetaBase objMeta = new ManageDriverMetaBase();
+            VFDMaster objVFD = new VFDMaster() { BusinessTIN = BusinessTIN, BusinessName = ClientName, VFDSerial = DeviceSerialNumber, ClientId = DeviceId, Status = 2, ActivatedOn = DateTime.Now.ToString(Global.DateTimeDbFormat) };
+            if (!Global.CreateBuisnessDirectoryReady(BusinessTIN) || !new ManageVFDMaster().InsertVFDMaster(objVFD)
+                || !objMeta.SetValuesForDriverMeta(BusinessTIN, Global.CertificateKeyName, Certificate, out nErr) || !objMeta.SetValuesForDriverMeta(BusinessTIN, Global.PrivateKeyKeyName, PrivateKey, out nErr))
+            {
+                Message = Global.GetValueofError(nErr);
+                return false;
+            }
+            VfDmaster = objVFD;
+            return SaveCertificate(BusinessTIN, Certificate, PrivateKey, out Message)
+                && GetVFDConfig(BusinessTIN, null, nDeviceId, string.Empty, string.Empty, ProxyAddress, ProxyUserName, ProxyPasscode, out Message);
         }
 
         /// <summary>
@@ -250,7 +262,7 @@ namespace Torvemex.VFDBox.VFDOperationManager
                 return false;
             VFDConfig objVFDConfig = JsonConvert.DeserializeObject<VFDConfig>(JsonConvert.SerializeObject(objResponse.ResponseData));
             objVFDConfig.TaxPayerTIN = TIN;
-            objVFDConfig.VatNumber = VatNumber;
+            objVFDConfig.VatNumber = VatNumber ?? objVFDConfig.VatNumber;
             objVFDConfig.DeviceId = DeviceId;
             return new ManageVFDConfig().SaveVFDConfig(objVFDConfig, new List<HSNMaster>());
         }
