@@ -248,7 +248,8 @@ namespace Torvemex.VFDBox.Core.Interfaces
 
         public VFDFiscalDayHistory CheckIfCloseDayHistoryExist(VFDFiscalDayHistory objHistory, out long nErr)
         {
-            return Try(() => Row<VFDFiscalDayHistory>("SELECT * FROM VFDFiscalDayHistory WHERE VFDConfigId = @0 AND CloseDayCounter = @1", objHistory.VFDConfigId, objHistory.CloseDayCounter), null, out nErr);
+            // No history yet is an answer (null), not an error: the close-day caller goes on with it.
+            return Try(() => Rows<VFDFiscalDayHistory>("SELECT * FROM VFDFiscalDayHistory WHERE VFDConfigId = @0 AND CloseDayCounter = @1", objHistory.VFDConfigId, objHistory.CloseDayCounter).FirstOrDefault(), null, out nErr);
         }
 
         #endregion

@@ -33,6 +33,7 @@ public sealed class BlueBoxLicenseInfo : SimpleDialog
         this.Add(new Label { Text = "License key" });
         this.Add(this.licenseKey);
         this.AddButton("Activate", (s, e) => this.Check(true));
+        this.AddButton("Close", (s, e) => this.Close());
         this.Shown += (s, e) => this.Check(false);
     }
 
@@ -71,6 +72,7 @@ public sealed class NumberInputForm : SimpleDialog
             SelectedValue = (int)this.number.Value;
             this.Close();
         });
+        this.AddButton("Cancel", (s, e) => this.Close());
     }
 }
 

@@ -18,13 +18,13 @@ namespace VFD.DBManager
         /// <summary>
         /// Maps numeric keys to the configuration field names passed to the data layer. A
         /// VFDConfigProperties value cast to int must match a key here; for example, 2 gives
-        /// ReportingFrequency.
+        /// VatNumber.
         /// </summary>
         public static Dictionary<long, string> VFDConfigFields = new Dictionary<long, string>
         {
-           { 0,"VFDSerial" },
-           { 1, "BusinessTIN" },
-           { 2, "ReportingFrequency" }
+           { 0,"CurrentFiscalDay" },
+           { 1, "CurrentFiscalDayStatus" },
+           { 2, "VatNumber" }
         };
 
         /// <summary>

@@ -149,8 +149,18 @@ namespace Torvemex.VFDBox.VFDOperationManager
                 return false;
             }
             VfDmaster = objVFD;
-            return SaveCertificate(BusinessTIN, Certificate, PrivateKey, out Message)
-                && GetVFDConfig(BusinessTIN, null, nDeviceId, string.Empty, string.Empty, ProxyAddress, ProxyUserName, ProxyPasscode, out Message);
+            if (!SaveCertificate(BusinessTIN, Certificate, PrivateKey, out Message)
+                || !GetVFDConfig(BusinessTIN, null, nDeviceId, string.Empty, string.Empty, ProxyAddress, ProxyUserName, ProxyPasscode, out Message))
+                return false;
+            // The fiscal day the server reports becomes the device's current one.
+            bool Result;
+            int LastDay;
+            ZimraStatusResponseData objStatus = GetStatus(BusinessTIN, nDeviceId, string.Empty, string.Empty, DeviceSerialNumber, ProxyAddress, ProxyPasscode, ProxyUserName, out Result, out nErr, out Message);
+            if (objStatus == null || !Result)
+                return false;
+            int.TryParse(objStatus.LastFiscalDayNo, out LastDay);
+            ManageVFDConfig objVFDConfig = new ManageVFDConfig();
+            return objVFDConfig.UpdateVFDConfig(BusinessTIN, VFDConfigProperties.CURRENT_DAY_STATUS, objStatus.FiscalDayStatus) && objVFDConfig.UpdateVFDConfig(BusinessTIN, VFDConfigProperties.CURRENT_FISCAL_DAY, LastDay);
         }
 
         /// <summary>
@@ -264,12 +274,13 @@ namespace Torvemex.VFDBox.VFDOperationManager
             objVFDConfig.TaxPayerTIN = TIN;
             objVFDConfig.VatNumber = VatNumber ?? objVFDConfig.VatNumber;
             objVFDConfig.DeviceId = DeviceId;
+            objVFDConfig.DeviceOperationMode = ((ZimraConfigResponseData)objResponse.ResponseData).DeviceOperatingMode;
             return new ManageVFDConfig().SaveVFDConfig(objVFDConfig, new List<HSNMaster>());
         }
 
         /// <summary>
         /// Opens the next fiscal day once the ZIMRA server reports the current one closed: the
-        /// server opens it, and the day is recorded as open locally, to close 24 hours later.
+        /// server opens it, and the device's config records it as open, to close 24 hours later.
         /// </summary>
         public static bool ZimraOpenDay(string TIN, string VatNumber, ZimraCurrentDayStatus CurrentStatus, long VFDConfigId, int DeviceId, string DeviceModelName,
                                         string DeviceModelVersion, string DeviceSerial, int CurrentFiscalDay, int IsDayOpenLocally, DateTime OpenDate,
@@ -303,7 +314,18 @@ namespace Torvemex.VFDBox.VFDOperationManager
             nErr = objOpened.ResponseCode;
             if (!ZimraReply(objOpened, lLD, ref ErrMsg))
                 return false;
-            if (!new ManageVFDConfig().OpenDayLocally(TIN, LastDay + 1, OpenDate.AddHours(24).ToString(Global.DateTimeDbFormat), OpenDate.ToString(Global.DateTimeDbFormat)))
+            // The server's day becomes the device's current one (not a day opened locally, offline).
+            ManageVFDConfig objManager = new ManageVFDConfig();
+            VFDConfig objVFDConfig = objManager.GetVFDConfigByTIN(TIN, out nErr);
+            if (objVFDConfig != null)
+            {
+                objVFDConfig.CurrentFiscalDay = LastDay + 1;
+                objVFDConfig.CurrentFiscalDate = OpenDate.ToString(Global.DateTimeDbFormat);
+                objVFDConfig.CurrentFiscalCloseTime = OpenDate.AddHours(24).ToString(Global.DateTimeDbFormat);
+                objVFDConfig.CurrentFiscalDayStatus = (int)ZimraCurrentDayStatus.OPEN;
+                objVFDConfig.IsDayOpenLocally = 0;
+            }
+            if (objVFDConfig == null || !objManager.SaveVFDConfig(objVFDConfig, new List<HSNMaster>()))
             {
                 nErr = (long)ErrorOneClientEnum.ERROR_VFD_CONFIG;
                 ErrMsg = "Unable to record the open fiscal day";
