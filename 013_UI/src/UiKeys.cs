@@ -21,7 +21,25 @@ public enum ResourceKey
     _Message_OperateFail = 12,
     _Message_NoData = 13,
     _Message_CommodityRequire = 14,
-    _Reserved15 = 15
+    _Reserved15 = 15,
+    AppCaption,
+    ApplicationTitle,
+    CouldNotOpen,
+    CreateNewSaveFilePickTitle,
+    DeleteFailed,
+    DeleteModelTitle,
+    DeleteSucceeded,
+    ErrorFileExists,
+    ErrorModelNotLoaded,
+    GuiError,
+    ModelInUse,
+    ModelNotAvailable,
+    NoModelLoaded,
+    RetryMsg,
+    SaveChangesQuestion,
+    SaveError,
+    SuccessNewModelCreated,
+    ValidationErrorTitle
 }
 
 public enum MessageSeverity
@@ -64,6 +82,17 @@ public static class Messages
     public const string TaxForTokenError = nameof(TaxForTokenError);
     public const string TaxForTokenSuccess = nameof(TaxForTokenSuccess);
     public const string TimeoutInfoError = nameof(TimeoutInfoError);
+
+    public static string Translate(MessageId id)
+    {
+        return id.ToString();
+    }
+}
+
+public enum MessageId
+{
+    Error,
+    TwcProblemGet
 }
 
 namespace Torvemex.VFDBox

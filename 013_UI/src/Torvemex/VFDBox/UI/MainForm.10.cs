@@ -11,6 +11,8 @@ using Torvemex.VFDBox.Common.Multilang;
 using Torvemex.VFDBox.Common.Xml;
 using Torvemex.VFDBox.Core.Logging;
 using VFD.DBManager;
+using CandidateData = Torvemex.VFDBox.UI.MatchCandidate;
+using RuleItem = Torvemex.VFDBox.UI.ExtractionRule;
 
 namespace Torvemex.VFDBox.UI
 {

@@ -9,6 +9,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using GuiRulesType = Torvemex.VFDBox.Common.Xml.GuiRulesType;
 
 namespace Torvemex.VFDBox.UI
 {

@@ -12,6 +12,7 @@ using Torvemex.VFDBox.Common.Xml;
 using Torvemex.VFDBox.Core.Configuration;
 using Torvemex.VFDBox.Core.Interfaces;
 using Torvemex.VFDBox.Common.Multilang;
+using CandidateData = Torvemex.VFDBox.UI.MatchCandidate;
 
 namespace Torvemex.VFDBox.UI
 {

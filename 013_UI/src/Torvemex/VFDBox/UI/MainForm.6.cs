@@ -7,6 +7,8 @@ using Torvemex.VFDBox.Common;
 using Torvemex.VFDBox.Common.Multilang;
 using Torvemex.VFDBox.Common.Xml;
 using Torvemex.VFDBox.Kernel;
+using GuiRulesType = Torvemex.VFDBox.Common.Xml.GuiRulesType;
+using CandidateData = Torvemex.VFDBox.UI.MatchCandidate;
 
 namespace Torvemex.VFDBox.UI
 {

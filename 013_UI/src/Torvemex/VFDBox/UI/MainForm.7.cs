@@ -12,11 +12,14 @@ using Torvemex.VFDBox.Common.Xml;
 using Torvemex.VFDBox.Core.Logging;
 using Torvemex.VFDBox.Kernel;
 using Torvemex.VFDBox.UI.Properties;
+using GuiRulesType = Torvemex.VFDBox.Common.Xml.GuiRulesType;
+using CaptureModeKind = AnchorKind;
 
 #endregion
 
 namespace Torvemex.VFDBox.UI
 {
+    using Resources = Torvemex.VFDBox.UI.Properties.Resources;
     /// <summary>
     /// Main form provides GUI interface for accessing various functionality to support VFD Kernel utility.
     /// In this version user can make configuration changes.

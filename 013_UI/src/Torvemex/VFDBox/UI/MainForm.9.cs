@@ -10,6 +10,7 @@ namespace Torvemex.VFDBox.UI
     using System.IO;
     using System.Linq;
     using System.Text.RegularExpressions;
+    using GuiRulesType = Torvemex.VFDBox.Common.Xml.GuiRulesType;
 
     public sealed partial class MainForm : BaseMap
     {

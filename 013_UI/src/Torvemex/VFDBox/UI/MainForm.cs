@@ -23,6 +23,8 @@ namespace Torvemex.VFDBox.UI
     using Torvemex.VFDBox.Core.Logging;
 
     using VFD.DBManager;
+    using GuiRulesType = Torvemex.VFDBox.Common.Xml.GuiRulesType;
+    using CandidateData = Torvemex.VFDBox.UI.MatchCandidate;
 
     #endregion
 
