@@ -160,7 +160,13 @@ namespace Torvemex.VFDBox.Common
         // names the service (009) uses
         None = DEFAULT,
         Stream = PORT,
-        Pdf = 3
+        Pdf = 3,
+        // names the layout designer (013 MainForm) uses: new ones after the last member, then aliases
+        Automatic,
+        Manual,
+        Send,
+        Sign,
+        SignRequestIncomingType_online,
     }
 
     /// <summary>

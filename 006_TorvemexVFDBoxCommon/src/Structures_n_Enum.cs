@@ -89,7 +89,13 @@ namespace Torvemex.VFDBox.Common
         iConfigurationNotFound = 20,
         // the service (009)
         elePortInvoicePrintError = 21,
-        PortAlreadyInUse = CUSTOM_EX_SOCKET_WHILE_STARTING_DAEMON
+        PortAlreadyInUse = CUSTOM_EX_SOCKET_WHILE_STARTING_DAEMON,
+        // names the layout designer (013 MainForm) uses: new ones after the last member, then aliases
+        E_NO_CONFIGURATION_VALUE = elePortInvoicePrintError + 1,
+        FILE_DOES_NOT_EXISTS,
+        INVALID_PRINTER,
+        InvoiceDataNull,
+        TwcNotAvailable,
     }
     /// <summary>
     /// This Enum is used for handling Ack Messages

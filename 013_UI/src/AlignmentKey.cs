@@ -70,4 +70,17 @@ public sealed class AlignmentKey : IEquatable<AlignmentKey>
     {
         minor = value;
     }
+
+    /// <summary>
+    /// The layout designer keeps a horizontal alignment as the major and a vertical one as the minor.
+    /// </summary>
+    public int GetHorizontalAlignment()
+    {
+        return GetMajor();
+    }
+
+    public int GetVerticalAlignment()
+    {
+        return GetMinor();
+    }
 }

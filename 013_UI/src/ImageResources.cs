@@ -22,4 +22,13 @@ public static class ImageResources
     public static Bitmap ImageReceiptRoll() { return Blank(16, 16); }
     public static Bitmap ImageTIFF() { return Blank(16, 16); }
     public static Bitmap ImagePDF() { return Blank(16, 16); }
+    // the layout designer's toolbar
+    public static Bitmap ApplyFixIcon() { return Blank(24, 24); }
+    public static Bitmap RunCheckIcon() { return Blank(24, 24); }
+    public static Bitmap AddRuleIcon() { return Blank(24, 24); }
+    public static Bitmap DeleteRuleIcon() { return Blank(24, 24); }
+    public static Bitmap OpenModelIcon() { return Blank(24, 24); }
+    public static Bitmap SaveModelIcon() { return Blank(24, 24); }
+    public static Bitmap CloseModelIcon() { return Blank(24, 24); }
+    public static Bitmap NewModelIcon() { return Blank(24, 24); }
 }

@@ -24,5 +24,7 @@ public enum FindTarget
 public enum AnchorKind
 {
     AtPosition = 1,
-    CAPTURE_VALUE = 2
+    CAPTURE_VALUE = 2,
+    // names the layout designer (013 MainForm) uses: new ones after the last member, then aliases
+    AT = AtPosition,
 }

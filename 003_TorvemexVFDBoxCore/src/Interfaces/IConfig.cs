@@ -226,7 +226,11 @@ namespace Torvemex.VFDBox.Core.Interfaces
     {
         MANDATORY = 1,
         OPTIONAL = 2,
-        NOTREQUIRED = 3
+        NOTREQUIRED = 3,
+        // names the layout designer (013 MainForm) uses: new ones after the last member, then aliases
+        AllAvailable = MANDATORY,
+        ConditionAvailable = OPTIONAL,
+        NotAvailable = NOTREQUIRED,
 
     }
     /// <summary>

@@ -17,7 +17,11 @@ namespace Torvemex.VFDBox.Common.Xml
         RIGHT,
         CENTRE_LEFT,
         CENTRE_RIGHT,
-        ALL_RIGHT
+        ALL_RIGHT,
+       
+        // names the layout designer (013 MainForm) uses: new ones after the last member, then aliases
+       
+        None = NONE,
        
     }
 
@@ -29,7 +33,9 @@ namespace Torvemex.VFDBox.Common.Xml
         CENTRE,
         // names the service (009) uses
         Left,
-        Right
+        Right,
+        // names the layout designer (013 MainForm) uses: new ones after the last member, then aliases
+        None = NONE,
     }
 
     public class TextPosition

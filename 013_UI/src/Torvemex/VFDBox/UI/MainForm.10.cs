@@ -417,7 +417,7 @@ namespace Torvemex.VFDBox.UI
             VFD.DBManager.ManageTaxTypeMaster tx = new VFD.DBManager.ManageTaxTypeMaster();
             long totalCount = 0;
             Dictionary<string, string> dic_param = null;
-            List<TaxTypeMaster> result = tx.GetTaxList(dic_param, out totalCount);
+            List<TaxTypeMaster> result = tx.GetTaxList(out totalCount);
             if (totalCount == 0)
             {
                 if (result != null && result.Count > 0)
@@ -794,7 +794,7 @@ namespace Torvemex.VFDBox.UI
                 VFD.DBManager.ManageTaxTypeMaster tx = new VFD.DBManager.ManageTaxTypeMaster();
                 long totalCount = 0;
                 Dictionary<string, string> dic_param = null;
-                List<TaxTypeMaster> result = tx.GetTaxList(dic_param, out totalCount);
+                List<TaxTypeMaster> result = tx.GetTaxList(out totalCount);
                 if (totalCount == 0)
                 {
                     if (result != null && result.Count > 0)

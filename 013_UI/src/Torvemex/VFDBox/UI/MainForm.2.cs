@@ -462,7 +462,7 @@ namespace Torvemex.VFDBox.UI
                 foreach (InvoiceTagTableEntry itm in definitionList)
                 {
                     TagType reqType = MapModelTagType(itm.Type, itm.Vat_type);
-                    if (!new Validation(true, string.Empty, true, true).ValidateCapturedData(receivedData, reqType, null, string.Empty))
+                    if (!new Validation(true, string.Empty).ValidateCapturedData(receivedData, reqType, null, string.Empty))
                     {
                         invalidTags.Add(itm);
                         flagAllValid = false;

@@ -41,7 +41,7 @@ namespace Torvemex.VFDBox.UI
 					MessageBox.Show(Messages.Translate(MessageId.Error) + ":" + ex.ToString());
 				}
 
-				this.customGridView.LoadTwcDataGrid(twcData);
+				this.customGridView.LoadPages(twcData);
 
 				historyComboBox1.SelectedIndex = this.modelInUse.Model.DocType;
 

@@ -7,6 +7,8 @@ using Torvemex.VFDBox.Common;
 using Torvemex.VFDBox.Common.Multilang;
 using Torvemex.VFDBox.Common.Xml;
 using System.Drawing.Printing;
+using OpenDialogHolder = Torvemex.VFDBox.UI.FileDialogHolder;
+using ImportDialogHolder = Torvemex.VFDBox.UI.FileDialogHolder;
 
 namespace Torvemex.VFDBox.UI
 {
@@ -86,7 +88,7 @@ namespace Torvemex.VFDBox.UI
 			}
 
 			// Model-Control reset
-			customGridView.ResetContent();
+			customGridView.Reset();
 
 			Text = MessageTextMap.Translate(ResourceKey.ModelInUse);
 
@@ -142,7 +144,7 @@ namespace Torvemex.VFDBox.UI
 				customGridView.Columns[2].MinimumWidth = 3;
 				customGridView.Columns[2].MinimumWidth = 3;
 
-				customGridView.LoadContent(lines);
+				customGridView.LoadText(lines);
 			}
 		}
 

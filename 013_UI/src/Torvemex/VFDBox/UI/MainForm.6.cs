@@ -193,7 +193,7 @@ namespace Torvemex.VFDBox.UI
 			invoiceTagTableEntry.RectItemList[0].ValueRect.FilteredText = token.TokenValue.FilteredText;
 			invoiceTagTableEntry.RectItemList[0].ValueRect.StartIndex = token.TokenValue.CorX;
 			invoiceTagTableEntry.RectItemList[0].ValueRect.Text = token.TokenValue.Value;
-			invoiceTagTableEntry.RectItemList[0].ValueRect.TextAlignment = token.TextAlignment;
+			invoiceTagTableEntry.RectItemList[0].ValueRect.TextAlignment = (ValueTextAlign)token.TextAlignment;
 			invoiceTagTableEntry.SearchType = CandidateData.ToSearchType(primaryCapture.GetSearchMode());
 			invoiceTagTableEntry.Type = CandidateData.ToTagType(keyValuePair.Key);
 			invoiceTagTableEntry.Vat_type = CandidateData.ToVatType(keyValuePair.Key);

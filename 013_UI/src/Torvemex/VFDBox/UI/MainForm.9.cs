@@ -14,6 +14,7 @@ namespace Torvemex.VFDBox.UI
 
     public sealed partial class MainForm : BaseMap
     {
+#if DUPLICATE_OF_VALIDATEANDAPPLYRULE // the same check in another enum dialect, called nowhere; MainForm.7.cs ValidateAndApplyRule is built
         private bool ValidateCapture(bool showErrorMessage)
         {
             bool valueFromHeader = false;
@@ -559,6 +560,7 @@ namespace Torvemex.VFDBox.UI
             }
             return result;
         }
+#endif
 
         private bool HasCurrencyCode(bool includeAll, string OrgText, out string trimmedString)
         {

@@ -451,7 +451,7 @@ namespace Torvemex.VFDBox.UI
             this.btnAddRule.Text = global::Torvemex.VFDBox.UI.Strings.Get(-1049008089);
             this.btnAddRule.TextAlign = global::System.Drawing.ContentAlignment.MiddleRight;
             this.btnAddRule.UseVisualStyleBackColor = false;
-            this.btnAddRule.Click += new global::System.EventHandler(this.OnGridRemoveClicked);
+            this.btnAddRule.Click += new global::System.EventHandler(this.OnGridAddClicked);
             // 
             // btnDeleteRule
             // 
@@ -469,7 +469,7 @@ namespace Torvemex.VFDBox.UI
             this.btnDeleteRule.Text = global::Torvemex.VFDBox.UI.Strings.Get(-1049008124);
             this.btnDeleteRule.TextAlign = global::System.Drawing.ContentAlignment.MiddleRight;
             this.btnDeleteRule.UseVisualStyleBackColor = false;
-            this.btnDeleteRule.Click += new global::System.EventHandler(this.OnGridAddClicked);
+            this.btnDeleteRule.Click += new global::System.EventHandler(this.OnGridRemoveClicked);
             // 
             // btnOpenModel
             // 
@@ -486,7 +486,7 @@ namespace Torvemex.VFDBox.UI
             this.btnOpenModel.Text = global::Torvemex.VFDBox.UI.Strings.Get(-1049007181);
             this.btnOpenModel.TextAlign = global::System.Drawing.ContentAlignment.MiddleRight;
             this.btnOpenModel.UseVisualStyleBackColor = true;
-            this.btnOpenModel.Click += new global::System.EventHandler(this.OnNewModelClicked);
+            this.btnOpenModel.Click += new global::System.EventHandler(this.OnCheckRulesClicked);
             // 
             // btnSaveModel
             // 
@@ -504,7 +504,7 @@ namespace Torvemex.VFDBox.UI
             this.btnSaveModel.Text = global::Torvemex.VFDBox.UI.Strings.Get(-1049019505);
             this.btnSaveModel.TextAlign = global::System.Drawing.ContentAlignment.MiddleRight;
             this.btnSaveModel.UseVisualStyleBackColor = false;
-            this.btnSaveModel.Click += new global::System.EventHandler(this.OnCloseModelClicked);
+            this.btnSaveModel.Click += new global::System.EventHandler(this.OnOpenModelClicked);
             // 
             // btnCloseModel
             // 
@@ -521,7 +521,7 @@ namespace Torvemex.VFDBox.UI
             this.btnCloseModel.Text = global::Torvemex.VFDBox.UI.Strings.Get(-1048985343);
             this.btnCloseModel.TextAlign = global::System.Drawing.ContentAlignment.MiddleRight;
             this.btnCloseModel.UseVisualStyleBackColor = true;
-            this.btnCloseModel.Click += new global::System.EventHandler(this.OnOpenModelClicked);
+            this.btnCloseModel.Click += new global::System.EventHandler(this.OnCloseModelClicked);
             // 
             // btnNewModel
             // 
@@ -538,7 +538,7 @@ namespace Torvemex.VFDBox.UI
             this.btnNewModel.Text = global::Torvemex.VFDBox.UI.Strings.Get(-1049008059);
             this.btnNewModel.TextAlign = global::System.Drawing.ContentAlignment.MiddleRight;
             this.btnNewModel.UseVisualStyleBackColor = true;
-            this.btnNewModel.Click += new global::System.EventHandler(this.OnCheckRulesClicked);
+            this.btnNewModel.Click += new global::System.EventHandler(this.OnNewModelClicked);
             // 
             // generalTab
             // 
@@ -1453,7 +1453,7 @@ namespace Torvemex.VFDBox.UI
             this.listView.Name = global::Torvemex.VFDBox.UI.Strings.Get(-1049013919);
             this.listView.Size = new global::System.Drawing.Size(368, 351);
             this.listView.TabIndex = 0;
-            this.listView.CellClick += new global::System.Windows.Forms.DataGridViewCellEventHandler(this.OnListCellClick);
+            this.listView.CellClick += new global::System.Windows.Forms.DataGridViewCellEventHandler(this.OnTagGridCellClick);
             this.listView.CellMouseUp += new global::System.Windows.Forms.DataGridViewCellMouseEventHandler(this.OnTagGridMouseDown);
             this.listView.DataError += new global::System.Windows.Forms.DataGridViewDataErrorEventHandler(this.OnDataGridError);
             // 
@@ -3433,8 +3433,8 @@ namespace Torvemex.VFDBox.UI
             this.btnClearHighlight.Text = global::Torvemex.VFDBox.UI.Strings.Get(-1048986978);
             this.btnClearHighlight.UseVisualStyleBackColor = false;
             this.btnClearHighlight.Click += new global::System.EventHandler(this.OnCancelEditClick);
-            this.btnClearHighlight.MouseEnter += new global::System.EventHandler(this.OnClearButtonLeave);
-            this.btnClearHighlight.MouseLeave += new global::System.EventHandler(this.OnClearButtonEnter);
+            this.btnClearHighlight.MouseEnter += new global::System.EventHandler(this.OnClearButtonEnter);
+            this.btnClearHighlight.MouseLeave += new global::System.EventHandler(this.OnClearButtonLeave);
             // 
             // btnHighlight
             // 
@@ -3449,8 +3449,8 @@ namespace Torvemex.VFDBox.UI
             this.btnHighlight.Text = global::Torvemex.VFDBox.UI.Strings.Get(-1049026830);
             this.btnHighlight.UseVisualStyleBackColor = false;
             this.btnHighlight.Click += new global::System.EventHandler(this.OnConfirmClick);
-            this.btnHighlight.MouseEnter += new global::System.EventHandler(this.OnHighlightButtonLeave);
-            this.btnHighlight.MouseLeave += new global::System.EventHandler(this.OnHighlightButtonEnter);
+            this.btnHighlight.MouseEnter += new global::System.EventHandler(this.OnHighlightButtonEnter);
+            this.btnHighlight.MouseLeave += new global::System.EventHandler(this.OnHighlightButtonLeave);
             // 
             // customGridView
             // 
@@ -3464,9 +3464,9 @@ namespace Torvemex.VFDBox.UI
             this.customGridView.ColumnHeadersHeightSizeMode = global::System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
             this.customGridView.ColumnHeadersVisible = false;
             this.customGridView.Dock = global::System.Windows.Forms.DockStyle.Fill;
-            this.customGridView.SummaryCellColor = global::System.Drawing.Color.Empty;
+            this.customGridView.SummaryCellColor(global::System.Drawing.Color.Empty);
             this.customGridView.GridColor = global::System.Drawing.Color.White;
-            this.customGridView.EmptyCellColor = global::System.Drawing.Color.Empty;
+            this.customGridView.EmptyCellColor(global::System.Drawing.Color.Empty);
             this.customGridView.Location = new global::System.Drawing.Point(0, 90);
             this.customGridView.Margin = new global::System.Windows.Forms.Padding(0);
             this.customGridView.Name = global::Torvemex.VFDBox.UI.Strings.Get(-1049016426);
@@ -3478,7 +3478,7 @@ namespace Torvemex.VFDBox.UI
             this.customGridView.SelectionMode = global::System.Windows.Forms.DataGridViewSelectionMode.CellSelect;
             this.customGridView.Size = new global::System.Drawing.Size(640, 366);
             this.customGridView.TabIndex = 1;
-            this.customGridView.FilledCellColor = global::System.Drawing.Color.Empty;
+            this.customGridView.FilledCellColor(global::System.Drawing.Color.Empty);
             this.customGridView.MouseDoubleClick += new global::System.Windows.Forms.MouseEventHandler(this.OnGridMouseUp);
             this.customGridView.MouseDown += new global::System.Windows.Forms.MouseEventHandler(this.OnGridRightClick);
             // 

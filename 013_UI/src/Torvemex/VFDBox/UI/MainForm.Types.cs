@@ -2,7 +2,8 @@
  * The small types of the layout-model designer (MainForm), written from their callers:
  * MatchCandidate (a keyword or value selection on the receipt grid; the files also call it
  * CandidateData), ExtractionRule (a rule to learn; also called RuleItem), the row rules that pick
- * a search mode, the message kinds, the grid's cell tags and the item-row learning helpers.
+ * a search mode, the message kinds, the grid's cell tags and the item-row learning helpers, the
+ * file dialog holder (also OpenDialogHolder, ImportDialogHolder) and ControlHelper.
  */
 namespace Torvemex.VFDBox.UI
 {
@@ -196,5 +197,35 @@ namespace Torvemex.VFDBox.UI
     {
         public MatchCandidate Match { get; set; }
         public string Text { get; set; }
+    }
+
+    /// <summary>A file dialog and its FileOk check: the chosen file must open for reading.</summary>
+    public class FileDialogHolder
+    {
+        public System.Windows.Forms.OpenFileDialog SourceDialog { get; set; }
+        public System.Windows.Forms.OpenFileDialog OpenDialog { get { return SourceDialog; } set { SourceDialog = value; } }
+        public System.Windows.Forms.OpenFileDialog ImportDialog { get { return SourceDialog; } set { SourceDialog = value; } }
+
+        public void OnFileOk(object sender, System.ComponentModel.CancelEventArgs e)
+        {
+            try
+            {
+                using (System.IO.File.OpenRead(SourceDialog.FileName)) { }
+            }
+            catch (System.Exception ex)
+            {
+                System.Windows.Forms.MessageBox.Show(ex.Message);
+                e.Cancel = true;
+            }
+        }
+    }
+
+    public static class ControlHelper
+    {
+        /// <summary>Switches a grid's double buffering (a protected property) on or off.</summary>
+        public static void SetDataGridView(System.Windows.Forms.DataGridView grid, bool doubleBuffered)
+        {
+            typeof(System.Windows.Forms.Control).GetProperty("DoubleBuffered", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(grid, doubleBuffered, null);
+        }
     }
 }
