@@ -10,7 +10,7 @@ public sealed class MessageTextMap : BaseTextMap
 
     public override void Initialize()
     {
-        Text = new string[16];
+        Text = new string[System.Enum.GetValues(typeof(ResourceKey)).Length];
         //以下大小写可以自已定义,重要是初始化每一个字符数组
         SetText(ResourceKey._Message_Yes, StringTable.bae(-1049055602));
         SetText(ResourceKey._Message_No, StringTable.bae(-1048982075));

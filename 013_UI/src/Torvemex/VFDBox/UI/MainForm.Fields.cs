@@ -1,4 +1,4 @@
-/* MainForm: the declarations of the designer's controls and of the form's state fields. */
+/* MainForm: its constructors and the declarations of the designer's controls and of its state fields. */
 namespace Torvemex.VFDBox.UI
 {
     using System.Collections.Generic;
@@ -12,6 +12,24 @@ namespace Torvemex.VFDBox.UI
 
     sealed partial class MainForm
     {
+        /// <summary>
+        /// Opened with files on the command line (the service's request through the tray);
+        /// ReadCommandLineArgs reads them.
+        /// </summary>
+        public MainForm() : this(null, null, null, false)
+        {
+        }
+
+        /// <summary>
+        /// Opened from the VFD list for a device. The designer's models are the same for every
+        /// device, so the device names only say where it was opened from.
+        /// </summary>
+        public MainForm(string deviceId, string probableDaisy, string driveName, bool isLoading)
+        {
+            this.isLoading = isLoading;
+            InitializeForm(Global.GetCulture());
+        }
+
         private System.ComponentModel.IContainer components;
         private ContextMenuStrip contextMenu;
         private ToolStripMenuItem contextItemFirst;
