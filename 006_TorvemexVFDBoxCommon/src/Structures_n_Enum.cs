@@ -96,6 +96,9 @@ namespace Torvemex.VFDBox.Common
         INVALID_PRINTER,
         InvoiceDataNull,
         TwcNotAvailable,
+        // the admin UI (013 SettingsForm): reading and writing Config.xml
+        ReadFileError = CUSTOM_EX_XMLPARSER_READ_ERR_GENERIC,
+        DriverconfigurationUpdateError = CUSTOM_EX_XMLPARSER_WRITE_ERR_GENERIC
     }
     /// <summary>
     /// This Enum is used for handling Ack Messages
