@@ -133,6 +133,18 @@ namespace VFD.DBManager
         }
 
         /// <summary>
+        /// True when the first activated device has the key set (CheckKeyCredentails on its TIN);
+        /// false when no device is activated.
+        /// </summary>
+        public bool CheckAttribute(string KeyName)
+        {
+            long nErr;
+            int nKeyErr;
+            VFDMaster objVFD = GetActiveBusinessTINDetail(out nErr);
+            return objVFD != null && CheckKeyCredentails(KeyName, objVFD.BusinessTIN, out nKeyErr);
+        }
+
+        /// <summary>
         /// Lets go of the business's database (its folder name is the TIN) before it is removed.
         /// </summary>
         public bool CloseConnection(string BusinessTIN)

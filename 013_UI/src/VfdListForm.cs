@@ -920,10 +920,8 @@ public sealed partial class VfdListForm : Form
                 var row = this.vfdGrid.Rows[e.RowIndex];
                 string deviceId = row.Cells["ConfirmedDaisy"].Value.ToString();
                 string probableDaisy = row.Cells["ProbableDaisy"].Value.ToString();
-#if MAINFORM
                 var vfdLogForm = new Torvemex.VFDBox.UI.MainForm(deviceId, probableDaisy, this.driveName, false);
                 vfdLogForm.ShowDialog();
-#endif
             }
             else if (e.ColumnIndex == 14)
             {

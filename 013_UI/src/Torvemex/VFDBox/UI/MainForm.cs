@@ -445,7 +445,7 @@ namespace Torvemex.VFDBox.UI
             driverFileConfig.ConfigChangedEvent += new DriverAFileConfiguration.ConfigurationChangedDelegate(ReloadConfiguration);
 
             masterManager = new ManageVFDMaster();
-            int activeVFDCount = masterManager.CountActivedVFD();
+            int activeVFDCount = masterManager.CountActivedVFD(out int countError);
             if (activeVFDCount == 0)
             {
                 ShowAdvanced = true;

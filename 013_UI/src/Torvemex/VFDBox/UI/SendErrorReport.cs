@@ -8,12 +8,10 @@ using System.IO;
 using System.Windows.Forms;
 using System.Text;
 using Ionic.Zip;
-using VFD.Common;
 using VFD.DBManager;
 
 using Torvemex.VFDBox.Common;
 using Torvemex.VFDBox.Common.Xml;
-using Torvemex.VFDBox.Common.Installer;
 using Torvemex.VFDBox.Core.Logging;
 using System.Data.SqlClient;
 using VFDClientCommon;
