@@ -90,6 +90,12 @@ namespace Torvemex.VFDBox.Common
         // the service (009)
         elePortInvoicePrintError = 21,
         PortAlreadyInUse = CUSTOM_EX_SOCKET_WHILE_STARTING_DAEMON,
+        // names the layout designer (013 MainForm) uses: new ones after the last member, then aliases
+        E_NO_CONFIGURATION_VALUE = elePortInvoicePrintError + 1,
+        FILE_DOES_NOT_EXISTS,
+        INVALID_PRINTER,
+        InvoiceDataNull,
+        TwcNotAvailable,
         // the admin UI (013 SettingsForm): reading and writing Config.xml
         ReadFileError = CUSTOM_EX_XMLPARSER_READ_ERR_GENERIC,
         DriverconfigurationUpdateError = CUSTOM_EX_XMLPARSER_WRITE_ERR_GENERIC

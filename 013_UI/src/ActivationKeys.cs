@@ -1,8 +1,8 @@
 /*
  * Types the activation, ZIMRA operation and error-report forms name that are not in the tree:
  * DialogButtons (the ZimraOperations job a button chose), ActivationInfo (the saved business a
- * BlueBox update prefills), and the message and constant classes whose texts are missing: a
- * message shows its own name, as in UiKeys.cs.
+ * BlueBox update prefills), the message classes whose texts are missing (a message shows its own
+ * name, as in UiKeys.cs), the Z report's print name and the driver-meta keys of ZimraOperations.
  */
 public enum DialogButtons
 {
@@ -117,47 +117,6 @@ public static class StringConstants
     public const string ZimraDeviceIdLabel = nameof(ZimraDeviceIdLabel);
     public const string ZimraDeviceSerialNumberLabel = nameof(ZimraDeviceSerialNumberLabel);
     public const string ZimraVerificationCodeLabel = nameof(ZimraVerificationCodeLabel);
-}
-
-public static class CommonConstents
-{
-    public const string AttachmentSizeLimitError = nameof(AttachmentSizeLimitError);
-    public const string EmailSendGeneralError = nameof(EmailSendGeneralError);
-    public const string ErrorFieldElaborationCaption = nameof(ErrorFieldElaborationCaption);
-    public const string ErrorFieldHostCaption = nameof(ErrorFieldHostCaption);
-    public const string ErrorFieldTaxCaption = nameof(ErrorFieldTaxCaption);
-    public const string ErrorFieldVFDModelCaption = nameof(ErrorFieldVFDModelCaption);
-    public const string ErrorFieldVersionCaption = nameof(ErrorFieldVersionCaption);
-    public const string ErrorfileEmailContentHeader = nameof(ErrorfileEmailContentHeader);
-    public const string ErrorfileEmailZipFileCreateError = nameof(ErrorfileEmailZipFileCreateError);
-    public const string TableCreationGeneralError = nameof(TableCreationGeneralError);
-    public const string VFDMasterTableFetchError = nameof(VFDMasterTableFetchError);
-    public const string VFDMasterTableNoDataError = nameof(VFDMasterTableNoDataError);
-    public const string Zippingerrormessage = nameof(Zippingerrormessage);
-    public const string Filecommentfieldcaption = nameof(Filecommentfieldcaption);
-    public static readonly string fileSeperator = System.IO.Path.DirectorySeparatorChar.ToString();
-    public static readonly string ErrorReportFolderName = fileSeperator + "ErrorReport";
-    public static readonly string ErrorfilesystemInfo = fileSeperator + "SystemInfo.txt";
-    public const string ExportFileName = "_";
-    public const string FileTimeStampFormat = "yyyyMMddHHmmss";
-    public const string txt = ".txt";
-    public const string Filecommentfieldformat = "yyyy-MM-dd HH:mm:ss";
-    public const string AttachmentFileFilter = "All files (*.*)|*.*";
-    public const string UploadReportPage = "report/upload";
-    public const string PostHttpType = "POST";
-    public const string MultipartFormData = "multipart/form-data; boundary=";
-    public const string ReportUploadBoundary = "VFDBoxReportBoundary";
-    public const string ReportPreBoundary = "Content-Disposition: form-data; name=\"{0}\"\r\n\r\n{1}\r\n";
-    public const string Reportname = "reportname";
-    public const string Fileyear = "fileyear";
-    public const string ReportD = "Content-Disposition: form-data; name=\"{0}\"; filename=\"{1}\"\r\nContent-Type: application/octet-stream\r\nContent-Length: {2}\r\n\r\n";
-    public const string ReportFileUploadFormBoundary = "file";
-    public const string ReportFileFormBoundary = "ErrorReport";
-}
-
-public static class ReportsConfiguration
-{
-    public const string UploadFormBoundary = "--";
 }
 
 /// <summary>

@@ -1,6 +1,6 @@
 /*
  * Stand-in, part for the admin UI's other servers: the vendor server's error-report upload
- * (POST /api/v2.0/report/upload, multipart: the report name, the description and the zip file,
+ * (POST /api/v2.0/UploadReport, multipart: the report name, the description and the zip file,
  * whose part gives its Content-Length; answered 201 Created and kept in Reports), and the KRA
  * eTIMS local server's device initialisation (/initializer/selectInitInfo) for the taxpayers
  * provisioned with AddKraTaxpayer.

@@ -76,7 +76,7 @@ namespace GatewayStub
         private void Handle(HttpListenerContext context)
         {
             HttpListenerRequest request = context.Request;
-            if (request.Url.AbsolutePath.EndsWith("/report/upload"))
+            if (request.Url.AbsolutePath.EndsWith("/UploadReport"))
             {
                 ReceiveReport(context);
                 return;

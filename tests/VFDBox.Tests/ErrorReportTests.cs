@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Ionic.Zip;
-using CommonConstents = ui::CommonConstents;
+using CommonConstents = ui::Torvemex.VFDBox.UI.CommonConstents;
 using Reporting = ui::Torvemex.VFDBox.UI.Reporting;
 using SendErrorReport = ui::Torvemex.VFDBox.UI.SendErrorReport;
 using VFDClientCommon;

@@ -10,9 +10,11 @@ namespace Torvemex.VFDBox.UI
     using System.IO;
     using System.Linq;
     using System.Text.RegularExpressions;
+    using GuiRulesType = Torvemex.VFDBox.Common.Xml.GuiRulesType;
 
     public sealed partial class MainForm : BaseMap
     {
+#if DUPLICATE_OF_VALIDATEANDAPPLYRULE // the same check in another enum dialect, called nowhere; MainForm.7.cs ValidateAndApplyRule is built
         private bool ValidateCapture(bool showErrorMessage)
         {
             bool valueFromHeader = false;
@@ -558,6 +560,7 @@ namespace Torvemex.VFDBox.UI
             }
             return result;
         }
+#endif
 
         private bool HasCurrencyCode(bool includeAll, string OrgText, out string trimmedString)
         {
