@@ -136,8 +136,9 @@ namespace Torvemex.VFDBox.VFDOperationManager
                 Message = string.IsNullOrEmpty(objResponse.ErrMessage) ? Global.GetValueofError(objResponse.ResponseCode) : objResponse.ErrMessage;
                 return false;
             }
-            Certificate = objResponse.AccessKey;
-            PrivateKey = objResponse.ClientId;
+            ZimraRegisterClient objDevice = (ZimraRegisterClient)objResponse.AdditionalData;
+            Certificate = objDevice.Certificate;
+            PrivateKey = objDevice.PrivateKey;
             // The business folder, the device record the VFD list shows, the key pair where the
             // ZIMRA requests read it, and the device's configuration from the server.
             ManageDriverMetaBase objMeta = new ManageDriverMetaBase();
@@ -229,8 +230,8 @@ namespace Torvemex.VFDBox.VFDOperationManager
         }
 
         /// <summary>
-        /// Has the ZIMRA server issue a new device certificate and saves it, with its new private
-        /// key, for the TIN: in the driver meta, where the requests read them, and as files.
+        /// Has the ZIMRA server issue a new device certificate and stores it, with its key, where
+        /// the ZIMRA requests read them (the TIN's driver meta).
         /// </summary>
         public static bool ZimraIssueCertificate(string TIN, int DeviceId, string DeviceModelName, string DeviceModelVersion, string DeviceSerial,
                                                  string ProxyAddress, string ProxyPasscode, string ProxyUserName, out string ErrMsg)
@@ -245,13 +246,9 @@ namespace Torvemex.VFDBox.VFDOperationManager
             if (!ZimraReply(objResponse, lLD, ref ErrMsg))
                 return false;
             ZimraIssueCertificateResponse objCertificate = (ZimraIssueCertificateResponse)objResponse.ResponseData;
-            ManageDriverMetaBase objMeta = new ManageDriverMetaBase();
-            if (!objMeta.SetValuesForDriverMeta(TIN, Global.CertificateKeyName, objCertificate.Certificate, out nErr) || !objMeta.SetValuesForDriverMeta(TIN, Global.PrivateKeyKeyName, objCertificate.PrivateKey, out nErr))
-            {
-                ErrMsg = Global.GetValueofError(nErr);
-                return false;
-            }
-            return SaveCertificate(TIN, objCertificate.Certificate, objCertificate.PrivateKey, out ErrMsg);
+            ManageDriverMetaBase objDriverMeta = new ManageDriverMetaBase();
+            return objDriverMeta.SetValuesForDriverMeta(TIN, Global.CertificateKeyName, objCertificate.Certificate, out nErr)
+                && objDriverMeta.SetValuesForDriverMeta(TIN, Global.PrivateKeyKeyName, objCertificate.PrivateKey, out nErr);
         }
 
         /// <summary>
