@@ -33,8 +33,8 @@ namespace Torvemex.Client.VFD
 
         /// <summary>
         /// Registers the device with its activation key (the registration's LicenseKey unless the
-        /// parameters carry one): the certificate and the new private key come back as AccessKey
-        /// and ClientId, the device's credentials, and the whole reply as AdditionalData.
+        /// parameters carry one): the reply, with the certificate and the new private key, is the
+        /// response's AdditionalData.
         /// </summary>
         public VFDRegistrationResponse RegisterClient(RegistrationParams objRegistrationParams, RegistrationRequestParams objRegReqparams, ProxyProperties objProxyParams, out List<LogData> Logs)
         {
@@ -49,8 +49,6 @@ namespace Torvemex.Client.VFD
             if (objResponse.ResponseCode == 0)
             {
                 objResponse.Result = true;
-                objResponse.AccessKey = objData.Certificate;
-                objResponse.ClientId = objData.PrivateKey;
                 objResponse.MerchatTIN = objRegistrationParams.MerchantTIN;
                 objResponse.AdditionalData = objData;
             }

@@ -54,7 +54,8 @@ namespace VFDBox.Tests
             reg.AddtionalRequestParamerters = new ZimraRequestParameter() { DeviceId = deviceId };
             VFDRegistrationResponse res = processor.RegisterClient(reg, new RegistrationRequestParams(), new ProxyProperties(), out logs);
             Assert.True(res.Result, res.ErrMessage);
-            return new ZimraRequestParameter() { DeviceId = deviceId, DeviceSerial = "SN-" + deviceId, Certificate = res.AccessKey, PrivateKey = res.ClientId, QRUrl = "https://fdms.zimra.example" };
+            ZimraRegisterClient registered = (ZimraRegisterClient)res.AdditionalData;
+            return new ZimraRequestParameter() { DeviceId = deviceId, DeviceSerial = "SN-" + deviceId, Certificate = registered.Certificate, PrivateKey = registered.PrivateKey, QRUrl = "https://fdms.zimra.example" };
         }
 
         static RequestParams Request(ZimraRequestParameter device)
