@@ -104,7 +104,8 @@ namespace Torvemex.VFDBox.Common
         /// <summary>
         /// UPDATE takes the implicit value 2, one more than INSERT.
         /// </summary>
-        UPDATE
+        UPDATE,
+        ProductionSave
     }
 
     /// <summary>
@@ -166,7 +167,13 @@ namespace Torvemex.VFDBox.Common
         // names the service (009) uses
         None = DEFAULT,
         Stream = PORT,
-        Pdf = 3
+        Pdf = 3,
+        // names the layout designer (013 MainForm) uses: new ones after the last member, then aliases
+        Automatic,
+        Manual,
+        Send,
+        Sign,
+        SignRequestIncomingType_online,
     }
 
     /// <summary>

@@ -21,7 +21,25 @@ public enum ResourceKey
     _Message_OperateFail = 12,
     _Message_NoData = 13,
     _Message_CommodityRequire = 14,
-    _Reserved15 = 15
+    _Reserved15 = 15,
+    AppCaption,
+    ApplicationTitle,
+    CouldNotOpen,
+    CreateNewSaveFilePickTitle,
+    DeleteFailed,
+    DeleteModelTitle,
+    DeleteSucceeded,
+    ErrorFileExists,
+    ErrorModelNotLoaded,
+    GuiError,
+    ModelInUse,
+    ModelNotAvailable,
+    NoModelLoaded,
+    RetryMsg,
+    SaveChangesQuestion,
+    SaveError,
+    SuccessNewModelCreated,
+    ValidationErrorTitle
 }
 
 public enum MessageSeverity
@@ -64,11 +82,22 @@ public static class Messages
     public const string TaxForTokenError = nameof(TaxForTokenError);
     public const string TaxForTokenSuccess = nameof(TaxForTokenSuccess);
     public const string TimeoutInfoError = nameof(TimeoutInfoError);
+
+    public static string Translate(MessageId id)
+    {
+        return id.ToString();
+    }
+}
+
+public enum MessageId
+{
+    Error,
+    TwcProblemGet
 }
 
 namespace Torvemex.VFDBox
 {
-    public static class Resources
+    public static partial class Resources
     {
         public const string lb_shouldEnterMasterHSN = nameof(lb_shouldEnterMasterHSN);
         public const string lb_err_onCur = nameof(lb_err_onCur);

@@ -2,8 +2,10 @@
  * Stand-in for the two servers the plug-ins call: the FIRS tax gateway (/firs/api/core lookups,
  * the PLU, JTB TIN, offline QR and message jobs, /firs/api/invoice/sign, /firs/api/update) and the
  * vendor's licence and messaging server (/api/v2.0/: messages, clear, ack, fdplu2, Z report,
- * VERIFYAWESOME; its licence endpoints always refuse). It listens on 127.0.0.1 only, answers from
- * its own small data and the request, and keeps the issued IRNs and pending messages in memory.
+ * VERIFYAWESOME; its licence endpoints always refuse), the ZIMRA fiscal server
+ * (GatewayStub.Zimra.cs), the error-report upload and the KRA local server
+ * (GatewayStub.Reports.cs). It listens on 127.0.0.1 only, answers from its own small data and the
+ * request, and keeps the issued IRNs and pending messages in memory.
  * Start: mono bin/GatewayStub.exe [port] (8790 by default, the ServerHost of the settings file).
  */
 using System;
@@ -42,6 +44,9 @@ namespace GatewayStub
         {
             using (GatewayServer server = new GatewayServer(args.Length > 0 ? int.Parse(args[0]) : 8790))
             {
+                // A ZIMRA device and a KRA taxpayer the admin UI can register (activation key 12345678).
+                server.AddZimraDevice(1001, "SN-1001", "12345678", "Sample Retailer", "2000123456", "220012345");
+                server.AddKraTaxpayer("P051234567A", "Sample Traders");
                 Console.WriteLine("Gateway and vendor-server stand-in listening on http://127.0.0.1:" + server.Port + "/");
                 Thread.Sleep(Timeout.Infinite);
             }
@@ -71,6 +76,11 @@ namespace GatewayStub
         private void Handle(HttpListenerContext context)
         {
             HttpListenerRequest request = context.Request;
+            if (request.Url.AbsolutePath.EndsWith("/UploadReport"))
+            {
+                ReceiveReport(context);
+                return;
+            }
             string body = new StreamReader(request.InputStream, Encoding.UTF8).ReadToEnd();
             string path = request.Url.AbsolutePath;
             byte[] reply;
@@ -85,6 +95,10 @@ namespace GatewayStub
                     reply = Encoding.UTF8.GetBytes(UpdateSchema());
                 else if (path.StartsWith("/firs/api/"))
                     reply = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(Gateway(path.Substring("/firs/api/".Length), request, body)));
+                else if (path == "/initializer/selectInitInfo")
+                    reply = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(KraInit(body)));
+                else if (path.StartsWith("/Public/v1/") || path.StartsWith("/Device/v1/"))
+                    reply = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(Zimra(path, body)));
                 else if (path.StartsWith("/api/v2.0/"))
                     reply = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(Vendor(path.Substring("/api/v2.0/".Length), body)));
                 else

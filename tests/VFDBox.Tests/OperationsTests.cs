@@ -23,6 +23,7 @@ namespace VFDBox.Tests
     /// VfdOperations and ZReportProcessing as the service and the admin UI call them, against the
     /// stand-in server and the data layer.
     /// </summary>
+    [Collection("Gateway")]
     public class OperationsTests : IClassFixture<GatewayFixture>, IDisposable
     {
         const string Tin = "12345678-0001";

@@ -78,12 +78,12 @@ namespace Torvemex.VFDBox.VFDOperationManager
         /// record it answers with. registrationResult is the processor's code.
         /// </summary>
         public bool RegisterClient(string BusinessName, string BusinessAddress, string BusinessTIN, string EmailID, string PhoneNumber, object FeedbackConfig,
-                                   string DevAdd, string DevPort, int IsDeviceConnectedToLocalServer, int IsDeviceConnectedOnSerialPort, _SerialPort SerialPort,
+                                   string DevAdd, string DevPort, bool IsDeviceConnectedToLocalServer, bool IsDeviceConnectedOnSerialPort, _SerialPort SerialPort,
                                    string ProxyAddress, string ProxyUserName, string ProxyPasscode, bool IsPrimaryRegistration, string AuthToken,
                                    out long registrationResult, out string jsonStr, bool IsUpdate)
         {
             jsonStr = string.Empty;
-            string ProcessorName = GetProcessAssemblyName(IsDeviceConnectedToLocalServer, out registrationResult);
+            string ProcessorName = GetProcessAssemblyName(IsDeviceConnectedToLocalServer ? 1 : 0, out registrationResult);
             if (registrationResult != 0 || string.IsNullOrWhiteSpace(ProcessorName))
             {
                 registrationResult = registrationResult != 0 ? registrationResult : -7035;
@@ -108,9 +108,9 @@ namespace Torvemex.VFDBox.VFDOperationManager
 
         /// <summary>
         /// Registers a ZIMRA device: the processor answers with the device certificate and key,
-        /// which go back to the caller to store.
+        /// which are saved for the TIN with the device record and its configuration.
         /// </summary>
-        public bool RegisterZimraClient(string PhoneNumber, string BusinessTIN, string VerificationCode, string ClientName, string EmailId, string DeviceSerialNumber,
+        public bool RegisterZimraClient(string PhoneNumber, string BusinessTIN, int VerificationCode, string ClientName, string EmailId, string DeviceSerialNumber,
                                         string DeviceId, string ProxyAddress, string ProxyUserName, string ProxyPasscode,
                                         out string Message, out string Certificate, out string PrivateKey, out string HttpsCertificate)
         {
@@ -125,7 +125,7 @@ namespace Torvemex.VFDBox.VFDOperationManager
             }
             int nDeviceId;
             int.TryParse(DeviceId, out nDeviceId);
-            RegistrationParams objParams = new RegistrationParams() { MerchantTIN = BusinessTIN, VFDSerial = DeviceSerialNumber, LicenseKey = VerificationCode };
+            RegistrationParams objParams = new RegistrationParams() { MerchantTIN = BusinessTIN, VFDSerial = DeviceSerialNumber, LicenseKey = VerificationCode.ToString() };
             objParams.AddtionalRequestParamerters = new ZimraRequestParameter() { DeviceId = nDeviceId, DeviceSerial = DeviceSerialNumber };
             List<LogData> lLD;
             VFDRegistrationResponse objResponse = new VFDProcessor(ProcessorName).RegisterClient(objParams, new RegistrationRequestParams() { LicenseExpiryDate = objConfig.TrialExpiryDate },
@@ -139,7 +139,29 @@ namespace Torvemex.VFDBox.VFDOperationManager
             ZimraRegisterClient objDevice = (ZimraRegisterClient)objResponse.AdditionalData;
             Certificate = objDevice.Certificate;
             PrivateKey = objDevice.PrivateKey;
-            return true;
+            // The business folder, the device record the VFD list shows, the key pair where the
+            // ZIMRA requests read it, and the device's configuration from the server.
+            ManageDriverMetaBase objMeta = new ManageDriverMetaBase();
+            VFDMaster objVFD = new VFDMaster() { BusinessTIN = BusinessTIN, BusinessName = ClientName, VFDSerial = DeviceSerialNumber, ClientId = DeviceId, Status = 2, ActivatedOn = DateTime.Now.ToString(Global.DateTimeDbFormat) };
+            if (!Global.CreateBuisnessDirectoryReady(BusinessTIN) || !new ManageVFDMaster().InsertVFDMaster(objVFD)
+                || !objMeta.SetValuesForDriverMeta(BusinessTIN, Global.CertificateKeyName, Certificate, out nErr) || !objMeta.SetValuesForDriverMeta(BusinessTIN, Global.PrivateKeyKeyName, PrivateKey, out nErr))
+            {
+                Message = Global.GetValueofError(nErr);
+                return false;
+            }
+            VfDmaster = objVFD;
+            if (!SaveCertificate(BusinessTIN, Certificate, PrivateKey, out Message)
+                || !GetVFDConfig(BusinessTIN, null, nDeviceId, string.Empty, string.Empty, ProxyAddress, ProxyUserName, ProxyPasscode, out Message))
+                return false;
+            // The fiscal day the server reports becomes the device's current one.
+            bool Result;
+            int LastDay;
+            ZimraStatusResponseData objStatus = GetStatus(BusinessTIN, nDeviceId, string.Empty, string.Empty, DeviceSerialNumber, ProxyAddress, ProxyPasscode, ProxyUserName, out Result, out nErr, out Message);
+            if (objStatus == null || !Result)
+                return false;
+            int.TryParse(objStatus.LastFiscalDayNo, out LastDay);
+            ManageVFDConfig objVFDConfig = new ManageVFDConfig();
+            return objVFDConfig.UpdateVFDConfig(BusinessTIN, VFDConfigProperties.CURRENT_DAY_STATUS, objStatus.FiscalDayStatus) && objVFDConfig.UpdateVFDConfig(BusinessTIN, VFDConfigProperties.CURRENT_FISCAL_DAY, LastDay);
         }
 
         /// <summary>
@@ -247,14 +269,15 @@ namespace Torvemex.VFDBox.VFDOperationManager
                 return false;
             VFDConfig objVFDConfig = JsonConvert.DeserializeObject<VFDConfig>(JsonConvert.SerializeObject(objResponse.ResponseData));
             objVFDConfig.TaxPayerTIN = TIN;
-            objVFDConfig.VatNumber = VatNumber;
+            objVFDConfig.VatNumber = VatNumber ?? objVFDConfig.VatNumber;
             objVFDConfig.DeviceId = DeviceId;
+            objVFDConfig.DeviceOperationMode = ((ZimraConfigResponseData)objResponse.ResponseData).DeviceOperatingMode;
             return new ManageVFDConfig().SaveVFDConfig(objVFDConfig, new List<HSNMaster>());
         }
 
         /// <summary>
         /// Opens the next fiscal day once the ZIMRA server reports the current one closed: the
-        /// day is recorded as open locally, to close 24 hours later.
+        /// server opens it, and the device's config records it as open, to close 24 hours later.
         /// </summary>
         public static bool ZimraOpenDay(string TIN, string VatNumber, ZimraCurrentDayStatus CurrentStatus, long VFDConfigId, int DeviceId, string DeviceModelName,
                                         string DeviceModelVersion, string DeviceSerial, int CurrentFiscalDay, int IsDayOpenLocally, DateTime OpenDate,
@@ -279,7 +302,27 @@ namespace Torvemex.VFDBox.VFDOperationManager
             }
             int LastDay;
             int.TryParse(objStatus.LastFiscalDayNo, out LastDay);
-            if (!new ManageVFDConfig().OpenDayLocally(TIN, LastDay + 1, OpenDate.AddHours(24).ToString(Global.DateTimeDbFormat), OpenDate.ToString(Global.DateTimeDbFormat)))
+            VFDProcessor Processor;
+            RequestParams Request;
+            if (!PrepareZimraRequest(TIN, DeviceId, DeviceModelName, DeviceModelVersion, DeviceSerial, out Processor, out Request, out nErr, out ErrMsg))
+                return false;
+            List<LogData> lLD;
+            VFDCompositeConfigResponse objOpened = Processor.GetVFDCompositeConfig(Request, Proxy(ProxyAddress, ProxyUserName, ProxyPasscode), out lLD);
+            nErr = objOpened.ResponseCode;
+            if (!ZimraReply(objOpened, lLD, ref ErrMsg))
+                return false;
+            // The server's day becomes the device's current one (not a day opened locally, offline).
+            ManageVFDConfig objManager = new ManageVFDConfig();
+            VFDConfig objVFDConfig = objManager.GetVFDConfigByTIN(TIN, out nErr);
+            if (objVFDConfig != null)
+            {
+                objVFDConfig.CurrentFiscalDay = LastDay + 1;
+                objVFDConfig.CurrentFiscalDate = OpenDate.ToString(Global.DateTimeDbFormat);
+                objVFDConfig.CurrentFiscalCloseTime = OpenDate.AddHours(24).ToString(Global.DateTimeDbFormat);
+                objVFDConfig.CurrentFiscalDayStatus = (int)ZimraCurrentDayStatus.OPEN;
+                objVFDConfig.IsDayOpenLocally = 0;
+            }
+            if (objVFDConfig == null || !objManager.SaveVFDConfig(objVFDConfig, new List<HSNMaster>()))
             {
                 nErr = (long)ErrorOneClientEnum.ERROR_VFD_CONFIG;
                 ErrMsg = "Unable to record the open fiscal day";

@@ -11,6 +11,8 @@ using Torvemex.VFDBox.Common.Multilang;
 using Torvemex.VFDBox.Common.Xml;
 using Torvemex.VFDBox.Core.Logging;
 using VFD.DBManager;
+using CandidateData = Torvemex.VFDBox.UI.MatchCandidate;
+using RuleItem = Torvemex.VFDBox.UI.ExtractionRule;
 
 namespace Torvemex.VFDBox.UI
 {
@@ -415,7 +417,7 @@ namespace Torvemex.VFDBox.UI
             VFD.DBManager.ManageTaxTypeMaster tx = new VFD.DBManager.ManageTaxTypeMaster();
             long totalCount = 0;
             Dictionary<string, string> dic_param = null;
-            List<TaxTypeMaster> result = tx.GetTaxList(dic_param, out totalCount);
+            List<TaxTypeMaster> result = tx.GetTaxList(out totalCount);
             if (totalCount == 0)
             {
                 if (result != null && result.Count > 0)
@@ -792,7 +794,7 @@ namespace Torvemex.VFDBox.UI
                 VFD.DBManager.ManageTaxTypeMaster tx = new VFD.DBManager.ManageTaxTypeMaster();
                 long totalCount = 0;
                 Dictionary<string, string> dic_param = null;
-                List<TaxTypeMaster> result = tx.GetTaxList(dic_param, out totalCount);
+                List<TaxTypeMaster> result = tx.GetTaxList(out totalCount);
                 if (totalCount == 0)
                 {
                     if (result != null && result.Count > 0)

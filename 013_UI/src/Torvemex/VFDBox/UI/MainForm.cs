@@ -23,6 +23,8 @@ namespace Torvemex.VFDBox.UI
     using Torvemex.VFDBox.Core.Logging;
 
     using VFD.DBManager;
+    using GuiRulesType = Torvemex.VFDBox.Common.Xml.GuiRulesType;
+    using CandidateData = Torvemex.VFDBox.UI.MatchCandidate;
 
     #endregion
 
@@ -443,7 +445,7 @@ namespace Torvemex.VFDBox.UI
             driverFileConfig.ConfigChangedEvent += new DriverAFileConfiguration.ConfigurationChangedDelegate(ReloadConfiguration);
 
             masterManager = new ManageVFDMaster();
-            int activeVFDCount = masterManager.CountActivedVFD();
+            int activeVFDCount = masterManager.CountActivedVFD(out int countError);
             if (activeVFDCount == 0)
             {
                 ShowAdvanced = true;
