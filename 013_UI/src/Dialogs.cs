@@ -10,6 +10,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using NPOI.HSSF.UserModel;
@@ -186,15 +187,15 @@ public sealed class SettingsDialog : SimpleDialog
     }
 
     /// <summary>
-    /// The receipt tax tokens 1 to 8 by the names of 006 TaxType; TaxTypeUnknown (0) comes first,
+    /// The receipt tax tokens 1 to 8, each by one name of 006 TaxType; TaxTypeUnknown (0) comes first,
     /// the "nothing chosen" entry TaxTokenMappingForm refuses.
     /// </summary>
     public static Dictionary<string, int> TaxTokens()
     {
         Dictionary<string, int> tokens = new Dictionary<string, int>();
-        foreach (TaxType type in Enum.GetValues(typeof(TaxType)))
+        foreach (int type in Enum.GetValues(typeof(TaxType)).Cast<int>().Distinct())
         {
-            tokens.Add(type.ToString(), (int)type);
+            tokens.Add(((TaxType)type).ToString(), type);
         }
         return tokens;
     }
