@@ -138,6 +138,9 @@ namespace VFDBox.Tests
             Assert.True(ManagePLUMaster.InsertItem(item, tins[0]));
             Assert.False(ManagePLUMaster.CheckDuplicateItemCode("A1", 2, 0, tins[0]));
 
+            DataManager common = GlobalDBManager.GetdataAccessWrapperForCommon();
+            common.ExecuteQueryWrapper("INSERT INTO HSNMaster (HSNCode, HSNName) VALUES ('0101', 'Coffee')");
+            common.ExecuteQueryWrapper("INSERT INTO CurrencyMaster (CurrencyCode, IBC, ExcRate) VALUES ('NGN', 1, 1)");
             string sheet = Path.Combine(folder, "items.xls");
             Directory.CreateDirectory(folder);
             TemplateDialog.WriteTemplate(sheet);
@@ -149,7 +152,7 @@ namespace VFDBox.Tests
             using (FileStream fs = File.Create(sheet)) book.Write(fs);
             form.SaveItems(form.ReadItemsFromFile(sheet), tins[0]);
             form.LoadPage(0, 20);
-            Assert.Contains("A1", Field<DataGridView>(form, "dataGridView1").Rows.Cast<DataGridViewRow>().Select(r => ((PLUMaster)r.DataBoundItem).ItemCode));
+            Assert.Equal(new[] { "A1", "B2" }, Field<DataGridView>(form, "dataGridView1").Rows.Cast<DataGridViewRow>().Select(r => ((PLUMaster)r.DataBoundItem).ItemCode).OrderBy(c => c));
         }
 
         [Fact]
