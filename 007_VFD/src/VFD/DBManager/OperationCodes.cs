@@ -3,7 +3,6 @@
  * states (the ZIMRA day state numbers where they exist), error codes of the ZIMRA line, server
  * command states (the CommandStatus numbers), download states, and the constants the requests use.
  */
-using VFD.DBManager;
 
 namespace VFD.DBManager
 {
@@ -83,7 +82,7 @@ namespace VFD.DBManager
         public const string HSNMaster = "HSNMaster";
     }
 
-    public static class VFDCoreResKeys { public const string CONST_PROCESS_DLL_NAME = "VFDSignProcess"; }
+    public static class VFDCoreResKeys { public const string CONST_PROCESS_DLL_NAME = "VFDAPIFIRSSignProcess"; }
 
     public static class BCResKeys
     {
