@@ -8,6 +8,7 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using Torvemex.VFDBox.Common;
+using Torvemex.VFDBox.UI;
 using Torvemex.VFDBox.Common.Daemon;
 using Torvemex.VFDBox.Common.Xml;
 using Torvemex.VFDBox.Core.Logging;

@@ -1,4 +1,5 @@
 using Torvemex.VFDBox.Common;
+using Torvemex.VFDBox.UI;
 using Torvemex.VFDBox.Core.Logging;
 using System;
 using System.Collections.Generic;

@@ -8,42 +8,45 @@ using System.Collections.Generic;
 using System.Xml.Serialization;
 using Torvemex.VFDBox.Common;
 
-[XmlRoot("BatchResult")]
-public sealed class BatchResult
+namespace Torvemex.VFDBox.UI
 {
-    public string BatchStartDate { get; set; }
-    public string BatchEndDate { get; set; }
-    [XmlElement("Invoice")]
-    public List<Invoice> Invoice { get; set; }
-}
-
-public enum StatusMessages
-{
-    Success0 = 0
-}
-
-public enum BackupType
-{
-    None = 0,
-    Demand = 1
-}
-
-public enum Receipt
-{
-    Sale = 1,
-    Return = 2,
-    BuyerIssuedReceipt = 3
-}
-
-public static class Resource
-{
-    public static string GetPdfText()
+    [XmlRoot("BatchResult")]
+    public sealed class BatchResult
     {
-        return "PDF";
+        public string BatchStartDate { get; set; }
+        public string BatchEndDate { get; set; }
+        [XmlElement("Invoice")]
+        public List<Invoice> Invoice { get; set; }
     }
 
-    public static string GetTiffText()
+    public enum StatusMessages
     {
-        return "TIFF";
+        Success0 = 0
+    }
+
+    public enum BackupType
+    {
+        None = 0,
+        Demand = 1
+    }
+
+    public enum Receipt
+    {
+        Sale = 1,
+        Return = 2,
+        BuyerIssuedReceipt = 3
+    }
+
+    public static class Resource
+    {
+        public static string GetPdfText()
+        {
+            return "PDF";
+        }
+
+        public static string GetTiffText()
+        {
+            return "TIFF";
+        }
     }
 }

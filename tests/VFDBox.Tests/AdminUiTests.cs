@@ -121,7 +121,7 @@ namespace VFDBox.Tests
             Assert.Contains(boxes, b => b.Contains("TOTAL 10.00") && !b.Contains("\x1b"));
 
             string xml = Path.Combine(folder, "batch.xml");
-            XmlUtility.WriteXML(typeof(BatchResult), new InvoiceRecord(tins[0], 1).GetBatchResult(null, null, string.Empty), xml);
+            XmlUtility.WriteXML(typeof(Torvemex.VFDBox.UI.BatchResult), new InvoiceRecord(tins[0], 1).GetBatchResult(null, null, string.Empty), xml);
             Assert.Contains("INV-1", File.ReadAllText(xml));
             object[] args = { new List<InvoiceRecord> { record }, folder, tins[0], null };
             Assert.True((bool)Call(form, "ExportToExcel", args));
