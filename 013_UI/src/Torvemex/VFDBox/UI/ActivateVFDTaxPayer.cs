@@ -599,12 +599,12 @@ namespace Torvemex.VFDBox.UI
 				return -102;
 			}
 			dictionary.Add("VFD-REQ-ID", currentVersion);
-			VFD.GlobalCommon.VfdBaseResponse vfdBaseResponse = Utility.SendRequest(apiVfdServerURL + "/v1/server/link", array, dictionary, "non_secure", false, this.config.TrialExpiryDate);
+			Torvemex.SignProcess.Core.VfdBaseResponse vfdBaseResponse = Utility.SendRequest(apiVfdServerURL + "/v1/server/link", array, dictionary, "non_secure", false, this.config.TrialExpiryDate);
 			if (vfdBaseResponse == null)
 			{
 				return 5001;
 			}
-			VFD.GlobalCommon.VfdResponse vfdResponse = (VFD.GlobalCommon.VfdResponse)vfdBaseResponse;
+			Torvemex.SignProcess.Core.VfdResponse vfdResponse = (Torvemex.SignProcess.Core.VfdResponse)vfdBaseResponse;
 			if (vfdResponse.suc != 1 || vfdResponse.err != 0)
 			{
 				return vfdResponse.err;
