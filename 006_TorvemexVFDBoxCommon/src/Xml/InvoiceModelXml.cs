@@ -195,7 +195,6 @@ namespace Torvemex.VFDBox.Common.Xml
         ConditionalHSNTaxratesInHeadings,
         ControlNumber,
         ControlNumberFound,
-        CstmName,
         CurrentStatus,
         CustomerData,
         CustomerIdentifier,
@@ -343,6 +342,7 @@ namespace Torvemex.VFDBox.Common.Xml
         UnitPrice = RULE_ITEM_PRICE,
         VatAmountA = RULE_TAX_1_VALUE,
         VatAmountC = RULE_TAX_3_VALUE,
+        CstmName = RULE_CUSTOMER_NAME,
     }
     /// <summary>
     /// NONE is 0 and so the default, then LEFT 1, CENTER 2, RIGHT 3; ValueTextAlign orders its

@@ -434,8 +434,9 @@ namespace Torvemex.VFDBox.Common.Xml
                 tmp_obj.IsGraphicBasedCapturing = GetTagValue(cNode, TAG_TWC_ITEM_GRID_CAPTURING_TECHNIQUE, tmp_obj.IsGraphicBasedCapturing);
 
                 // Each matched rect node is parsed independently and appended to RectItemList in
-                // document order, after whatever the constructor put in the list.
-                XmlNodeList xn_rect_list = item.SelectNodes(TAG_TWC_RECT);
+                // document order, after whatever the constructor put in the list. The writer puts
+                // them in a rects element.
+                XmlNodeList xn_rect_list = item.SelectNodes(TAG_TWC_RECTS + "/" + TAG_TWC_RECT);
                 if (xn_rect_list != null)
                 {
                     foreach (XmlNode xn_rect_iterator in xn_rect_list)

@@ -321,7 +321,7 @@ namespace Torvemex.VFDBox.UI
         private MatchCandidate[] lineBuffers;
         private Dictionary<object, string> GuiLabels;
         private Dictionary<GuiRulesType, string> guiRuleNames;
-        private Dictionary<GuiRulesType, bool> guiRuleFlags = new Dictionary<GuiRulesType, bool>();
+        private RuleFlags guiRuleFlags = new RuleFlags();
         private Dictionary<GuiRulesType, bool> dateRules = new Dictionary<GuiRulesType, bool>();
         private Dictionary<GuiRulesType, bool> currencyRules = new Dictionary<GuiRulesType, bool>();
         private List<RowRule> rowRules = new List<RowRule>();

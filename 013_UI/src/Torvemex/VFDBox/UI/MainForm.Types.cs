@@ -139,8 +139,18 @@ namespace Torvemex.VFDBox.UI
         public FindTarget GetSearchMode() { return searchMode; }
     }
 
+    /// <summary>The rules' flags (no validation, value on the same row): a rule set nowhere has its flag off.</summary>
+    public class RuleFlags : Dictionary<GuiRulesType, bool>
+    {
+        public new bool this[GuiRulesType rule]
+        {
+            get { bool flag; return TryGetValue(rule, out flag) && flag; }
+            set { base[rule] = value; }
+        }
+    }
+
     /// <summary>What a selection is shown for.</summary>
-    public enum SaveMode2 { Create, Rebind, Edit, Primary, Secondary }
+    public enum SaveMode2 { Primary, Secondary, Edit, Create = Primary, Rebind = Secondary }
 
     public enum DialogKind
     {
