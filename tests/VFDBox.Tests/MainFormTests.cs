@@ -1,7 +1,7 @@
 /*
  * Admin UI layout designer (013 MainForm) jobs: open a receipt (a text export and a PDF, as the
  * service's rendered Twc) and a model, mark text on the grid and apply a rule, edit the tag table,
- * zoom, the settings tabs, save the model XML.
+ * zoom, the settings tabs, save and save-as the model XML.
  */
 using System;
 using System.Collections.Generic;
@@ -221,9 +221,10 @@ namespace VFDBox.Tests
         }
 
         [Fact]
-        public void SavesTheModelXml()
+        public void SavesTheModelXmlAndStopsAtSaveAs()
         {
             Call(form, "LoadDocument", string.Empty, false, TextTwc(Receipt));
+            // The model's name (its detection text) as an opened model sets it; a receipt has none.
             MatchCandidate identifier = new MatchCandidate();
             identifier.SetSearchItemText("ACME STORES");
             typeof(MainForm).GetField("activeLine", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, identifier);
@@ -233,9 +234,14 @@ namespace VFDBox.Tests
             Answering(DialogResult.OK, () => Click("btnSaveModel"));
             Assert.Contains("ACME STORES", File.ReadAllText(path));
 
+            // Save as stops at its file dialog, whose filter is a hidden string.
+            TargetInvocationException e = null;
+            Answering(DialogResult.OK, () => e = Assert.Throws<TargetInvocationException>(() => Call(form, "OnSaveModelClicked", null, EventArgs.Empty)));
+            Assert.IsType<ArgumentException>(e.InnerException);
+            Assert.Contains("set_Filter", e.InnerException.StackTrace);
+
             // Opening it again: the model reader looks for its root under another hidden name than
             // the writer writes, so its settings come back as zeros, which a numeric box refuses.
-            TargetInvocationException e = null;
             Answering(DialogResult.No, () => e = Assert.Throws<TargetInvocationException>(() => Call(form, "LoadDocument", string.Empty, true, path)));
             Assert.IsType<ArgumentOutOfRangeException>(e.InnerException);
         }

@@ -23,6 +23,7 @@ namespace Torvemex.VFDBox.UI
         private GuiRulesType ruleType = GuiRulesType.None;
         private FindTarget searchMode = FindTarget.SEARCH_TEXT_ONLY;
         private string paymentTypes = string.Empty;
+        private string searchItemText = string.Empty;
         private bool mappingEnabled;
         private bool tabTextChanged;
         private GuiRulesType guiMode = GuiRulesType.None;
@@ -47,10 +48,11 @@ namespace Torvemex.VFDBox.UI
         public string GetTextKeyword() { return text; }
         public string GetEditText() { return text; }
         public void AddOcrText(string value) { text = value; }
-        public string GetName() { return text; }
         public string GetDescription() { return text; }
-        public string GetSearchItemText() { return text; }
-        public void SetSearchItemText(string value) { text = value; }
+        /// <summary>The model's detection text, its name.</summary>
+        public string GetName() { return searchItemText; }
+        public string GetSearchItemText() { return searchItemText; }
+        public void SetSearchItemText(string value) { searchItemText = value; }
 
         public List<TwcRect> GetRects() { return rects; }
         public void SetRects(List<TwcRect> value) { rects = value; }
