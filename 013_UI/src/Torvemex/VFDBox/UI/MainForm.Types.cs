@@ -23,6 +23,7 @@ namespace Torvemex.VFDBox.UI
         private GuiRulesType ruleType = GuiRulesType.None;
         private FindTarget searchMode = FindTarget.SEARCH_TEXT_ONLY;
         private string paymentTypes = string.Empty;
+        private string searchItemText = string.Empty;
         private bool mappingEnabled;
         private bool tabTextChanged;
         private GuiRulesType guiMode = GuiRulesType.None;
@@ -47,10 +48,11 @@ namespace Torvemex.VFDBox.UI
         public string GetTextKeyword() { return text; }
         public string GetEditText() { return text; }
         public void AddOcrText(string value) { text = value; }
-        public string GetName() { return text; }
         public string GetDescription() { return text; }
-        public string GetSearchItemText() { return text; }
-        public void SetSearchItemText(string value) { text = value; }
+        /// <summary>The model's detection text, its name.</summary>
+        public string GetName() { return searchItemText; }
+        public string GetSearchItemText() { return searchItemText; }
+        public void SetSearchItemText(string value) { searchItemText = value; }
 
         public List<TwcRect> GetRects() { return rects; }
         public void SetRects(List<TwcRect> value) { rects = value; }
@@ -139,8 +141,18 @@ namespace Torvemex.VFDBox.UI
         public FindTarget GetSearchMode() { return searchMode; }
     }
 
+    /// <summary>The rules' flags (no validation, value on the same row): a rule set nowhere has its flag off.</summary>
+    public class RuleFlags : Dictionary<GuiRulesType, bool>
+    {
+        public new bool this[GuiRulesType rule]
+        {
+            get { bool flag; return TryGetValue(rule, out flag) && flag; }
+            set { base[rule] = value; }
+        }
+    }
+
     /// <summary>What a selection is shown for.</summary>
-    public enum SaveMode2 { Create, Rebind, Edit, Primary, Secondary }
+    public enum SaveMode2 { Primary, Secondary, Edit, Create = Primary, Rebind = Secondary }
 
     public enum DialogKind
     {
