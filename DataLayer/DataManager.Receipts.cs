@@ -266,7 +266,7 @@ namespace Torvemex.VFDBox.Core.Interfaces
 
         public bool IsFirstReceiptOfDay(long DayNumber, long InvoiceId, out long nErr)
         {
-            return Try(() => Count("SELECT COUNT(*) FROM InvoiceSignData WHERE FiscalDay = @0 AND Id < @1", DayNumber, InvoiceId) == 0, false, out nErr);
+            return Try(() => Count("SELECT COUNT(*) FROM InvoiceSignData WHERE FiscalDay = @0 AND (@1 <= 0 OR Id < @1)", DayNumber, InvoiceId) == 0, false, out nErr);
         }
 
         #endregion
