@@ -167,7 +167,8 @@ namespace VFDBox.Tests
             string settings = Path.Combine(Path.GetDirectoryName(typeof(Config).Assembly.Location), Config.AssemblyName + ".settings");
             string original = File.ReadAllText(settings);
             GlobalDBManager.DataWrappers.Add(new DataWrapper() { TIN = null, DataAccessWrapper = new DataManager(Path.Combine(folder, "DriverADACore.db"), "pw") });
-            GlobalDBManager.DataWrappers.Add(new DataWrapper() { TIN = Tin, DataAccessWrapper = new DataManager(Path.Combine(folder, Tin, "DriverADACore.db"), "pw") });
+            DataManager tinDb = new DataManager(Path.Combine(folder, Tin, "DriverADACore.db"), "pw");
+            GlobalDBManager.DataWrappers.Add(new DataWrapper() { TIN = Tin, DataAccessWrapper = tinDb });
             try
             {
                 File.WriteAllText(settings, original.Replace("Authority=FIRS", "Authority=ZIMRA"));
@@ -184,7 +185,12 @@ namespace VFDBox.Tests
                 Assert.Equal(1, config.CurrentFiscalDay);
                 Assert.Equal((int)ZimraCurrentDayStatus.OPEN, config.CurrentFiscalDayStatus);
                 Assert.Equal(1, config.DeviceOperationMode);
-                Assert.True(VfdOperations.ZimraCloseDay(Tin, 324, "", "", "SN-324", "", "", "", config.CurrentFiscalDate, 1, new List<CapturedData>(), out error), error);
+                // The day's receipt signed online (uploaded) is counted when the day closes.
+                CapturedData receipt = Receipt(1, null, 100m, 0);
+                Assert.Equal(1, SignReceipt(device, receipt).IsUploaded);
+                tinDb.InvoiceSignDataInsert(new InvoiceSignData { InvoiceNumber = receipt.InvoiceNumber, VendorTin = Tin, FiscalDay = 1, IsUploaded = 1, ResponseCode = 0, SignObj = Newtonsoft.Json.JsonConvert.SerializeObject(receipt) });
+                Assert.True(VfdOperations.ZimraCloseDay(Tin, 324, "", "", "SN-324", "", "", "", config.CurrentFiscalDate, 1, null, out error), error);
+                Assert.Equal((int)ZimraCurrentDayStatus.CLOSED, ((ZimraStatusResponseData)processor.GetVFDStatus(Request(device), new ProxyProperties(), out logs).ResponseData).FiscalDayStatus);
 
                 Assert.True(new ManageVFDConfig().UpdateVFDConfig(Tin, VFDConfigProperties.CURRENT_DAY_STATUS, (int)ZimraCurrentDayStatus.CLOSE_FAILED));
                 config = new ManageVFDConfig().GetVFDConfigByTIN(Tin, out nErr);

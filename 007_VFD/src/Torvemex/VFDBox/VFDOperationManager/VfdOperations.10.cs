@@ -346,7 +346,7 @@ namespace Torvemex.VFDBox.VFDOperationManager
             if (Receipts == null)
             {
                 Receipts = new List<CapturedData>();
-                foreach (InvoiceSignData objReceipt in GetAllLocallySignedReceipt(TIN, TIN, CurrentFiscalDay))
+                foreach (InvoiceSignData objReceipt in ManageInvoiceSignData.GetFiscalDayReceipt(TIN, CurrentFiscalDay, out nErr))
                     Receipts.Add(JsonConvert.DeserializeObject<CapturedData>(objReceipt.SignObj));
             }
             List<LogData> lLD;

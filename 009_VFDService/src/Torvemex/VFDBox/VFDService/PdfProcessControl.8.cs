@@ -38,7 +38,6 @@ namespace Torvemex.VFDBox.VFDService
             {
                 return null;
             }
-            SignObjJson = JsonConvert.SerializeObject(capturedData);
 
             string signProcessor = GetSignProcessorName(out errorCode);
             if (errorCode != 0)
@@ -51,20 +50,23 @@ namespace Torvemex.VFDBox.VFDService
             signRequestParams.IsPriceTaxincluding = DriverConfiguration.Config.IsPriceTaxIncluding.ToString();
             signRequestParams.LicenseExpiryDate = AppConfig.TrialExpiryDate;
             // A forced print has no device master: the plug-in signs with the settings alone.
+            OperationOutputParams outputParams = null;
             if (vfdMaster != null)
             {
                 signRequestParams.AuthToken = vfdMaster.AuthToken;
                 signRequestParams.VFDSerial = vfdMaster.VFDSerial;
                 signRequestParams.ServerKey = vfdMaster.ServerKey;
                 signRequestParams.ClientID = vfdMaster.ClientId;
-                OperationOutputParams outputParams;
                 long paramsError;
                 object additionalParams = DatabaseOperations.GetSignRequestAdditionalParams(vfdMaster, new OperationInputParams(), out outputParams, out paramsError);
                 if (paramsError == 0)
                 {
                     signRequestParams.AddtionalRequestParamerters = additionalParams;
+                    // The receipt chains to the previous one of the day.
+                    capturedData.PreviousReceiptHash = outputParams.PreviousHash;
                 }
             }
+            SignObjJson = JsonConvert.SerializeObject(capturedData);
 
             if (AppConfig.ShowClientInfoPanel)
             {
@@ -99,6 +101,7 @@ namespace Torvemex.VFDBox.VFDService
             CurrentSignData.isBatchMember = PreviousSignData.isBatchMember;
             CurrentSignData.RectType = tags.ReceiptType;
             CurrentSignData.SaleType = tags.SaleType;
+            CurrentSignData.FiscalDay = outputParams != null ? outputParams.CurrentFiscalDay : 0;
             PreviousSignData = CurrentSignData;
             return response;
         }
