@@ -1,7 +1,8 @@
 /*
  * Service (009) jobs: an invoice through the state machine (sign with the FIRS plug-in, its
- * signed copy and daemon messages; the error paths: no model, a model missing required tags, a
- * bad TIN), a port invoice's print stream, the offline QR stock rule of the background threads,
+ * signed copy and daemon messages; a new receipt's items classified from the item master; on the
+ * ZIMRA line, an invoice signed into the fiscal day the admin opened; the error paths: no model,
+ * a model missing required tags, a bad TIN), a port invoice's print stream, the offline QR stock rule of the background threads,
  * and the service switches meeting the missing service control manager. The databases are
  * temporary ones, put in place of the driver's through GlobalDBManager's wrappers; layout models
  * are built in memory (the model reader does not read back what the writer writes: hidden names).
@@ -16,6 +17,8 @@ using System.Text;
 using Torvemex.VFDBox.Common;
 using Torvemex.VFDBox.Common.TcpIp;
 using Torvemex.VFDBox.Common.Xml;
+using Torvemex.VFDBox.Core.Configuration;
+using Torvemex.VFDProcess.CoreClasses;
 using DataManager = Torvemex.VFDBox.Core.Interfaces.DataManager;
 using Torvemex.VFDBox.VFDService;
 using UglyToad.PdfPig.Content;
@@ -31,29 +34,30 @@ namespace VFDBox.Tests
     public class ServiceCollection { }
 
     [Collection("Service")]
-    public class ServiceTests : IDisposable
+    public class ServiceTests : IDisposable, IClassFixture<GatewayFixture>
     {
         const string Tin = "12345678-0001";
         readonly string folder = Path.Combine(Path.GetTempPath(), "vfdsvc-" + Guid.NewGuid().ToString("N"));
         readonly List<string> daemonTexts = new List<string>();
         readonly MessageTcpServer daemon;
+        readonly int daemonPort;
         readonly PdfProcessControl control;
 
-        public ServiceTests()
+        readonly GatewayFixture gateway;
+
+        public ServiceTests(GatewayFixture gateway)
         {
+            this.gateway = gateway;
             Directory.CreateDirectory(folder);
             GlobalDBManager.DataWrappers.Add(new DataWrapper { TIN = null, DataAccessWrapper = new DataManager(Path.Combine(folder, "DriverADACore.db"), "pw") });
             GlobalDBManager.DataWrappers.Add(new DataWrapper { TIN = Tin, DataAccessWrapper = new DataManager(Path.Combine(folder, Tin, "DriverADACore.db"), "pw") });
-            control = new PdfProcessControl(true, Torvemex.VFDBox.VFDOperationManager.VfdOperations.GetOperationClass());
-            control.StartWatching(folder, folder, GlobalDBManager.GetdataAccessWrapperForCommon(), Path.Combine(folder, "last.xml"), true);
-            control.StopWatchers();
-
             // The tray's side of the daemon port: every message is kept and acknowledged.
             TcpListener free = new TcpListener(IPAddress.Loopback, 0);
             free.Start();
-            PdfProcessControl.DriverConfiguration.Config.DaemonTcpPort = ((IPEndPoint)free.LocalEndpoint).Port;
+            daemonPort = ((IPEndPoint)free.LocalEndpoint).Port;
             free.Stop();
-            daemon = new MessageTcpServer(PdfProcessControl.DriverConfiguration.Config.DaemonTcpPort, IPAddress.Loopback);
+            control = Start(new PdfProcessControl(true, Torvemex.VFDBox.VFDOperationManager.VfdOperations.GetOperationClass()));
+            daemon = new MessageTcpServer(daemonPort, IPAddress.Loopback);
             daemon.SetAcceptCallback(sock =>
             {
                 MessageSocketClient peer = new MessageSocketClient(sock);
@@ -63,10 +67,22 @@ namespace VFDBox.Tests
                 peer.Close();
             });
             daemon.StartListenerThread();
+        }
+
+        /// <summary>
+        /// A control as the service starts it (its configuration is shared), pointed at the
+        /// test's folders and daemon port.
+        /// </summary>
+        PdfProcessControl Start(PdfProcessControl started)
+        {
+            started.StartWatching(folder, folder, GlobalDBManager.GetdataAccessWrapperForCommon(), Path.Combine(folder, "last.xml"), true);
+            started.StopWatchers();
+            PdfProcessControl.DriverConfiguration.Config.DaemonTcpPort = daemonPort;
             PdfProcessControl.DriverConfiguration.Config.PdfOutputFolder = Path.Combine(folder, "out");
             PdfProcessControl.DriverConfiguration.Config.OutputFolderPathSetting = 2;
             PdfProcessControl.DriverConfiguration.Config.DateFormat = "dd/MM/yyyy";
             PdfProcessControl.DriverConfiguration.Config.GraphicBasedCapturing = 0;
+            return started;
         }
 
         public void Dispose()
@@ -196,8 +212,128 @@ namespace VFDBox.Tests
             {
                 File.Delete(driverFile);
             }
-            Assert.Equal(code, (long)typeof(PdfProcessControl).GetField("ErrorCode", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(control));
+            Assert.Equal(code, ErrorCode(control));
             Assert.Equal(behindHiddenFlags, !daemonTexts.Any(m => m.Contains("VFD is in block") && m.Contains("1809")));
+        }
+
+        // The invoice model with an item grid (code, description, quantity, price, amount) and the
+        // subtotal, the taxable amount and the VAT (tax token 1) under it; the invoice text.
+        static Model ItemInvoiceModel()
+        {
+            PdfProcessControl.DriverConfiguration.Config.ItemGridRegex = @"^(\S+) (\D+) (\d+) ([\d.]+) ([\d.]+)$";
+            PdfProcessControl.DriverConfiguration.Config.ItemGridOrder = string.Join(",", new[] { ModelTagType.CODE, ModelTagType.DESC, ModelTagType.QUANTITY, ModelTagType.LINETOTAL, ModelTagType.AMOUNT }.Select(t => ((int)t).ToString()));
+            Model model = InvoiceModel();
+            model.TagTableList.RemoveAt(model.TagTableList.Count - 1);
+            model.TagTableList.AddRange(new[] { Tag(ModelTagType.ITEM_DESC, "Description", 4, "Bread", ModelSearchType.ItemGrid), Tag(ModelTagType.Subtotal, "Subtotal", 7),
+                Tag(ModelTagType.NetTax, "Taxable", 8), Tag(ModelTagType.VatVal, "VAT", 9), Tag(ModelTagType.Total, "Grand Total", 10) });
+            model.TagTableList[model.TagTableList.Count - 3].Vat_type = model.TagTableList[model.TagTableList.Count - 2].Vat_type = 1;
+            model.DocType = 1; // a tax invoice
+            return model;
+        }
+
+        static string[] ItemInvoice(string tin, string number, string date, decimal price, decimal rate)
+        {
+            string net = (3 * price).ToString("0.00"), vat = (3 * price * rate / 100).ToString("0.00"), total = (3 * price * (100 + rate) / 100).ToString("0.00");
+            return new[] { "TAX INVOICE", "TIN: " + tin, "Invoice No: " + number, "Date: " + date, "Code Description Qty Price Amount", "A1 Bread 2 " + price.ToString("0.00") + " " + (2 * price).ToString("0.00"),
+                "B2 Milk 1 " + price.ToString("0.00") + " " + price.ToString("0.00"), "Subtotal " + net, "Taxable " + net, "VAT " + vat, "Grand Total " + total };
+        }
+
+        // The activated device's record (activation and the flags stand behind the licence server
+        // and the hidden comparison string), its driver file, items A1 and B2 under the HSN code,
+        // and tax token 1 mapped to the code's tax type. Returns the driver file.
+        static string ActivatedDevice(VFDMaster device, string hsnCode, IOperations operations)
+        {
+            string flag = StringResolver.ResolveString(-1998133214);
+            new ManageVFDMaster().DeleteVFDSerial(device.VFDSerial);
+            device.IsActivated = device.IsBatch = 1;
+            device.IsUnblock = device.IsVatEnable = device.IMC = device.CMP = flag;
+            Assert.True(new ManageVFDMaster().InsertVFDMaster(device));
+            string driverFile = Path.Combine(PdfProcessControl.DriverConfiguration.DirPathDrvA, device.BusinessTIN + StringResolver.ResolveString(-1998133741));
+            File.WriteAllText(driverFile, string.Empty);
+            HSNMaster hsn = ManageHSNMaster.HSNPattrenWise(hsnCode).Single();
+            foreach (string item in new[] { "A1 Bread", "B2 Milk" })
+            {
+                Assert.True(ManagePLUMaster.InsertItem(new PLUMaster { ItemCode = item.Split(' ')[0], ItemName = item.Split(' ')[1], HSNId = (int)hsn.Id, HSNCode = hsn.HSNCode, UnitOfMeasurement = "NOS", Currency = "NGN", UnitPrice = 1m, IsEnabled = 1 }, device.BusinessTIN));
+            }
+            long nErr;
+            Assert.True(operations.AddTokenTaxMapping(device.BusinessTIN, new TaxTokenMapping { TaxToken = 1, TaxType = hsn.TaxType }, out nErr));
+            return driverFile;
+        }
+
+        static long ErrorCode(PdfProcessControl processed)
+        {
+            return (long)typeof(PdfProcessControl).GetField("ErrorCode", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(processed);
+        }
+
+        // A new receipt with item lines: the items take HSN and tax from the item master, the
+        // receipt is validated against the stored tax rates and signed B2C through the FIRS plug-in.
+        [Fact]
+        public void NewReceiptWithItemLinesIsClassifiedFromTheItemMasterAndSigned()
+        {
+            Assert.True(new ManageTaxTypeMaster().InsertTaxes(new TaxTypeMaster { TaxType = "direct", Name = "VAT", TaxRate = 7.5m }));
+            Assert.True(new ManageHSNMaster().SyncHSN(new List<HSNMaster> { new HSNMaster { HSNCode = "1001", HSNName = "Food", TaxType = "direct", Taxrate = 7.5m } }));
+            string driverFile = ActivatedDevice(new VFDMaster { VFDSerial = "VFD-1", BusinessTIN = Tin, AuthToken = "t", Status = 2 }, "1001", new XRAOperations());
+            PdfProcessControl.DriverConfiguration.Config.MerchantServiceID = "SVC-01";
+            try
+            {
+                Run(WriteText("inv5.txt", ItemInvoice(Tin, "INV-1001", "15/03/2024", 1m, 7.5m)), ItemInvoiceModel());
+            }
+            finally
+            {
+                File.Delete(driverFile);
+            }
+            Assert.Equal(0L, ErrorCode(control));
+            long nErr;
+            InvoiceSignData signed = ManageInvoiceSignData.getLastSignedReceipt(Tin, 0, out nErr);
+            Assert.Equal(0, signed.ResponseCode);
+            Assert.Contains("\"HSN\":\"1001\"", signed.SignObj);
+        }
+
+        // The ZIMRA line (the settings' Authority): a device registered and its day opened as the
+        // admin UI does it (its taxes and their HSN codes from the server's config); the service
+        // signs an invoice into that day, numbered after the server's last receipt global number;
+        // the day then closes with matching counters.
+        [Fact]
+        public void InvoiceSignedByTheServiceLandsInTheOpenZimraDay()
+        {
+            const string ZTin = "2000777666";
+            string settings = Path.Combine(Path.GetDirectoryName(typeof(Config).Assembly.Location), Config.AssemblyName + ".settings");
+            string original = File.ReadAllText(settings);
+            GlobalDBManager.DataWrappers.Add(new DataWrapper { TIN = ZTin, DataAccessWrapper = new DataManager(Path.Combine(folder, ZTin, "DriverADACore.db"), "pw") });
+            string driverFile = null;
+            try
+            {
+                File.WriteAllText(settings, original.Replace("Authority=FIRS", "Authority=ZIMRA"));
+                Torvemex.VFDBox.VFDOperationManager.VfdOperations.objConfig = new Config();
+                Directory.CreateDirectory(Path.Combine(PdfProcessControl.DriverConfiguration.DirPathDrvA, "SourceDB"));
+                gateway.Server.AddZimraDevice(325, "SN-325", "12345678", "Sample Retailer", ZTin, "220012345");
+                string message, certificate, key, https;
+                Assert.True(new Torvemex.VFDBox.VFDOperationManager.VfdOperations().RegisterZimraClient("", ZTin, 12345678, "Sample Retailer", "", "SN-325", "325", "", "", "", out message, out certificate, out key, out https), message);
+                long nErr;
+                Assert.True(Torvemex.VFDBox.VFDOperationManager.VfdOperations.ZimraOpenDay(ZTin, "220012345", Torvemex.SignProcess.Core.ZimraCurrentDayStatus.CLOSED, 0, 325, "", "", "SN-325", 0, 0, DateTime.Now, "", "", "", out message, out nErr, SaveMode.ProductionSave), message);
+                string vatType = new ManageTaxTypeMaster().GetTaxList(out nErr).Single(t => t.TaxRate == 15.5m).TaxType;
+                PdfProcessControl zimra = Start(new PdfProcessControl(true, Torvemex.VFDBox.VFDOperationManager.VfdOperations.GetOperationClass()));
+                driverFile = ActivatedDevice(new ManageVFDMaster().GetVFDDetails(ZTin, out nErr), ManageHSNMaster.HSNPattrenWise("VFDT").Single(h => h.TaxType == vatType).HSNCode, new ZRAOperations());
+
+                PdfProcessControl.XmlModels = new List<Model> { ItemInvoiceModel() };
+                zimra.CurrentDocument = new ReceiptDocument(WriteText("inv6.txt", ItemInvoice(ZTin, "Z-1", DateTime.Now.ToString("dd/MM/yyyy"), 20m, 15.5m)), false);
+                zimra.RunStateMachine();
+
+                Assert.Equal(0L, ErrorCode(zimra));
+                InvoiceSignData signed = Assert.Single(ManageInvoiceSignData.GetFiscalDayReceipt(ZTin, 1, out nErr));
+                Assert.Equal(1, signed.IsUploaded);
+                VFDConfig config = new ManageVFDConfig().GetVFDConfigByTIN(ZTin, out nErr);
+                Assert.Equal("1", config.LastReceiptGlobalNo);
+                Assert.True(Torvemex.VFDBox.VFDOperationManager.VfdOperations.ZimraCloseDay(ZTin, 325, "", "", "SN-325", "", "", "", config.CurrentFiscalDate, 1, null, out message), message);
+            }
+            finally
+            {
+                File.WriteAllText(settings, original);
+                Torvemex.VFDBox.VFDOperationManager.VfdOperations.objConfig = new Config();
+                if (driverFile != null)
+                    File.Delete(driverFile);
+                GlobalDBManager.ReleaseDataManager(ZTin);
+            }
         }
 
         [Theory]

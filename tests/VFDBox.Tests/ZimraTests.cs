@@ -155,55 +155,5 @@ namespace VFDBox.Tests
             processor.ActivateVFDLicense(new RegistrationParams() { VFDSerial = "SN-323", LicenseKey = "KEY" }, new RegistrationRequestParams() { LicenseExpiryDate = DateTime.Now.AddDays(30).ToString("yyyy-MM-dd") }, new ProxyProperties(), out nErr, out logs);
             Assert.NotEqual(0, nErr);
         }
-        /// <summary>
-        /// The ZIMRA day jobs as the admin UI runs them (VfdOperations), with the [ZIMRA] settings
-        /// naming the plug-in and a database of the test's own.
-        /// </summary>
-        [Fact]
-        public void VfdOperationsOpensAndClosesTheDayOfTheStoredDevice()
-        {
-            const string Tin = "2000777666";
-            string folder = Path.Combine(Path.GetTempPath(), "vfdzimra-" + Guid.NewGuid().ToString("N"));
-            string settings = Path.Combine(Path.GetDirectoryName(typeof(Config).Assembly.Location), Config.AssemblyName + ".settings");
-            string original = File.ReadAllText(settings);
-            GlobalDBManager.DataWrappers.Add(new DataWrapper() { TIN = null, DataAccessWrapper = new DataManager(Path.Combine(folder, "DriverADACore.db"), "pw") });
-            DataManager tinDb = new DataManager(Path.Combine(folder, Tin, "DriverADACore.db"), "pw");
-            GlobalDBManager.DataWrappers.Add(new DataWrapper() { TIN = Tin, DataAccessWrapper = tinDb });
-            try
-            {
-                File.WriteAllText(settings, original.Replace("Authority=FIRS", "Authority=ZIMRA"));
-                VfdOperations.objConfig = new Config();
-                ZimraRequestParameter device = Register(324);
-                long nErr;
-                string error;
-                new ManageDriverMetaBase().SetValuesForDriverMeta(Tin, Global.CertificateKeyName, device.Certificate, out nErr);
-                new ManageDriverMetaBase().SetValuesForDriverMeta(Tin, Global.PrivateKeyKeyName, device.PrivateKey, out nErr);
-                Assert.True(VfdOperations.GetVFDConfig(Tin, null, 324, "", "", "", "", "", out error), error);
-
-                Assert.True(VfdOperations.ZimraOpenDay(Tin, "220012345", ZimraCurrentDayStatus.CLOSED, 0, 324, "", "", "SN-324", 0, 0, DateTime.Now, "", "", "", out error, out nErr, SaveMode.ProductionSave), error);
-                VFDConfig config = new ManageVFDConfig().GetVFDConfigByTIN(Tin, out nErr);
-                Assert.Equal(1, config.CurrentFiscalDay);
-                Assert.Equal((int)ZimraCurrentDayStatus.OPEN, config.CurrentFiscalDayStatus);
-                Assert.Equal(1, config.DeviceOperationMode);
-                // The day's receipt signed online (uploaded) is counted when the day closes.
-                CapturedData receipt = Receipt(1, null, 100m, 0);
-                Assert.Equal(1, SignReceipt(device, receipt).IsUploaded);
-                tinDb.InvoiceSignDataInsert(new InvoiceSignData { InvoiceNumber = receipt.InvoiceNumber, VendorTin = Tin, FiscalDay = 1, IsUploaded = 1, ResponseCode = 0, SignObj = Newtonsoft.Json.JsonConvert.SerializeObject(receipt) });
-                Assert.True(VfdOperations.ZimraCloseDay(Tin, 324, "", "", "SN-324", "", "", "", config.CurrentFiscalDate, 1, null, out error), error);
-                Assert.Equal((int)ZimraCurrentDayStatus.CLOSED, ((ZimraStatusResponseData)processor.GetVFDStatus(Request(device), new ProxyProperties(), out logs).ResponseData).FiscalDayStatus);
-
-                Assert.True(new ManageVFDConfig().UpdateVFDConfig(Tin, VFDConfigProperties.CURRENT_DAY_STATUS, (int)ZimraCurrentDayStatus.CLOSE_FAILED));
-                config = new ManageVFDConfig().GetVFDConfigByTIN(Tin, out nErr);
-                Assert.Equal((int)ZimraCurrentDayStatus.CLOSE_FAILED, config.CurrentFiscalDayStatus);
-            }
-            finally
-            {
-                File.WriteAllText(settings, original);
-                VfdOperations.objConfig = new Config();
-                GlobalDBManager.ReleaseDataManager(null);
-                GlobalDBManager.ReleaseDataManager(Tin);
-                Directory.Delete(folder, true);
-            }
-        }
     }
 }

@@ -272,7 +272,14 @@ namespace Torvemex.VFDBox.VFDOperationManager
             objVFDConfig.VatNumber = VatNumber ?? objVFDConfig.VatNumber;
             objVFDConfig.DeviceId = DeviceId;
             objVFDConfig.DeviceOperationMode = ((ZimraConfigResponseData)objResponse.ResponseData).DeviceOperatingMode;
-            return new ManageVFDConfig().SaveVFDConfig(objVFDConfig, new List<HSNMaster>());
+            // The server's taxes merged with the stored ones (GetFinalTaxList; the first config is
+            // the registration's), saved with the config, and an HSN code for each tax to classify
+            // items with.
+            List<string> TaxesNotInUse;
+            bool IsFirstDay = new ManageVFDConfig().GetVFDConfigByTIN(TIN, out nErr) == null;
+            objVFDConfig.ApplicableTaxes = GetFinalTaxList(new List<ZimraTaxData>(((ZimraConfigResponseData)objResponse.ResponseData).ApplicableTaxes ?? new ZimraTaxData[0]), IsFirstDay, out TaxesNotInUse, out nErr);
+            return objVFDConfig.ApplicableTaxes != null && new ManageVFDConfig().SaveVFdConfig(objVFDConfig, TaxesNotInUse, IsFirstDay)
+                && new ManageHSNMaster().SyncHSN(GetUpdatedHSNAlias(objVFDConfig.ApplicableTaxes, IsFirstDay));
         }
 
         /// <summary>
@@ -311,7 +318,8 @@ namespace Torvemex.VFDBox.VFDOperationManager
             nErr = objOpened.ResponseCode;
             if (!ZimraReply(objOpened, lLD, ref ErrMsg))
                 return false;
-            // The server's day becomes the device's current one (not a day opened locally, offline).
+            // The server's day becomes the device's current one (not a day opened locally, offline), and
+            // its last receipt global number the one the service numbers the next receipt after.
             ManageVFDConfig objManager = new ManageVFDConfig();
             VFDConfig objVFDConfig = objManager.GetVFDConfigByTIN(TIN, out nErr);
             if (objVFDConfig != null)
@@ -321,6 +329,7 @@ namespace Torvemex.VFDBox.VFDOperationManager
                 objVFDConfig.CurrentFiscalCloseTime = OpenDate.AddHours(24).ToString(Global.DateTimeDbFormat);
                 objVFDConfig.CurrentFiscalDayStatus = (int)ZimraCurrentDayStatus.OPEN;
                 objVFDConfig.IsDayOpenLocally = 0;
+                objVFDConfig.LastReceiptGlobalNo = objStatus.LastReceiptGlobalNo;
             }
             if (objVFDConfig == null || !objManager.SaveVFDConfig(objVFDConfig, new List<HSNMaster>()))
             {

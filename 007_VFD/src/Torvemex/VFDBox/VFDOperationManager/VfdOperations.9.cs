@@ -24,9 +24,10 @@ namespace Torvemex.VFDBox.VFDOperationManager
     public partial class VfdOperations
     {
         /// <summary>
-        /// Tax codes handed out, in this order, to authority taxes whose names have no fixed code.
+        /// Tax codes handed out, in this order, to authority taxes whose names have no fixed code:
+        /// the tax types the kernel's validation maps the model's tax tokens 1 to 8 to.
         /// </summary>
-        private static readonly List<string> bx = new List<string> { "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M" };
+        private static readonly List<string> bx = new List<string> { "direct", "indirect", "exempt", "era", "tax5", "tax6", "tax7", "tax8" };
 
         /// <summary>
         /// Writes the processor's request and response log entries to the log, each at its level.

@@ -337,7 +337,7 @@ namespace Torvemex.VFDBox.VFDService
         /// <summary>
         /// Main entry point. It returns a ready CapturedData, or null after logging when the
         /// duplicate check or validation fails, with result holding the error code.
-        /// captureDataInfra is used only as the reference for the duplicate-receipt check.
+        /// captureDataInfra is used only as the reference for the duplicate-receipt check (null: none).
         /// </summary>
         private Torvemex.SignProcess.Core.CapturedData BuildReceipt(
             Torvemex.SignProcess.Core.CapturedData captureDataInfra, CapturedDataTags captureDataTags,
@@ -381,8 +381,8 @@ namespace Torvemex.VFDBox.VFDService
                 string temp = string.Empty;
                 // Checks the tags against captureDataInfra and may rewrite captureDataTags through
                 // ref. A false return stops the build here, so no validation runs for that
-                // receipt.
-                if (!crossValidate.ProcessItemsForDuplicateReceipts(captureDataInfra, amountFormat, ref captureDataTags, out result, out temp))
+                // receipt. A new receipt has no stored one to check against (null).
+                if (captureDataInfra != null && !crossValidate.ProcessItemsForDuplicateReceipts(captureDataInfra, amountFormat, ref captureDataTags, out result, out temp))
                 {
                     VFDLogger.LogErrorMessage(StringsResource.ErrorDescription + result);
                     VFDLogger.LogErrorMessage(Torvemex.VFDBox.Common.Global.GetValueofError(result));

@@ -1,6 +1,8 @@
 /*
- * The sign step of RunStateMachine and the small helpers the other parts call. SignInvoice builds
- * the receipt from the captured tags (BuildReceipt), signs it through the sign plug-in the
+ * The sign step of RunStateMachine and the small helpers the other parts call. SignInvoice checks
+ * the device's fiscal day, classifies a new receipt's items from the item master, builds the
+ * receipt from the captured tags (BuildReceipt), numbers it after the device's last receipt global
+ * number (kept in its config, saved back once signed), signs it through the sign plug-in the
  * settings name, with the request parameters of the device master and the settings as
  * UploadPendingReceipts builds them, and leaves the record to save in PreviousSignData. The amount helpers parse captured
  * amount text with the configured amount format; the error helpers turn a code into ErrorMessage
@@ -32,11 +34,40 @@ namespace Torvemex.VFDBox.VFDService
             InvoiceSignData signatureObj, out bool isUnsupportedVersion, out long errorCode, out Torvemex.SignProcess.Core.CapturedData capturedData)
         {
             isUnsupportedVersion = false;
+            capturedData = null;
+            // The device's fiscal day must allow the sale; its config keeps the receipt global number.
+            VFDConfig vfdConfig = null;
+            if (vfdMaster != null && !DatabaseOperations.PreprocessingValidation(vfdMaster, DriverConfiguration.Config.DateFormat, DriverConfiguration.Config.TimeFormat, out vfdConfig, out errorCode))
+            {
+                return null;
+            }
+            // A new receipt's items take HSN and tax from the item master; one signed before (an
+            // existing hash) takes them from its stored receipt in BuildReceipt's duplicate check.
+            Torvemex.SignProcess.Core.CapturedData savedReceipt = null;
+            if (hasExistingHash)
+            {
+                savedReceipt = JsonConvert.DeserializeObject<Torvemex.SignProcess.Core.CapturedData>(signatureObj.SignObj);
+            }
+            else if (vfdMaster != null && tags.InvoiceItems != null)
+            {
+                long hsnError;
+                List<TaxDetails> taxList = DatabaseOperations.GetTaxList(tags.VendorTINForChecks, tags.InvoiceDate, DriverConfiguration.Config.DateFormat, out hsnError);
+                for (int i = 0; i < tags.InvoiceItems.Length; i++)
+                {
+                    DatabaseOperations.GetItemHSNDetails(tags.VendorTINForChecks, ref tags.InvoiceItems[i], tags.SalesSpecificHSN, taxList, out hsnError);
+                }
+            }
             bool zeroRatedTaxCaptured;
-            capturedData = BuildReceipt(CapturedInvoiceData, tags, isForcedPrint, false, vfdMaster, out errorCode, out zeroRatedTaxCaptured);
+            capturedData = BuildReceipt(savedReceipt, tags, isForcedPrint, false, vfdMaster, out errorCode, out zeroRatedTaxCaptured);
             if (capturedData == null)
             {
                 return null;
+            }
+            long lastGlobalNo;
+            if (vfdConfig != null && long.TryParse(vfdConfig.LastReceiptGlobalNo, out lastGlobalNo))
+            {
+                capturedData.GC = lastGlobalNo + 1;
+                CumulativeNo = capturedData.GC;
             }
 
             string signProcessor = GetSignProcessorName(out errorCode);
@@ -93,6 +124,11 @@ namespace Torvemex.VFDBox.VFDService
             if (response != null)
             {
                 isUnsupportedVersion = response.IsUploaded == 0;
+                if (response.ResponseCode == 0 && vfdConfig != null && capturedData.GC > 0)
+                {
+                    vfdConfig.LastReceiptGlobalNo = capturedData.GC.ToString();
+                    new ManageVFDConfig().SaveVFDConfig(vfdConfig, new List<HSNMaster>());
+                }
             }
 
             // The record ProcessSignResponse stores: this invoice, keeping the Id of a pending row.
