@@ -292,7 +292,7 @@ namespace VFDBox.Tests
         // The ZIMRA line (the settings' Authority): a device registered and its day opened as the
         // admin UI does it (its taxes and their HSN codes from the server's config); the service
         // signs an invoice into that day, numbered after the server's last receipt global number;
-        // the day then closes with matching counters.
+        // the day then closes with matching counters and takes no more invoices.
         [Fact]
         public void InvoiceSignedByTheServiceLandsInTheOpenZimraDay()
         {
@@ -325,6 +325,12 @@ namespace VFDBox.Tests
                 VFDConfig config = new ManageVFDConfig().GetVFDConfigByTIN(ZTin, out nErr);
                 Assert.Equal("1", config.LastReceiptGlobalNo);
                 Assert.True(Torvemex.VFDBox.VFDOperationManager.VfdOperations.ZimraCloseDay(ZTin, 325, "", "", "SN-325", "", "", "", config.CurrentFiscalDate, 1, null, out message), message);
+
+                // Closed (ZimraOperations records it), the day takes no more invoices.
+                Assert.True(new ManageVFDConfig().UpdateVFDConfig(ZTin, VFDConfigProperties.CURRENT_DAY_STATUS, (int)Torvemex.SignProcess.Core.ZimraCurrentDayStatus.CLOSED));
+                zimra.CurrentDocument = new ReceiptDocument(WriteText("inv7.txt", ItemInvoice(ZTin, "Z-2", DateTime.Now.ToString("dd/MM/yyyy"), 20m, 15.5m)), false);
+                zimra.RunStateMachine();
+                Assert.Equal((long)ErrorOneClientEnum.ERROR_FDAY_CLOSED, ErrorCode(zimra));
             }
             finally
             {
