@@ -18,17 +18,6 @@ namespace Torvemex.VFDBox.Core.Interfaces
     public partial class DataManager
     {
         /// <summary>
-        /// Download states: a version the server offers is entered as available (VfdOperations
-        /// sets 2), a replaced one is ignored (-1, ManageDownloadManager); 3 downloading, 4
-        /// downloaded and validated, 5 failed (the states HandleVersionReceived lets go of).
-        /// </summary>
-        public const int VERSION_IGNORED = -1;
-        public const int VERSION_AVAILABLE = 2;
-        public const int VERSION_DOWNLOADING = 3;
-        public const int VERSION_DOWNLOADED = 4;
-        public const int VERSION_FAILED = 5;
-
-        /// <summary>
         /// The VFD list adds StatusDesc, which list filters name ("StatusDesc ='IN-USE'"): status 2
         /// is a registered device in use (activation stores 2, the service takes only 2 as
         /// registered), other statuses show their StatusValue.
@@ -394,7 +383,7 @@ namespace Torvemex.VFDBox.Core.Interfaces
 
         public string GetDownloadedFileNameFromDb()
         {
-            return Try(() => Text("SELECT FIleName FROM DownloadManager WHERE Status = @0 ORDER BY Id DESC LIMIT 1", VERSION_DOWNLOADED), null);
+            return Try(() => Text("SELECT FIleName FROM DownloadManager WHERE Status = @0 ORDER BY Id DESC LIMIT 1", DownloadManager.DOWNLOAD_COMPLETED), null);
         }
 
         public int DeleteVersion(string Version, out int nErr)
@@ -425,12 +414,12 @@ namespace Torvemex.VFDBox.Core.Interfaces
 
         public int IgnorePreviousDownloadedVersion()
         {
-            return Try(() => Exec("UPDATE DownloadManager SET Status = @0 WHERE Status = @1", VERSION_IGNORED, VERSION_DOWNLOADED), -1);
+            return Try(() => Exec("UPDATE DownloadManager SET Status = @0 WHERE Status = @1", DownloadManager.IGNORE, DownloadManager.DOWNLOAD_COMPLETED), -1);
         }
 
         public string GetVersionNameToDownload(out int nErr)
         {
-            return Try(() => Text("SELECT Version FROM DownloadManager WHERE Status = @0 ORDER BY Id DESC LIMIT 1", VERSION_AVAILABLE), null, out nErr);
+            return Try(() => Text("SELECT Version FROM DownloadManager WHERE Status = @0 ORDER BY Id DESC LIMIT 1", DownloadManager.AVAIALABLE), null, out nErr);
         }
 
         public List<Version> GetVersionNamesToDownload(out int nErr)
@@ -438,7 +427,7 @@ namespace Torvemex.VFDBox.Core.Interfaces
             return Try(() =>
             {
                 Version version;
-                return Strings("SELECT Version FROM DownloadManager WHERE Status = @0", VERSION_AVAILABLE).Where(v => Version.TryParse(v, out version)).Select(v => Version.Parse(v)).ToList();
+                return Strings("SELECT Version FROM DownloadManager WHERE Status = @0", DownloadManager.AVAIALABLE).Where(v => Version.TryParse(v, out version)).Select(v => Version.Parse(v)).ToList();
             }, new List<Version>(), out nErr);
         }
 
@@ -454,7 +443,7 @@ namespace Torvemex.VFDBox.Core.Interfaces
 
         public int IgnorePrivousAvailableVersion(out int nErr)
         {
-            return Try(() => Exec("UPDATE DownloadManager SET Status = @0 WHERE Status = @1", VERSION_IGNORED, VERSION_AVAILABLE), -1, out nErr);
+            return Try(() => Exec("UPDATE DownloadManager SET Status = @0 WHERE Status = @1", DownloadManager.IGNORE, DownloadManager.AVAIALABLE), -1, out nErr);
         }
 
         /// <summary>
@@ -481,7 +470,7 @@ namespace Torvemex.VFDBox.Core.Interfaces
 
         public int CleanFailedAttempts(out int nErr)
         {
-            return Try(() => Exec("DELETE FROM DownloadManager WHERE Status = @0", VERSION_FAILED), -1, out nErr);
+            return Try(() => Exec("DELETE FROM DownloadManager WHERE Status = @0", DownloadManager.DOWNLOADING_FAILED), -1, out nErr);
         }
 
         /// <summary>
@@ -489,12 +478,12 @@ namespace Torvemex.VFDBox.Core.Interfaces
         /// </summary>
         public int CleanUnSuccessFullDownloadAttempt(out int nErr)
         {
-            return Try(() => Exec("DELETE FROM DownloadManager WHERE Status = @0", VERSION_DOWNLOADING), -1, out nErr);
+            return Try(() => Exec("DELETE FROM DownloadManager WHERE Status = @0", DownloadManager.DOWNLOAD_STARTED), -1, out nErr);
         }
 
         public bool IsAnyUpdateReadyForInstall(out int nErr)
         {
-            return Try(() => Count("SELECT COUNT(*) FROM DownloadManager WHERE Status = @0", VERSION_DOWNLOADED) > 0, false, out nErr);
+            return Try(() => Count("SELECT COUNT(*) FROM DownloadManager WHERE Status = @0", DownloadManager.DOWNLOAD_COMPLETED) > 0, false, out nErr);
         }
 
         #endregion

@@ -73,7 +73,11 @@ namespace Torvemex.VFDBox.Core.Interfaces
         /// Kept as given: Debian's libsqlite3 has no codec, so the file is not encrypted with it.
         /// </summary>
         private readonly string password;
-        private long lastError;
+        /// <summary>
+        /// The code of the last call on this thread: the service's threads share one DataManager.
+        /// </summary>
+        [ThreadStatic]
+        private static long lastError;
         /// <summary>
         /// The connection of a transaction running on this thread (see Batch).
         /// </summary>
@@ -150,6 +154,10 @@ namespace Torvemex.VFDBox.Core.Interfaces
             {
                 Exec(sql);
             }
+            // The rows the installer's template database held: the installed version, active, and
+            // a first HS master date, so the first HS sync asks for every code.
+            Insert("DownloadManager", new DownloadManager() { Version = Global.App_Version, Status = DownloadManager.INSTALLED_SUCCESSFULLY, IsActive = 1 });
+            SetMeta(HS_DATE_KEY, "19000101000000");
         }
 
         #region Columns and rows

@@ -158,7 +158,6 @@ namespace VFDBox.Tests
         [Fact]
         public void U5_CommandList_ListsAndAcknowledges()
         {
-            new ManageDownloadManager().AddVersionInfo(new DownloadManager() { Version = "1.0.0", Status = 2, IsActive = 1 }, out int nError);
             ManageServerCommands commands = new ManageServerCommands();
             ServerCommands command = new ServerCommands { RegId = "REG0", CommandId = "77", Command = "hello", CommandType = "information", MsgToken = "tok", Status = 0 };
             Assert.True(commands.InsertServerCommands(command, tins[0]));

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Threading;
 using Torvemex.VFDBox.Common;
 using Torvemex.VFDBox.Core.Interfaces;
 using VFD.DBManager;
@@ -54,6 +55,18 @@ namespace VFDBox.Tests
             Assert.Equal(7, dm.GetHSNIdByItemName("Brown bread", out idErr));
             Assert.Equal(0, dm.GetHSNIdByItemCode("ZZ", out idErr));
             Assert.Equal(DataManager.NO_RECORD, idErr);
+        }
+
+        [Fact]
+        public void NewDatabaseHoldsTheInstalledVersionAndItsCodeIsEachCallsOwn()
+        {
+            int nErr;
+            Assert.Equal(Global.App_Version, dm.GetCurrentVersion(out nErr));
+            // the service's threads share one DataManager: another thread's missing row stays its own
+            Thread missing = new Thread(() => dm.GetHSNIdByItemCode("ZZ", out nErr));
+            missing.Start();
+            missing.Join();
+            Assert.Equal(0L, dm.GetErrorCodeWrapper());
         }
 
         [Fact]

@@ -62,16 +62,13 @@ namespace VFDBox.Tests
         }
 
         /// <summary>
-        /// The device record the jobs run for, registered with the stand-in's key, and the
-        /// installed version they send.
+        /// The device record the jobs run for, registered with the stand-in's key.
         /// </summary>
         static VFDMaster Device()
         {
             long nErr;
-            int nError;
             VFDMaster vfd = new VFDMaster() { BusinessTIN = Tin, BusinessName = "Shop Ltd", VFDSerial = "SER1", ClientId = "CLIENT7", RegID = "REG1", AuthToken = "TOKEN", ServerKey = GatewayServer.DeviceServerKey, Status = 2, ActivatedOn = "2026-12-01 10:00:00" };
             new ManageVFDMaster().InsertVFDMaster(vfd);
-            new ManageDownloadManager().AddVersionInfo(new DownloadManager() { Version = "1.0.0", Status = 2, IsActive = 1 }, out nError);
             return new ManageVFDMaster().GetVFDDetails(Tin, out nErr);
         }
 
@@ -87,7 +84,6 @@ namespace VFDBox.Tests
         public void ReferenceDataAndPluStopAtTheTrialCheck()
         {
             VFDMaster vfd = Device();
-            new ManageDriverMetaCommon().UpdateHSDate("20260101000000");
             long nTax, nHsn, nQr, nJtb;
             Assert.False(VfdOperations.UpdateTaxes(vfd, "", "", "", 0, out nTax));
             Assert.False(VfdOperations.UpdateHSCodes(vfd, "", "", "", 0, out nHsn));
@@ -236,6 +232,7 @@ namespace VFDBox.Tests
             ops.DownloadNewVersion(vfd, input);
             int nError;
             Assert.Equal((int)DownloadStatus.DOWNLOADED, new ManageDownloadManager().GetVersionDetailsByVersion("9.9.9", out nError).Status);
+            Assert.True(new ManageDownloadManager().IsAnyUpdateReadyToInstall());
         }
 
         [Fact]

@@ -331,6 +331,13 @@ namespace VFDBox.Tests
                 zimra.CurrentDocument = new ReceiptDocument(WriteText("inv7.txt", ItemInvoice(ZTin, "Z-2", DateTime.Now.ToString("dd/MM/yyyy"), 20m, 15.5m)), false);
                 zimra.RunStateMachine();
                 Assert.Equal((long)ErrorOneClientEnum.ERROR_FDAY_CLOSED, ErrorCode(zimra));
+
+                // "Get Config" keeps the closed day, so the next one opens.
+                Assert.True(Torvemex.VFDBox.VFDOperationManager.VfdOperations.GetVFDConfig(ZTin, config.VatNumber, 325, "", "", "", "", "", out message), message);
+                config = new ManageVFDConfig().GetVFDConfigByTIN(ZTin, out nErr);
+                Assert.Equal((int)Torvemex.SignProcess.Core.ZimraCurrentDayStatus.CLOSED, config.CurrentFiscalDayStatus);
+                Assert.True(Torvemex.VFDBox.VFDOperationManager.VfdOperations.ZimraOpenDay(ZTin, config.VatNumber, (Torvemex.SignProcess.Core.ZimraCurrentDayStatus)config.CurrentFiscalDayStatus, config.Id, 325, "", "", "SN-325", (int)config.CurrentFiscalDay, config.IsDayOpenLocally, DateTime.Now, "", "", "", out message, out nErr, SaveMode.ProductionSave), message);
+                Assert.Equal(2L, new ManageVFDConfig().GetVFDConfigByTIN(ZTin, out nErr).CurrentFiscalDay);
             }
             finally
             {

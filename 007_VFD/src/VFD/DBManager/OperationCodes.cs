@@ -60,17 +60,12 @@ namespace VFD.DBManager
 
     public static class CMPCode { public const string NONNTR = "NONNTR"; }
 
-    /// <summary>Download states of a version row (DownloadManager.Status).</summary>
+    /// <summary>Download states of a version row (DownloadManager.Status), by 006 DownloadManager's codes.</summary>
     public enum DownloadStatus
     {
-        READY = 0,
-        AVAILABLE = 1,
-        INSTALLED = 2,
-        DOWNLOADING = 3,
-        VALIDATED = 4,
-        INSTALLED_WAITING_RESTART = 6,
-        DOWNLOADED = 7,
-        FAILED = -1
+        DOWNLOADING = Torvemex.VFDBox.Common.DownloadManager.DOWNLOAD_STARTED,
+        DOWNLOADED = Torvemex.VFDBox.Common.DownloadManager.DOWNLOAD_COMPLETED,
+        FAILED = Torvemex.VFDBox.Common.DownloadManager.DOWNLOADING_FAILED
     }
 
     public enum MODULES { VFDProcess = 0, LocalServer = 1 }

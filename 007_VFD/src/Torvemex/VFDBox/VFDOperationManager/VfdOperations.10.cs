@@ -267,7 +267,11 @@ namespace Torvemex.VFDBox.VFDOperationManager
             VFDConfigResponse objResponse = Processor.GetVFDConfig(Request, Proxy(ProxyAddress, ProxyUserName, ProxyPasscode), out lLD);
             if (!ZimraReply(objResponse, lLD, ref ErrMsg))
                 return false;
-            VFDConfig objVFDConfig = JsonConvert.DeserializeObject<VFDConfig>(JsonConvert.SerializeObject(objResponse.ResponseData));
+            // The reply goes over the stored config, whose fiscal-day state it does not carry.
+            VFDConfig objStored = new ManageVFDConfig().GetVFDConfigByTIN(TIN, out nErr);
+            bool IsFirstDay = objStored == null;
+            VFDConfig objVFDConfig = objStored ?? new VFDConfig();
+            JsonConvert.PopulateObject(JsonConvert.SerializeObject(objResponse.ResponseData), objVFDConfig);
             objVFDConfig.TaxPayerTIN = TIN;
             objVFDConfig.VatNumber = VatNumber ?? objVFDConfig.VatNumber;
             objVFDConfig.DeviceId = DeviceId;
@@ -276,7 +280,6 @@ namespace Torvemex.VFDBox.VFDOperationManager
             // the registration's), saved with the config, and an HSN code for each tax to classify
             // items with.
             List<string> TaxesNotInUse;
-            bool IsFirstDay = new ManageVFDConfig().GetVFDConfigByTIN(TIN, out nErr) == null;
             objVFDConfig.ApplicableTaxes = GetFinalTaxList(new List<ZimraTaxData>(((ZimraConfigResponseData)objResponse.ResponseData).ApplicableTaxes ?? new ZimraTaxData[0]), IsFirstDay, out TaxesNotInUse, out nErr);
             return objVFDConfig.ApplicableTaxes != null && new ManageVFDConfig().SaveVFdConfig(objVFDConfig, TaxesNotInUse, IsFirstDay)
                 && new ManageHSNMaster().SyncHSN(GetUpdatedHSNAlias(objVFDConfig.ApplicableTaxes, IsFirstDay));
