@@ -208,20 +208,20 @@ public sealed class ZReportForm : Form
         //Column Index 0
         gridZReports.Columns[0].HeaderText = colSerialNo.Name;
         gridZReports.Columns[0].Name = "dataGridViewTextBoxColumn";
-        gridZReports.Columns[0].DataPropertyName = "dataGridViewTextBoxColumn";
+        gridZReports.Columns[0].DataPropertyName = "ZNumber";
         gridZReports.Columns[0].Width = 45;
 
         //Column index 1
         gridZReports.Columns[1].HeaderText = colBusinessDateTime.Name;
         gridZReports.Columns[1].Name = "ColumnZDateTime";
-        gridZReports.Columns[1].DataPropertyName = "ColumnZDateTime";
+        gridZReports.Columns[1].DataPropertyName = "ZDate";
         gridZReports.Columns[1].Width = 100;
         gridZReports.Columns[1].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
 
         //Column Index 2
         gridZReports.Columns[2].HeaderText = colNetSale.Name;
         gridZReports.Columns[2].Name = "ColumnNetSales";
-        gridZReports.Columns[2].DataPropertyName = "ColumnNetSales";
+        gridZReports.Columns[2].DataPropertyName = "Tax1Net";
         gridZReports.Columns[2].Width = 100;
         gridZReports.Columns[2].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
         gridZReports.Columns[2].CellTemplate.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
@@ -229,7 +229,7 @@ public sealed class ZReportForm : Form
         //Column Index 3
         gridZReports.Columns[3].HeaderText = colTax.Name;
         gridZReports.Columns[3].Name = "ColumnTax";
-        gridZReports.Columns[3].DataPropertyName = "ColumnTax";
+        gridZReports.Columns[3].DataPropertyName = "Tax1";
         gridZReports.Columns[3].Width = 100;
         gridZReports.Columns[3].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
         gridZReports.Columns[3].CellTemplate.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
@@ -237,7 +237,7 @@ public sealed class ZReportForm : Form
         //Column index 4
         gridZReports.Columns[4].HeaderText = colGrossSale.Name;
         gridZReports.Columns[4].Name = "ColumnGrossSales";
-        gridZReports.Columns[4].DataPropertyName = "ColumnGrossSales";
+        gridZReports.Columns[4].DataPropertyName = "Gross";
         gridZReports.Columns[4].Width = 100;
         gridZReports.Columns[4].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
         gridZReports.Columns[4].CellTemplate.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
@@ -245,7 +245,7 @@ public sealed class ZReportForm : Form
         //Column index 5
         gridZReports.Columns[5].HeaderText = colVoid.Name;
         gridZReports.Columns[5].Name = "ColumnVoid";
-        gridZReports.Columns[5].DataPropertyName = "ColumnVoid";
+        gridZReports.Columns[5].DataPropertyName = "Correction";
         gridZReports.Columns[5].Width = 50;
         gridZReports.Columns[5].CellTemplate.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
 
@@ -260,7 +260,7 @@ public sealed class ZReportForm : Form
         //Column index 7
         gridZReports.Columns[7].HeaderText = colSendStatus.Name;
         gridZReports.Columns[7].Name = "ColumnResend";
-        gridZReports.Columns[7].DataPropertyName = "ColumnResend";
+        gridZReports.Columns[7].DataPropertyName = "strResend";
         gridZReports.Columns[7].Width = 90;
         gridZReports.Columns[7].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
         gridZReports.Columns[7].CellTemplate.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
@@ -269,7 +269,7 @@ public sealed class ZReportForm : Form
         //Column index 8
         gridZReports.Columns[8].HeaderText = colResponse.Name;
         gridZReports.Columns[8].Name = "ColumnPrint";
-        gridZReports.Columns[8].DataPropertyName = "ColumnPrint";
+        gridZReports.Columns[8].DataPropertyName = "strPrint";
         gridZReports.Columns[8].Width = 50;
         gridZReports.Columns[8].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
         gridZReports.Columns[8].CellTemplate.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
@@ -278,7 +278,7 @@ public sealed class ZReportForm : Form
         //Column index 9
         gridZReports.Columns[9].HeaderText = string.Empty;
         gridZReports.Columns[9].Name = "ColZGuid";
-        gridZReports.Columns[9].DataPropertyName = "ColZGuid";
+        gridZReports.Columns[9].DataPropertyName = "Checksum";
         gridZReports.Columns[9].Width = 10;
         gridZReports.Columns[9].CellTemplate.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
         gridZReports.Columns[9].Visible = false;

@@ -181,9 +181,15 @@ namespace VFDBox.Tests
             ZReportForm form = new ZReportForm(tins[0], "SER0", culture);
             Call(form, "zReportWorker_DoWork", null, null);
             form.LoadPage(0, 20);
-            ZReportDetails report = Assert.Single(Field<DataGridView>(form, "gridZReports").Rows.Cast<DataGridViewRow>().Select(r => (ZReportDetails)r.DataBoundItem));
+            DataGridViewRow row = Assert.Single(Field<DataGridView>(form, "gridZReports").Rows.Cast<DataGridViewRow>());
+            ZReportDetails report = (ZReportDetails)row.DataBoundItem;
             Assert.Equal(107.5m, report.DailyTotalAmount);
             Assert.Equal(-1, report.ResponseCode);
+            // the list shows the report's figures, and its Resend cell resends Z 4
+            Assert.Equal(new object[] { 4L, 100m, 7.5m, report.Gross, "Resend" }, new[] { "dataGridViewTextBoxColumn", "ColumnNetSales", "ColumnTax", "ColumnGrossSales", "ColumnResend" }.Select(c => row.Cells[c].Value));
+            Call(form, "gridZReports_CellContentClick", null, new DataGridViewCellEventArgs(7, 0));
+            Assert.Equal(4, Field<int>(form, "resendNo"));
+            System.Threading.SpinWait.SpinUntil(() => !Field<System.ComponentModel.BackgroundWorker>(form, "resendWorker").IsBusy, 10000);
         }
 
         [Fact]
