@@ -61,10 +61,20 @@ namespace Torvemex.VFDBox.Core.Interfaces
             return Try(() => Count("SELECT COUNT(*) FROM PLUMaster WHERE ItemCode = @0", ItemCode) > 0, false);
         }
 
+        /// <summary>
+        /// A filter that starts with % is a search pattern (VfdOperations.GetPLUFIlterString) over
+        /// item code and name.
+        /// </summary>
         public List<PLUMaster> PLUItemList(int start, int pageSize, out int TotalRecord, string strFilterString, string sortColumn, string sortOrder)
         {
             int total = 0;
-            List<PLUMaster> list = Try(() => Page<PLUMaster>("PLUMaster", "PLUMaster", start, pageSize, out total, strFilterString, sortColumn, sortOrder), new List<PLUMaster>());
+            object value = null;
+            if (strFilterString != null && strFilterString.StartsWith("%"))
+            {
+                value = strFilterString;
+                strFilterString = "(ItemCode LIKE @2 OR ItemName LIKE @2)";
+            }
+            List<PLUMaster> list = Try(() => Page<PLUMaster>("PLUMaster", "PLUMaster", start, pageSize, out total, strFilterString, sortColumn, sortOrder, false, value), new List<PLUMaster>());
             TotalRecord = total;
             return list;
         }

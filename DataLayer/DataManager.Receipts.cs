@@ -75,12 +75,14 @@ namespace Torvemex.VFDBox.Core.Interfaces
         public List<ServerCommands> ServerCommandsList(int start, int pageSize, out int TotalRecord, string strFilterString, string sortColumn, string sortOrder)
         {
             int status;
+            object value = null;
             if (int.TryParse(strFilterString, out status))
             {
-                strFilterString = "Status = " + status;
+                strFilterString = "Status = @2";
+                value = status;
             }
             int total = 0;
-            List<ServerCommands> list = Try(() => Page<ServerCommands>("ServerCommands", "ServerCommands", start, pageSize, out total, strFilterString, sortColumn, sortOrder), new List<ServerCommands>());
+            List<ServerCommands> list = Try(() => Page<ServerCommands>("ServerCommands", "ServerCommands", start, pageSize, out total, strFilterString, sortColumn, sortOrder, false, value), new List<ServerCommands>());
             TotalRecord = total;
             return list;
         }

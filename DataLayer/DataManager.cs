@@ -375,15 +375,15 @@ namespace Torvemex.VFDBox.Core.Interfaces
         /// (e.g. "StatusDesc ='IN-USE'"); a sort column that is not one of the table's falls back
         /// to Id, any sort order but DESC is ascending, and a page size of 0 gives every row.
         /// </summary>
-        private List<T> Page<T>(string table, string source, int start, int pageSize, out int total, string filter, string sortColumn, string sortOrder, bool numericSort = false) where T : new()
+        private List<T> Page<T>(string table, string source, int start, int pageSize, out int total, string filter, string sortColumn, string sortOrder, bool numericSort = false, object filterValue = null) where T : new()
         {
             string where = string.IsNullOrWhiteSpace(filter) ? string.Empty : " WHERE " + filter;
-            total = Count("SELECT COUNT(*) FROM " + source + where);
+            total = Count("SELECT COUNT(*) FROM " + source + where, null, null, filterValue);
             string column = (sortColumn ?? string.Empty).Trim().Trim('[', ']');
             column = IsColumn(table, column) ? "[" + column + "]" : "Id";
             string order = (numericSort ? "CAST(" + column + " AS REAL)" : column) + ("DESC".Equals((sortOrder ?? string.Empty).Trim(), StringComparison.OrdinalIgnoreCase) ? " DESC" : " ASC");
             string limit = pageSize > 0 ? " LIMIT @0 OFFSET @1" : string.Empty;
-            return Rows<T>("SELECT * FROM " + source + where + " ORDER BY " + order + limit, pageSize, Math.Max(start, 0));
+            return Rows<T>("SELECT * FROM " + source + where + " ORDER BY " + order + limit, pageSize, Math.Max(start, 0), filterValue);
         }
 
         /// <summary>

@@ -29,13 +29,7 @@ public sealed partial class MessageEventArgs
 
     public string GetText() { return _text; }
 
-    public string GetExtraText() { return _extraText; }
-
     public List<string> GetAdditionalFiles() { return _additionalFiles; }
-
-    public int GetMode() { return _mode; }
-
-    public SignRequestIncomingType GetIncomingType() { return _incomingType; }
 
     public MessagePrintFile GetPrintFileMessage() { return _printFileMessage; }
 

@@ -1,7 +1,7 @@
 /*
  * The tray's own texts: the title of its icon and the two texts it shows when its daemon server
- * cannot listen. Initialize fills the defaults, OnLoad (BaseTextMap) replaces them from the
- * language map of the current UI culture when one is there.
+ * cannot listen. Initialize fills the defaults (the two texts are missing and show their names),
+ * OnLoad (BaseTextMap) replaces them from the language map of the current UI culture when one is there.
  */
 using Torvemex.VFDBox.Core.Configuration;
 using Torvemex.VFDBox.Common.Multilang;
@@ -24,8 +24,8 @@ public sealed class TextCatalog : BaseTextMap
     {
         Text = new string[3];
         SetText(TextId.ApplicationTitle, new Config().ProductShortName);
-        SetText(TextId.PortInUse, "The daemon port is already in use");
-        SetText(TextId.ConnectionError, "The daemon server has stopped on an error");
+        SetText(TextId.PortInUse, TextId.PortInUse.ToString());
+        SetText(TextId.ConnectionError, TextId.ConnectionError.ToString());
     }
 
     protected override int GetIndexFromLogicalName(string logicalName)

@@ -1,7 +1,7 @@
 /*
  * STAND-IN for BitMiracle.Docotic.Pdf (not served): only the members the tree calls, reading the
  * PDF with PdfPig. Coordinates follow Docotic: origin at the page's top-left, Y growing down, and
- * GetWords gives the words ordered by Y, then X. LicenseManager keeps the data and checks nothing.
+ * GetWords gives the words ordered by Y, then X. LicenseManager takes the data and checks nothing.
  */
 using System;
 using System.Collections;
@@ -14,11 +14,8 @@ namespace BitMiracle.Docotic
 {
     public static class LicenseManager
     {
-        private static readonly List<string> licenseData = new List<string>();
-
         public static void AddLicenseData(string data)
         {
-            licenseData.Add(data);
         }
     }
 }

@@ -26,12 +26,6 @@ namespace GatewayStub
                 messages.Add(JObject.FromObject(Message));
         }
 
-        public bool HasMessage(string CommandId)
-        {
-            lock (this)
-                return messages.Any(m => (string)m["CommandId"] == CommandId);
-        }
-
         private object OperationsVendor(string name, string body)
         {
             if (name.StartsWith("verifyawesome"))

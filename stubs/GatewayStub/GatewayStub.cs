@@ -190,21 +190,12 @@ namespace GatewayStub
                 return operationsReply;
             if (name.Contains("licen") || name.Contains("activat") || name.Contains("link"))
                 return new { suc = 0, err = 401, data = "licence refused" };
-            if (name.StartsWith("verifyawesome") || name.StartsWith("checkserverstatus"))
+            if (name.StartsWith("checkserverstatus"))
                 return new { suc = 1, err = 0 };
             if (name.StartsWith("messages"))
                 return new { suc = 1, err = 0, data = messages };
             if (name.StartsWith("clear") || name.StartsWith("ack"))
                 return new { suc = 1, err = 0, data = messages.RemoveAll(m => body.Contains((string)m["MsgToken"]) || body.Contains((string)m["CommandId"])) };
-            if (name.StartsWith("fdplu2"))
-                return new { suc = 1, err = 0, rk = new byte[32], data = JsonConvert.SerializeObject(new { fdcommand = new { progplu = new { items = new { item = new[] { new { disp = "Laptop", gid = "8471.30", lid = "P001", measurementunit = "EA", amount = 450000m, currency = "NGN" } } } } } }) };
-            if (name.Contains("zreport"))
-            {
-                if (body.Length == 0)
-                    return new { suc = 0, err = 400, data = "empty Z report" };
-                using (SHA256 sha = SHA256.Create())
-                    return new { suc = 1, err = 0, data = BitConverter.ToString(sha.ComputeHash(Encoding.UTF8.GetBytes(body))).Replace("-", "") };
-            }
             return new { suc = 0, err = 404, data = "unknown action " + action };
         }
 

@@ -6,7 +6,7 @@
  * invoice date as yyyyMMdd ("INV001-94ND90NR-20240611"). The QR code is the base64 text of the
  * irn stamped with the time and the certificate; the real library also encrypts that with the
  * public key, which this stand-in does not.
- * Build: gcc -shared -fPIC -o bin/libsicore.so stubs/sicore/sicore.c (.ci/run does this).
+ * Build: gcc -shared -fPIC -o bin/libsicore.so stubs/sicore/sicore.c (.ci/test does this).
  */
 #include <stdio.h>
 #include <stdlib.h>

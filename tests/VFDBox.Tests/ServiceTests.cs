@@ -187,6 +187,7 @@ namespace VFDBox.Tests
             Assert.Contains("Validating the Invoice:INV-1001", daemonTexts);
             Assert.Contains(daemonTexts, m => m.StartsWith("Preparing invoice for invoice num: INV-1001"));
             Assert.False(File.Exists(pdf));
+            File.Delete(signed);
         }
 
         // With an activated device the checks run. Its flags are compared with a hidden string, so
@@ -301,11 +302,13 @@ namespace VFDBox.Tests
             string original = File.ReadAllText(settings);
             GlobalDBManager.DataWrappers.Add(new DataWrapper { TIN = ZTin, DataAccessWrapper = new DataManager(Path.Combine(folder, ZTin, "DriverADACore.db"), "pw") });
             string driverFile = null;
+            string sourceDb = Path.Combine(PdfProcessControl.DriverConfiguration.DirPathDrvA, "SourceDB");
+            bool madeSourceDb = !Directory.Exists(sourceDb);
             try
             {
                 File.WriteAllText(settings, original.Replace("Authority=FIRS", "Authority=ZIMRA"));
                 Torvemex.VFDBox.VFDOperationManager.VfdOperations.objConfig = new Config();
-                Directory.CreateDirectory(Path.Combine(PdfProcessControl.DriverConfiguration.DirPathDrvA, "SourceDB"));
+                Directory.CreateDirectory(sourceDb);
                 gateway.Server.AddZimraDevice(325, "SN-325", "12345678", "Sample Retailer", ZTin, "220012345");
                 string message, certificate, key, https;
                 Assert.True(new Torvemex.VFDBox.VFDOperationManager.VfdOperations().RegisterZimraClient("", ZTin, 12345678, "Sample Retailer", "", "SN-325", "325", "", "", "", out message, out certificate, out key, out https), message);
@@ -345,6 +348,10 @@ namespace VFDBox.Tests
                 Torvemex.VFDBox.VFDOperationManager.VfdOperations.objConfig = new Config();
                 if (driverFile != null)
                     File.Delete(driverFile);
+                if (madeSourceDb)
+                    Directory.Delete(sourceDb, true);
+                if (Directory.Exists(Path.Combine(PdfProcessControl.DriverConfiguration.DirPathDrvA, ZTin)))
+                    Directory.Delete(Path.Combine(PdfProcessControl.DriverConfiguration.DirPathDrvA, ZTin), true);
                 GlobalDBManager.ReleaseDataManager(ZTin);
             }
         }

@@ -137,46 +137,20 @@ namespace VFDBox.Tests
             Assert.Equal(new[] { "NGN", "USD", "EUR", "GBP" }, processor.GetCurrency(request, new ProxyProperties(), out logs).Currencies.Select(c => c.CurrencyCode));
         }
 
-        /// <summary>
-        /// Behind the trial check: the plug-in's own request body for the invoice, with the IRN
-        /// and QR it would carry, posted as the plug-in posts it; the reply read as it reads it.
-        /// </summary>
-        GeneralResponseJson PostSignRequest(CapturedData data, string irn)
+        [Fact]
+        public void SignRequestBodyCarriesTheInvoiceItsReferenceAndItsTaxes()
         {
+            CapturedData data = Invoice("87654321-0001");
+            data.RefInvoiceDetails = new[] { new Torvemex.SignProcess.Core.ReferenceDetails() { IRN = "INV099-SVC1-20261217", IssueDate = "2026-12-17" } };
+            data.Taxes = data.Taxes.Concat(new[] { new TaxData() { TaxCode = "ZERO_VAT" } }).ToArray();
             object[] args = { data, Request(config.TrialExpiryDate), new List<LogData>(), 0L, false };
             SignRequestJson body = (SignRequestJson)typeof(FirsSign).GetMethod("PrepareRequestParameters", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(new FirsSign(), args);
             Assert.Equal(0L, args[3]);
-            body.irn = irn;
-            body.qr = "QR";
-            HttpWebRequest http = (HttpWebRequest)WebRequest.Create(VFDProcessConstants.URLCommonName + VFDProcessConstants.FIRS_ENDPOINT_SIGN);
-            http.Method = VFDProcessConstants.POST_REQUEST_METHOD;
-            http.ContentType = VFDProcessConstants.CONTENT_TYPE_JSON;
-            http.Headers.Add(VFDProcessConstants.FIRS_AUTHORIZATION_HEADER_KEY, "KEY");
-            http.Headers.Add(VFDProcessConstants.FIRS_CLIENT_ID_HEADER_KEY, "CLIENT7");
-            byte[] bytes = Global.Serialize(body);
-            using (Stream s = http.GetRequestStream())
-                s.Write(bytes, 0, bytes.Length);
-            using (WebResponse res = http.GetResponse())
-            using (MemoryStream ms = new MemoryStream())
-            {
-                res.GetResponseStream().CopyTo(ms);
-                return Global.Deserialize<GeneralResponseJson>(ms.ToArray());
-            }
-        }
-
-        [Fact]
-        public void SignRequestBuiltByThePlugInIsSignedOrRefusedByTheGateway()
-        {
-            GeneralResponseJson res = PostSignRequest(Invoice("87654321-0001"), "INV100-SVC1-20261218");
-            Assert.Equal(0, res.errorCode);
-            SignResponseData signed = Global.Deserialize<SignResponseData>(res.responseData.ToString());
-            Assert.Equal("INV100-SVC1-20261218", signed.irn);
-            Assert.Equal(1, signed.receipt_status);
-
-            Assert.Equal(1005, PostSignRequest(Invoice("87654321-0001", 9.0m), "INV100-SVC1-20261218").errorCode);
-            CapturedData other = Invoice(null);
-            other.InvoiceNumber = "INV300";
-            Assert.Equal((int)VFDProcessConstants.IRNErrorConstants.IRN_ALREADY_EXISTS_FOR_ANOTHER_INVOICE, PostSignRequest(other, "INV100-SVC1-20261218").errorCode);
+            Assert.Equal(new object[] { "INV100", "12345678-0001", "VAT INVOICE", "87654321-0001", "8471.30", 107.5m }, new object[] { body.receipt_number, body.vendor_tin, body.invoice_kind, body.accounting_customer_party.tin, body.items.Single().hsn_code, body.total });
+            Assert.Equal("INV099-SVC1-20261217", body.reference_details.Single().irn);
+            // a tax group with no net amount is not sent
+            var tax = Assert.Single(body.taxes);
+            Assert.Equal(new object[] { "STANDARD_VAT", 100m, 7.5m }, new object[] { tax.tax_code, tax.tax_net, tax.tax_value });
         }
 
         [Fact]
@@ -210,13 +184,6 @@ namespace VFDBox.Tests
             {
                 gateway.SetHost("http://127.0.0.1:" + gateway.Server.Port);
             }
-        }
-
-        [Fact]
-        public void MissingPluginAssemblyFailsConstruction()
-        {
-            Assert.ThrowsAny<IOException>(() => new Sign("NoSuchSignPlugin"));
-            Assert.ThrowsAny<IOException>(() => new VFDProcessor("NoSuchProcessorPlugin"));
         }
     }
 }

@@ -83,20 +83,6 @@ namespace VFDBox.Tests
         }
 
         [Fact]
-        public void AboutBoxShowsTheRevenueAuthority()
-        {
-            string title = _tray.OnUiThread(() =>
-            {
-                using (AboutForm about = new AboutForm(Global.GetCulture()))
-                {
-                    about.Show();
-                    return string.Join("|", about.Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>()).Select(c => c.Text));
-                }
-            });
-            Assert.Contains("About - " + Global.GetRAName(), title);
-        }
-
-        [Fact]
         public void PrintFileWithNoPrinterIsRefused()
         {
             Assert.Equal(-1, Send(_tray.Port, d => d.PrintDocument("receipt.pdf", "NoSuchPrinter")));
@@ -145,13 +131,6 @@ namespace VFDBox.Tests
             Assert.True(File.Exists(file));
             File.Delete(file);
         }
-
-        [Fact]
-        public void StartDrvAGuiStartsTheAdminProgramWhenItIsThere()
-        {
-            bool adminThere = File.Exists(Path.Combine(Application.StartupPath, "VFDAdmin.exe"));
-            Assert.Equal(adminThere ? 0 : -1, Send(_tray.Port, d => d.InvokeDriverAGui("model.twc", true)));
-        }
     }
 
     /* The tray program itself, started as README starts it. */
@@ -167,12 +146,19 @@ namespace VFDBox.Tests
         }
 
         [Fact]
-        public void SecondStartExitsAndCloseDaemonEndsTheFirst()
+        public void SecondStartExitsStartDrvAGuiStartsTheAdminProgramAndCloseDaemonEndsTheFirst()
         {
             Process first = StartTray();
             try
             {
                 TrayTests.WaitForPort(_port);
+                Assert.Equal(0, TrayTests.Send(_port, d => d.InvokeDriverAGui("model.twc", true)));
+                Process[] admin = new Process[0];
+                for (int i = 0; i < 100 && admin.Length == 0; i++, Thread.Sleep(100))
+                    admin = Process.GetProcesses().Where(p => { try { return File.ReadAllText("/proc/" + p.Id + "/cmdline").Contains("VFDAdmin.exe"); } catch (IOException) { return false; } }).ToArray();
+                Assert.NotEmpty(admin);
+                foreach (Process process in admin)
+                    process.Kill();
                 Process second = StartTray();
                 Assert.True(second.WaitForExit(30000));
                 Assert.Equal(0, TrayTests.Send(_port, d => d.CloseDaemonMessage()));

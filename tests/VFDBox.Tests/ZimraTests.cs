@@ -152,7 +152,7 @@ namespace VFDBox.Tests
             Assert.Equal(offline.Hash, uploaded.Hash);
 
             long nErr;
-            processor.ActivateVFDLicense(new RegistrationParams() { VFDSerial = "SN-323", LicenseKey = "KEY" }, new RegistrationRequestParams() { LicenseExpiryDate = DateTime.Now.AddDays(30).ToString("yyyy-MM-dd") }, new ProxyProperties(), out nErr, out logs);
+            processor.ActivateVFDLicense(new RegistrationParams() { VFDSerial = "SN-323", LicenseKey = "KEY" }, new RegistrationRequestParams() { LicenseExpiryDate = new Torvemex.VFDBox.Core.Configuration.Config().TrialExpiryDate }, new ProxyProperties(), out nErr, out logs);
             Assert.NotEqual(0, nErr);
         }
     }

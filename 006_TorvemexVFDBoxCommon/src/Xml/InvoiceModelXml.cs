@@ -344,11 +344,11 @@ namespace Torvemex.VFDBox.Common.Xml
         VatAmountC = RULE_TAX_3_VALUE,
         CstmName = RULE_CUSTOMER_NAME,
     }
+#if DUPLICATE_OF_TEXTPOSITION // the TextPosition.cs copy is the one built
     /// <summary>
     /// NONE is 0 and so the default, then LEFT 1, CENTER 2, RIGHT 3; ValueTextAlign orders its
     /// members differently, so casting LEFT (1) across by number gives CENTRE.
     /// </summary>
-#if DUPLICATE_OF_TEXTPOSITION // the TextPosition.cs copy is the one built
     public enum HorizontalAlignementType
     {
         NONE,
@@ -841,11 +841,11 @@ namespace Torvemex.VFDBox.Common.Xml
         Center = CENTRE,
     }
 
+#if DUPLICATE_OF_TEXTPOSITION // the TextPosition.cs copy is the one built
     /// <summary>
     /// NONE 0 as default, then TOP 1, CENTER 2, BOTTOM 3, numbered position for position like
     /// HorizontalAlignementType.
     /// </summary>
-#if DUPLICATE_OF_TEXTPOSITION // the TextPosition.cs copy is the one built
     public enum VerticalAlignementType
     {
         NONE,

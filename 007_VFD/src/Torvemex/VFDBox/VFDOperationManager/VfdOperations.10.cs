@@ -30,16 +30,13 @@ namespace Torvemex.VFDBox.VFDOperationManager
         public static VFDMaster VfDmaster = new VFDMaster();
 
         /// <summary>
-        /// Asks the vendor's licence server whether the device's licence is valid. When licence
-        /// verification is off nothing is sent and the answer is true.
+        /// Asks the vendor's licence server whether the device's licence is valid.
         /// </summary>
         public bool ValidateLicense(string BusinessTIN, string RegID, string VFDSerial, ProxyProperties objProxyProperties, string DevAdd, string DevPort,
                                     bool IsConnectedOnCom, _SerialPort SerialPort, bool IsLicenseVerificationEnabled, out long nStatus, out string Message, bool IsActivation)
         {
             nStatus = 0;
             Message = string.Empty;
-            if (!IsLicenseVerificationEnabled)
-                return true;
             string ProcessorName = GetProcessAssemblyName(0, out nStatus);
             if (nStatus != 0 || string.IsNullOrWhiteSpace(ProcessorName))
             {

@@ -178,15 +178,14 @@ namespace Torvemex.VFDBox.VFDOperationManager
         }
 
         /// <summary>
-        /// The PLU list filter (the WHERE text the data layer's list takes) for a search text: item
-        /// code or item name containing it, quotes doubled; empty for no text.
+        /// The PLU list filter for a search text: the pattern of item codes or names containing it,
+        /// which the data layer's list takes as a parameter; empty for no text.
         /// </summary>
         public string GetPLUFIlterString(string InputText)
         {
             if (string.IsNullOrWhiteSpace(InputText))
                 return string.Empty;
-            string Text = InputText.Trim().Replace("'", "''");
-            return "(ItemCode LIKE '%" + Text + "%' OR ItemName LIKE '%" + Text + "%')";
+            return "%" + InputText.Trim() + "%";
         }
     }
 

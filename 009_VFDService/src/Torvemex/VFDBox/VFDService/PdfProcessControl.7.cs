@@ -494,6 +494,40 @@ namespace Torvemex.VFDBox.VFDService
         }
 
         /// <summary>
+        /// The proxy of the driver configuration; its settings stay unset unless the proxy is
+        /// enabled.
+        /// </summary>
+        private ProxyProperties ConfiguredProxy()
+        {
+            ProxyProperties proxyProperties = new ProxyProperties();
+            if (DriverConfiguration.Config.IsProxyEnable == 1)
+            {
+                proxyProperties.ProxyAddress = DriverConfiguration.Config.ProxyAddress;
+                proxyProperties.ProxyPasscode = DriverConfiguration.Config.ProxyPasscode;
+                proxyProperties.ProxyUserName = DriverConfiguration.Config.ProxyUserName;
+            }
+            return proxyProperties;
+        }
+
+        /// <summary>
+        /// With the client info panel shown, the configured values take over, ClientID included.
+        /// </summary>
+        private void SetClientInfo(SignRequestParams signRequestParams)
+        {
+            if (AppConfig.ShowClientInfoPanel)
+            {
+                signRequestParams.BranchId = DriverConfiguration.Config.BranchId;
+                signRequestParams.PosId = DriverConfiguration.Config.POSId;
+                signRequestParams.RegistrationId = DriverConfiguration.Config.RegId;
+                signRequestParams.AuthKey = DriverConfiguration.Config.AccessKey;
+                signRequestParams.ClientID = DriverConfiguration.Config.ClinetId;
+                signRequestParams.ServiceId = DriverConfiguration.Config.MerchantServiceID;
+                signRequestParams.PublicKey = DriverConfiguration.Config.PublicKey;
+                signRequestParams.Certificate = DriverConfiguration.Config.Certificate;
+            }
+        }
+
+        /// <summary>
         /// Handles the uploading of the Local Receipts
         /// </summary>
         public void UploadPendingReceipts(String TRANSACTION_TYPE)
@@ -530,13 +564,7 @@ namespace Torvemex.VFDBox.VFDService
 
                 // Proxy settings stay unset unless the proxy is enabled in the driver
                 // configuration.
-                ProxyProperties proxyProperties = new ProxyProperties();
-                if (DriverConfiguration.Config.IsProxyEnable == 1)
-                {
-                    proxyProperties.ProxyAddress = DriverConfiguration.Config.ProxyAddress;
-                    proxyProperties.ProxyPasscode = DriverConfiguration.Config.ProxyPasscode;
-                    proxyProperties.ProxyUserName = DriverConfiguration.Config.ProxyUserName;
-                }
+                ProxyProperties proxyProperties = ConfiguredProxy();
 
                 SignRequestParams signRequestParams = null;
                 OperationInputParams inputParams = new OperationInputParams();
@@ -590,17 +618,7 @@ namespace Torvemex.VFDBox.VFDService
 
                     // With the client info panel shown, the configured values take over, including
                     // ClientID, which replaces the master's value set just above.
-                    if (AppConfig.ShowClientInfoPanel)
-                    {
-                        signRequestParams.BranchId = DriverConfiguration.Config.BranchId;
-                        signRequestParams.PosId = DriverConfiguration.Config.POSId;
-                        signRequestParams.RegistrationId = DriverConfiguration.Config.RegId;
-                        signRequestParams.AuthKey = DriverConfiguration.Config.AccessKey;
-                        signRequestParams.ClientID = DriverConfiguration.Config.ClinetId;
-                        signRequestParams.ServiceId = DriverConfiguration.Config.MerchantServiceID;
-                        signRequestParams.PublicKey = DriverConfiguration.Config.PublicKey;
-                        signRequestParams.Certificate = DriverConfiguration.Config.Certificate;
-                    }
+                    SetClientInfo(signRequestParams);
 
                     // The extra parameters are attached only when the query succeeds. outputParams
                     // is passed to every upload either way, and a non-null result is reused by the
@@ -711,17 +729,7 @@ namespace Torvemex.VFDBox.VFDService
                             signRequestParams.IsPriceTaxincluding = DriverConfiguration.Config.IsPriceTaxIncluding.ToString();
                             signRequestParams.LicenseExpiryDate = AppConfig.TrialExpiryDate;
 
-                            if (AppConfig.ShowClientInfoPanel)
-                            {
-                                signRequestParams.BranchId = DriverConfiguration.Config.BranchId;
-                                signRequestParams.PosId = DriverConfiguration.Config.POSId;
-                                signRequestParams.RegistrationId = DriverConfiguration.Config.RegId;
-                                signRequestParams.AuthKey = DriverConfiguration.Config.AccessKey;
-                                signRequestParams.ClientID = DriverConfiguration.Config.ClinetId;
-                                signRequestParams.ServiceId = DriverConfiguration.Config.MerchantServiceID;
-                                signRequestParams.PublicKey = DriverConfiguration.Config.PublicKey;
-                                signRequestParams.Certificate = DriverConfiguration.Config.Certificate;
-                            }
+                            SetClientInfo(signRequestParams);
                         }
 
                         long ierrorOutgoingValue = 0L;

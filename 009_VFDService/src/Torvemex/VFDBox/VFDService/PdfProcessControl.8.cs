@@ -99,25 +99,8 @@ namespace Torvemex.VFDBox.VFDService
             }
             SignObjJson = JsonConvert.SerializeObject(capturedData);
 
-            if (AppConfig.ShowClientInfoPanel)
-            {
-                signRequestParams.BranchId = DriverConfiguration.Config.BranchId;
-                signRequestParams.PosId = DriverConfiguration.Config.POSId;
-                signRequestParams.RegistrationId = DriverConfiguration.Config.RegId;
-                signRequestParams.AuthKey = DriverConfiguration.Config.AccessKey;
-                signRequestParams.ClientID = DriverConfiguration.Config.ClinetId;
-                signRequestParams.ServiceId = DriverConfiguration.Config.MerchantServiceID;
-                signRequestParams.PublicKey = DriverConfiguration.Config.PublicKey;
-                signRequestParams.Certificate = DriverConfiguration.Config.Certificate;
-            }
-
-            ProxyProperties proxyProperties = new ProxyProperties();
-            if (DriverConfiguration.Config.IsProxyEnable == 1)
-            {
-                proxyProperties.ProxyAddress = DriverConfiguration.Config.ProxyAddress;
-                proxyProperties.ProxyPasscode = DriverConfiguration.Config.ProxyPasscode;
-                proxyProperties.ProxyUserName = DriverConfiguration.Config.ProxyUserName;
-            }
+            SetClientInfo(signRequestParams);
+            ProxyProperties proxyProperties = ConfiguredProxy();
 
             List<LogData> logs;
             SignInvoiceMessageResponse response = new Sign(signProcessor).GetSignature(capturedData, signRequestParams, proxyProperties, IsBatchRun, false, out logs);
