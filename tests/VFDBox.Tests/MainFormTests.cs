@@ -1,7 +1,7 @@
 /*
  * Admin UI layout designer (013 MainForm) jobs: open a receipt (a text export and a PDF, as the
  * service's rendered Twc) and a model, mark text on the grid and apply a rule, edit the tag table,
- * zoom, the settings tabs, save and save-as the model XML.
+ * zoom, the settings tabs, name a new model and save its XML.
  */
 using System;
 using System.Collections.Generic;
@@ -227,24 +227,30 @@ namespace VFDBox.Tests
         }
 
         [Fact]
-        public void SavesTheModelXmlAndStopsAtSaveAs()
+        public void NamesANewModelAndSavesIt()
         {
             Call(form, "LoadDocument", string.Empty, false, TextTwc(Receipt));
-            // The model's name (its detection text) as an opened model sets it; a receipt has none.
-            MatchCandidate identifier = new MatchCandidate();
-            identifier.SetSearchItemText("ACME STORES");
-            typeof(MainForm).GetField("activeLine", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, identifier);
+            // The model's name is its detection text: "ACME" marked and applied under the rule that
+            // detects the model (the rule list's InvoiceNumber entry) goes to the identifier tab.
+            Select(0, 0, 3);
+            Call(form, "OnApplyRegionClick", null, EventArgs.Empty);
+            Field<ComboBox>(form, "ruleComboBox").SelectedIndex = Field<Dictionary<GuiRulesType, string>>(form, "guiRuleNames").Keys.ToList().IndexOf(GuiRulesType.InvoiceNumber);
+            Click("btnHighlight");
+            Assert.Equal("ACME", Field<TextBox>(form, "descriptionBox").Text);
             Field<ComboBox>(form, "historyComboBox1").SelectedIndex = 1;
+
+            // Save passes the name check and the checks after it; a new model then asks for its file
+            // name, and that dialog's filter is a hidden string.
+            TargetInvocationException e = null;
+            Answering(DialogResult.OK, () => e = Assert.Throws<TargetInvocationException>(() => Click("btnSaveModel")));
+            Assert.IsType<ArgumentException>(e.InnerException);
+            Assert.Contains("set_Filter", e.InnerException.StackTrace);
+            // The model built for it carries the detection text; under a file name it is written.
+            Assert.Equal("ACME", Field<ModelInUse>(form, "modelInUse").Model.DetectInvoice.Text);
             string path = Path.Combine(folder, "acme.xml");
             Field<ModelInUse>(form, "modelInUse").Filename = path;
             Answering(DialogResult.OK, () => Click("btnSaveModel"));
-            Assert.Contains("ACME STORES", File.ReadAllText(path));
-
-            // Save as stops at its file dialog, whose filter is a hidden string.
-            TargetInvocationException e = null;
-            Answering(DialogResult.OK, () => e = Assert.Throws<TargetInvocationException>(() => Call(form, "OnSaveModelClicked", null, EventArgs.Empty)));
-            Assert.IsType<ArgumentException>(e.InnerException);
-            Assert.Contains("set_Filter", e.InnerException.StackTrace);
+            Assert.True(File.Exists(path));
 
             // Opening it again: the model reader looks for its root under another hidden name than
             // the writer writes, so its settings come back as zeros, which a numeric box refuses.

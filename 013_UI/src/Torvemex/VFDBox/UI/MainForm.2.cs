@@ -396,7 +396,7 @@ namespace Torvemex.VFDBox.UI
 
         private void LoadState(MatchCandidate pCandidate, int pIndex)
         {
-            if (pCandidate.GetRuleType() == GuiRulesType.None)
+            if (pCandidate.GetRuleType() == GuiRulesType.RULE_INVOICE)
             {
                 historyComboBox2.SelectedIndex = (int)pCandidate.GetFindTarget();
                 descriptionBox.Text = pCandidate.GetDescription();

@@ -87,7 +87,7 @@ namespace Torvemex.VFDBox.UI
                         }
                         return false;
                     }
-                    primaryCapture.SetRuleType(GuiRulesType.InvoiceNumber);
+                    primaryCapture.SetRuleType(GuiRulesType.RULE_INVOICE);
                     primaryCapture.SetSearchType(FindTarget.SEARCH_TEXT_ONLY);
                     if (selectedKeywordRelativePosition.Key == CaptureModeKind.AT)
                     {

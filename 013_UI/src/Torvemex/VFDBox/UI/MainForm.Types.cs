@@ -20,10 +20,10 @@ namespace Torvemex.VFDBox.UI
         private string text = string.Empty;
         private List<TwcRect> rects = new List<TwcRect>();
         private List<TwcRect> mappingRects = new List<TwcRect>();
-        private GuiRulesType ruleType = GuiRulesType.None;
+        // unassigned: RULE_INVOICE (0), the detection rule an opened model's detection line keeps
+        private GuiRulesType ruleType;
         private FindTarget searchMode = FindTarget.SEARCH_TEXT_ONLY;
         private string paymentTypes = string.Empty;
-        private string searchItemText = string.Empty;
         private bool mappingEnabled;
         private bool tabTextChanged;
         private GuiRulesType guiMode = GuiRulesType.None;
@@ -49,10 +49,10 @@ namespace Torvemex.VFDBox.UI
         public string GetEditText() { return text; }
         public void AddOcrText(string value) { text = value; }
         public string GetDescription() { return text; }
-        /// <summary>The model's detection text, its name.</summary>
-        public string GetName() { return searchItemText; }
-        public string GetSearchItemText() { return searchItemText; }
-        public void SetSearchItemText(string value) { searchItemText = value; }
+        /// <summary>The detection line's text is the model's detection text, its name (the identifier tab's description).</summary>
+        public string GetName() { return text; }
+        public string GetSearchItemText() { return text; }
+        public void SetSearchItemText(string value) { text = value; }
 
         public List<TwcRect> GetRects() { return rects; }
         public void SetRects(List<TwcRect> value) { rects = value; }
