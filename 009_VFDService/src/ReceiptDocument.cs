@@ -88,7 +88,8 @@ internal sealed class ReceiptDocument
     }
 
     /// <summary>
-    /// Words in Docotic's top-left coordinates, one TwcRect each; the text is the page text.
+    /// Words in Docotic's top-left coordinates, one TwcRect each; the text is the page laid out as
+    /// text (WithFormatting, as the kernel asks for it: words at their columns, lines padded).
     /// </summary>
     private void ReadPdf(string path)
     {
@@ -112,7 +113,7 @@ internal sealed class ReceiptDocument
                     rect.GraphicRect.Height = word.Bounds.Height;
                     twc.RectItemList.Add(rect);
                 }
-                text.AppendLine(page.GetText(null));
+                text.AppendLine(page.GetText(new PdfTextExtractionOptions { WithFormatting = true }));
             }
         }
         twc.RenderedText = text.ToString();

@@ -110,24 +110,43 @@ namespace BitMiracle.Docotic.Pdf
 
         /// <summary>
         /// The words whose centre lies in options.Rectangle (the whole page when it is null), one
-        /// line per row of words, words joined by a space.
+        /// line per row of words. Plain text (Docotic's default, also for null options: WithFormatting
+        /// is false) joins a line's words by a space; WithFormatting lays the text out as seen: each
+        /// word at the column its X gives from the leftmost word, by the page's average character
+        /// width, each line padded with spaces to the rectangle's (page's) right edge.
         /// </summary>
         public string GetText(PdfTextExtractionOptions options)
         {
             PdfRectangle r = options == null ? null : options.Rectangle;
-            StringBuilder sb = new StringBuilder();
-            double lineY = double.NaN;
-            foreach (PdfTextData w in GetWords())
+            List<PdfTextData> all = GetWords().ToList();
+            double charWidth = all.Sum(w => w.Bounds.Width) / Math.Max(1, all.Sum(w => w.GetText(null).Length));
+            List<PdfTextData> words = all.Where(w =>
             {
                 double cx = w.Bounds.X + w.Bounds.Width / 2, cy = w.Bounds.Y + w.Bounds.Height / 2;
-                if (r != null && (cx < r.X || cx > r.X + r.Width || cy < r.Y || cy > r.Y + r.Height))
-                    continue;
-                if (!double.IsNaN(lineY))
-                    sb.Append(Math.Abs(w.Bounds.Y - lineY) < w.Bounds.Height / 2 ? " " : Environment.NewLine);
+                return r == null || (cx >= r.X && cx <= r.X + r.Width && cy >= r.Y && cy <= r.Y + r.Height);
+            }).ToList();
+            if (words.Count == 0)
+                return string.Empty;
+            bool formatted = options != null && options.WithFormatting;
+            double left = words.Min(w => w.Bounds.X);
+            int columns = formatted ? (int)Math.Round(((r == null ? Width : r.X + r.Width) - left) / charWidth) : 0;
+            StringBuilder sb = new StringBuilder(), line = new StringBuilder();
+            double lineY = words[0].Bounds.Y;
+            foreach (PdfTextData w in words)
+            {
+                if (Math.Abs(w.Bounds.Y - lineY) >= w.Bounds.Height / 2)
+                {
+                    sb.Append(line.ToString().PadRight(columns)).Append(Environment.NewLine);
+                    line.Clear();
+                }
+                else if (line.Length > 0)
+                    line.Append(' ');
                 lineY = w.Bounds.Y;
-                sb.Append(w.GetText(null));
+                if (formatted)
+                    line.Append(' ', Math.Max(0, (int)Math.Round((w.Bounds.X - left) / charWidth) - line.Length));
+                line.Append(w.GetText(null));
             }
-            return sb.ToString();
+            return sb.Append(line.ToString().PadRight(columns)).ToString();
         }
     }
 

@@ -130,7 +130,7 @@ namespace VFDBox.Tests
         string WriteText(string name, params string[] lines)
         {
             string path = Path.Combine(folder, name);
-            File.WriteAllLines(path, lines.Select(l => l.PadRight(40)));
+            File.WriteAllLines(path, lines);
             return path;
         }
 
@@ -168,14 +168,15 @@ namespace VFDBox.Tests
         {
             // No activated device in the database: the forced print signs B2C locally (IRN and QR
             // from the sicore stand-in) and stamps the copy; its name is a hidden format string.
+            // Captured from the page's text as the service reads it (the values end their lines).
             string signed = Path.Combine(PdfProcessControl.DriverConfiguration.DirPathDbInvoicesOut, StringResolver.ResolveString(-1998127975));
             File.Delete(signed);
             string pdf = WritePdf("inv1.pdf", Invoice);
-            PdfProcessControl.DriverConfiguration.Config.GraphicBasedCapturing = 1;
             PdfProcessControl.DriverConfiguration.Config.MerchantServiceID = "SVC-01";
             Run(pdf, InvoiceModel());
 
             Assert.True(File.Exists(signed), string.Join(" | ", daemonTexts));
+            Assert.Equal(Tin, control.CurrentDocument.CapturedTags().VendorTIN);
             string text;
             using (UglyToad.PdfPig.PdfDocument doc = UglyToad.PdfPig.PdfDocument.Open(signed))
             {
@@ -217,10 +218,11 @@ namespace VFDBox.Tests
         }
 
         // The invoice model with an item grid (code, description, quantity, price, amount) and the
-        // subtotal, the taxable amount and the VAT (tax token 1) under it; the invoice text.
+        // subtotal, the taxable amount and the VAT (tax token 1) under it (the amount in its own
+        // column); the invoice text.
         static Model ItemInvoiceModel()
         {
-            PdfProcessControl.DriverConfiguration.Config.ItemGridRegex = @"^(\S+) (\D+) (\d+) ([\d.]+) ([\d.]+)$";
+            PdfProcessControl.DriverConfiguration.Config.ItemGridRegex = @"^(\S+) (\D+) (\d+) ([\d.]+) +([\d.]+)$";
             PdfProcessControl.DriverConfiguration.Config.ItemGridOrder = string.Join(",", new[] { ModelTagType.CODE, ModelTagType.DESC, ModelTagType.QUANTITY, ModelTagType.LINETOTAL, ModelTagType.AMOUNT }.Select(t => ((int)t).ToString()));
             Model model = InvoiceModel();
             model.TagTableList.RemoveAt(model.TagTableList.Count - 1);
@@ -276,7 +278,7 @@ namespace VFDBox.Tests
             PdfProcessControl.DriverConfiguration.Config.MerchantServiceID = "SVC-01";
             try
             {
-                Run(WriteText("inv5.txt", ItemInvoice(Tin, "INV-1001", "15/03/2024", 1m, 7.5m)), ItemInvoiceModel());
+                Run(WritePdf("inv5.pdf", ItemInvoice(Tin, "INV-1001", "15/03/2024", 1m, 7.5m)), ItemInvoiceModel());
             }
             finally
             {
@@ -316,7 +318,7 @@ namespace VFDBox.Tests
                 driverFile = ActivatedDevice(new ManageVFDMaster().GetVFDDetails(ZTin, out nErr), ManageHSNMaster.HSNPattrenWise("VFDT").Single(h => h.TaxType == vatType).HSNCode, new ZRAOperations());
 
                 PdfProcessControl.XmlModels = new List<Model> { ItemInvoiceModel() };
-                zimra.CurrentDocument = new ReceiptDocument(WriteText("inv6.txt", ItemInvoice(ZTin, "Z-1", DateTime.Now.ToString("dd/MM/yyyy"), 20m, 15.5m)), false);
+                zimra.CurrentDocument = new ReceiptDocument(WritePdf("inv6.pdf", ItemInvoice(ZTin, "Z-1", DateTime.Now.ToString("dd/MM/yyyy"), 20m, 15.5m)), false);
                 zimra.RunStateMachine();
 
                 Assert.Equal(0L, ErrorCode(zimra));
@@ -328,7 +330,7 @@ namespace VFDBox.Tests
 
                 // Closed (ZimraOperations records it), the day takes no more invoices.
                 Assert.True(new ManageVFDConfig().UpdateVFDConfig(ZTin, VFDConfigProperties.CURRENT_DAY_STATUS, (int)Torvemex.SignProcess.Core.ZimraCurrentDayStatus.CLOSED));
-                zimra.CurrentDocument = new ReceiptDocument(WriteText("inv7.txt", ItemInvoice(ZTin, "Z-2", DateTime.Now.ToString("dd/MM/yyyy"), 20m, 15.5m)), false);
+                zimra.CurrentDocument = new ReceiptDocument(WritePdf("inv7.pdf", ItemInvoice(ZTin, "Z-2", DateTime.Now.ToString("dd/MM/yyyy"), 20m, 15.5m)), false);
                 zimra.RunStateMachine();
                 Assert.Equal((long)ErrorOneClientEnum.ERROR_FDAY_CLOSED, ErrorCode(zimra));
             }
