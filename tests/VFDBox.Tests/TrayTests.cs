@@ -102,10 +102,11 @@ namespace VFDBox.Tests
             Assert.Equal(-1, Send(_tray.Port, d => d.PrintDocument("receipt.pdf", "NoSuchPrinter")));
         }
 
+        // An answer given after the socket's receive timeout (5 s) still reaches the asker.
         [Theory]
-        [InlineData(true)]
-        [InlineData(false)]
-        public void DisplayMsgBoxSendsTheAnswerBack(bool yes)
+        [InlineData(true, 10000)]
+        [InlineData(false, 0)]
+        public void DisplayMsgBoxSendsTheAnswerBack(bool yes, int delay)
         {
             string caption = "Sign " + yes;
             Task<bool> asked = Task.Run(() =>
@@ -121,6 +122,7 @@ namespace VFDBox.Tests
                 box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == caption);
             }
             Assert.NotNull(box);
+            Thread.Sleep(delay);
             box.Invoke(new Action(() => box.Controls.OfType<Button>().First(b => b.Text.Contains(yes ? "Yes" : "No")).PerformClick()));
             Assert.Equal(yes, asked.Result);
         }

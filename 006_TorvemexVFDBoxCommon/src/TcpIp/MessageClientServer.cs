@@ -131,7 +131,8 @@ namespace Torvemex.VFDBox.Common.TcpIp
                 }
                 catch (SocketException ex)
                 {
-                    if (ex.ErrorCode == 10060) //Connection timed out. A connection attempt failed because the connected party 
+                    // Mono reports the receive timeout as 10035 (would block) where Windows gives 10060.
+                    if (ex.ErrorCode == 10060 || ex.ErrorCode == 10035) //Connection timed out. A connection attempt failed because the connected party 
                     //did not properly respond after a period of time, or established 
                     //connection failed because connected host has failed to respond
                     {
