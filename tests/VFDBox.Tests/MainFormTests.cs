@@ -232,6 +232,7 @@ namespace VFDBox.Tests
             Call(form, "LoadDocument", string.Empty, false, TextTwc(Receipt));
             // The model's name is its detection text: "ACME" marked and applied under the rule that
             // detects the model (the rule list's InvoiceNumber entry) goes to the identifier tab.
+            Click("btnHighlight");
             Select(0, 0, 3);
             Call(form, "OnApplyRegionClick", null, EventArgs.Empty);
             Field<ComboBox>(form, "ruleComboBox").SelectedIndex = Field<Dictionary<GuiRulesType, string>>(form, "guiRuleNames").Keys.ToList().IndexOf(GuiRulesType.InvoiceNumber);

@@ -356,8 +356,8 @@ namespace Torvemex.VFDBox.UI
         private CheckBox[] checkBoxes;
         private string deleteColumnName;
         private string editColumnName;
-        private string cancelButtonText;
-        private string applyLabel;
+        private string cancelButtonText = "cancelButtonText";
+        private string applyLabel = "applyLabel";
         private float collapsedRowHeight;
         private int firstEditorRow;
         private int secondEditorRow;
