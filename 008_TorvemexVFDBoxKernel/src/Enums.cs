@@ -146,8 +146,9 @@ namespace Torvemex.VFDBox.Kernel
         NEXT_ROW_SEARCH,
         NEXT_COLUMN_SEARCH,
         REFERENCE_SEARCH,
-        // names the layout designer (013 MainForm) uses: new ones after the last member, then aliases
-        OnLeftWithInformattionOnRight,
+        // the layout designer's (013 MainForm) name: a reference search finds the value in the
+        // token's own word, so the designer takes that word as the value too
+        OnLeftWithInformattionOnRight = REFERENCE_SEARCH,
     }
 
 

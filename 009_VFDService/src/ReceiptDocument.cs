@@ -66,6 +66,7 @@ internal sealed class ReceiptDocument
         {
             rawBytes = File.ReadAllBytes(path);
             twc.RenderedText = File.ReadAllText(path);
+            PlaceWords();
         }
     }
 
@@ -80,6 +81,7 @@ internal sealed class ReceiptDocument
         StatusText = Path.GetFileNameWithoutExtension(identifier);
         selectedModel = model;
         twc.RenderedText = Global.GetString(new EscapeCommandList().ConvertStreamToText(data));
+        PlaceWords();
     }
 
     private static DriverAFileConfiguration Config()
@@ -117,6 +119,39 @@ internal sealed class ReceiptDocument
             }
         }
         twc.RenderedText = text.ToString();
+        PlaceWords();
+    }
+
+    /// <summary>
+    /// Gives each word its column and line in RenderedText (split on '\n', as the designer and
+    /// TextCapture read it), searched in reading order. A text or port invoice has no word boxes:
+    /// each word of its lines becomes one, on page 1.
+    /// </summary>
+    private void PlaceWords()
+    {
+        string[] lines = TextCapture.GetTwcTextAsLines(twc.RenderedText ?? string.Empty);
+        if (twc.RectItemList.Count == 0)
+        {
+            twc.NumPages = 1;
+            for (int y = 0; y < lines.Length; y++)
+                foreach (string word in lines[y].Split(new[] { ' ', '\r', '\t' }, StringSplitOptions.RemoveEmptyEntries))
+                    twc.RectItemList.Add(new TwcRect { Page = 1, Text = word });
+        }
+        int line = 0, column = 0;
+        foreach (TwcRect rect in twc.RectItemList)
+        {
+            for (int y = line; y < lines.Length; y++)
+            {
+                int x = lines[y].IndexOf(rect.Text, y == line ? column : 0, StringComparison.Ordinal);
+                if (x >= 0)
+                {
+                    rect.TextRect.CoorX = x;
+                    rect.TextRect.CoorY = line = y;
+                    column = x + rect.Text.Length;
+                    break;
+                }
+            }
+        }
     }
 
     public Twc TwcDocument() { return twc; }

@@ -28,6 +28,7 @@ namespace VFDBox.Tests
         // The designer writes a default Config.xml when there is none; it goes again with the test.
         readonly string config = new DriverAFileConfiguration().FileName;
         readonly bool hadConfig;
+        string twcFile;
 
         public MainFormTests()
         {
@@ -43,6 +44,8 @@ namespace VFDBox.Tests
             form.Dispose();
             GlobalDBManager.ReleaseDataManager(null);
             Directory.Delete(folder, true);
+            if (twcFile != null)
+                File.Delete(twcFile);
             if (!hadConfig)
                 File.Delete(config);
         }
@@ -73,48 +76,25 @@ namespace VFDBox.Tests
             try { action(); } finally { timer.Stop(); }
         }
 
-        /// <summary>The rendered Twc of a text receipt: a box per word at its column and line.</summary>
-        string TextTwc(string[] lines)
+        /// <summary>The Twc the service writes for a receipt (ReceiptDocument), from a text export or a PDF.</summary>
+        string ServiceTwc(string[] lines, bool pdf)
         {
-            Twc twc = new Twc { RenderedText = string.Join("\n", lines), NumPages = 1 };
-            for (int y = 0; y < lines.Length; y++)
-                for (int x = 0; x < lines[y].Length; x++)
-                    if (lines[y][x] != ' ' && (x == 0 || lines[y][x - 1] == ' '))
-                    {
-                        string word = lines[y].Substring(x).Split(' ')[0];
-                        TwcRect r = new TwcRect { Text = word, Page = 1, PageWidth = 600 };
-                        r.TextRect.CoorX = x; r.TextRect.CoorY = y;
-                        r.GraphicRect.CoorX = x * 7; r.GraphicRect.CoorY = y * 12; r.GraphicRect.Width = word.Length * 7; r.GraphicRect.Height = 10;
-                        twc.RectItemList.Add(r);
-                    }
-            string path = Path.Combine(folder, "receipt.twc");
-            new XmlTwcParser().WriteToXml(path, twc);
-            return path;
-        }
-
-        /// <summary>The rendered Twc of a PDF receipt: the Docotic stand-in's words, a line per baseline.</summary>
-        string PdfTwc(string[] lines)
-        {
-            string pdf = Path.Combine(folder, "receipt.pdf");
-            UglyToad.PdfPig.Writer.PdfDocumentBuilder builder = new UglyToad.PdfPig.Writer.PdfDocumentBuilder();
-            UglyToad.PdfPig.Writer.PdfPageBuilder page = builder.AddPage(UglyToad.PdfPig.Content.PageSize.A4);
-            var font = builder.AddStandard14Font(UglyToad.PdfPig.Fonts.Standard14Fonts.Standard14Font.Courier);
-            for (int y = 0; y < lines.Length; y++) page.AddText(lines[y], 10, new UglyToad.PdfPig.Core.PdfPoint(40, 800 - 14 * y), font);
-            File.WriteAllBytes(pdf, builder.Build());
-            List<string> text = new List<string>();
-            using (BitMiracle.Docotic.Pdf.PdfDocument doc = new BitMiracle.Docotic.Pdf.PdfDocument(pdf))
+            string input = Path.Combine(folder, pdf ? "receipt.pdf" : "receipt.txt");
+            if (pdf)
             {
-                List<BitMiracle.Docotic.Pdf.PdfTextData> words = doc.Pages[0].GetWords().ToList();
-                double top = words.Min(w => w.Bounds.Y), left = words.Min(w => w.Bounds.X);
-                foreach (var line in words.GroupBy(w => (int)Math.Round((w.Bounds.Y - top) / 14)))
-                {
-                    char[] row = new string(' ', 80).ToCharArray();
-                    foreach (var w in line) w.GetText(null).CopyTo(0, row, (int)Math.Round((w.Bounds.X - left) / 6), w.GetText(null).Length);
-                    while (text.Count <= line.Key) text.Add(string.Empty);
-                    text[line.Key] = new string(row).TrimEnd();
-                }
+                UglyToad.PdfPig.Writer.PdfDocumentBuilder builder = new UglyToad.PdfPig.Writer.PdfDocumentBuilder();
+                UglyToad.PdfPig.Writer.PdfPageBuilder page = builder.AddPage(UglyToad.PdfPig.Content.PageSize.A4);
+                var font = builder.AddStandard14Font(UglyToad.PdfPig.Fonts.Standard14Fonts.Standard14Font.Courier);
+                for (int y = 0; y < lines.Length; y++) page.AddText(lines[y], 10, new UglyToad.PdfPig.Core.PdfPoint(40, 800 - 14 * y), font);
+                File.WriteAllBytes(input, builder.Build());
             }
-            return TextTwc(text.ToArray());
+            else
+                File.WriteAllText(input, string.Join("\n", lines));
+            ReceiptDocument document = new ReceiptDocument(input, false);
+            if (pdf) File.Delete(document.AlternatePath());
+            twcFile = Path.Combine(new DriverAFileConfiguration().DirPathTemp, Path.GetFileName(folder) + ".twc");
+            document.SaveTwcToXml(Path.GetFileName(twcFile));
+            return twcFile;
         }
 
         void Click(string button)
@@ -146,18 +126,21 @@ namespace VFDBox.Tests
         [Fact]
         public void OpensAReceiptFromTheCommandLine()
         {
-            typeof(MainForm).GetField("inputFilePath", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, TextTwc(Receipt));
+            typeof(MainForm).GetField("inputFilePath", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, ServiceTwc(Receipt, false));
             Call(form, "RunCapture", null, EventArgs.Empty);
             DataGridView grid = Field<DataGridView>(form, "customGridView");
             Assert.Equal(Receipt.Length + 1, grid.RowCount);
             Assert.Equal(Receipt.Max(l => l.Length), grid.ColumnCount);
             Assert.Equal("C", grid[0, 2].Value);
+            // The load capture finds the TIN by its format (a reference search): its word is taken as
+            // the value too, and the rule then stops at the hidden rule value, not at an empty value.
+            Assert.Equal("12345678-0001", Field<MatchCandidate>(form, "secondaryCapture").GetAreaLayers().Single().Text);
         }
 
         [Fact]
         public void OpensAPdfReceipt()
         {
-            Call(form, "LoadDocument", string.Empty, false, PdfTwc(Receipt));
+            Call(form, "LoadDocument", string.Empty, false, ServiceTwc(Receipt, true));
             DataGridView grid = Field<DataGridView>(form, "customGridView");
             Assert.Equal("JOHN", string.Concat(Enumerable.Range(10, 4).Select(x => grid[x, 2].Value)));
         }
@@ -165,7 +148,7 @@ namespace VFDBox.Tests
         [Fact]
         public void MarksTextAndStopsAtTheHiddenRuleValue()
         {
-            Call(form, "LoadDocument", string.Empty, false, TextTwc(Receipt));
+            Call(form, "LoadDocument", string.Empty, false, ServiceTwc(Receipt, false));
             MarkCustomerName();
             Assert.Equal("Customer:", Field<TextBox>(form, "footerTextBox1").Text);
             Assert.Equal("JOHN", Field<TextBox>(form, "footerTextBox2").Text);
@@ -178,7 +161,7 @@ namespace VFDBox.Tests
         [Fact]
         public void EditsTheTagTable()
         {
-            Call(form, "LoadDocument", string.Empty, false, TextTwc(Receipt));
+            Call(form, "LoadDocument", string.Empty, false, ServiceTwc(Receipt, false));
             InvoiceTagTableEntry tag = new InvoiceTagTableEntry { Type = ModelTagType.CUSTOMER_NAME, Text = "Customer:", RectItemList = new List<TwcRect> { new TwcRect { Text = "Customer:" } } };
             tag.RectItemList[0].ValueRect.Text = "JOHN";
             Field<ModelInUse>(form, "modelInUse").Model.TagTableList.Add(tag);
@@ -195,7 +178,7 @@ namespace VFDBox.Tests
         [Fact]
         public void ZoomsTheGrid()
         {
-            Call(form, "LoadDocument", string.Empty, false, TextTwc(Receipt));
+            Call(form, "LoadDocument", string.Empty, false, ServiceTwc(Receipt, false));
             DataGridView grid = Field<DataGridView>(form, "customGridView");
             int width = grid.Columns[0].Width;
             Click("btnAddRule");
@@ -207,7 +190,7 @@ namespace VFDBox.Tests
         [Fact]
         public void SettingsTabsGoIntoTheModel()
         {
-            Call(form, "LoadDocument", string.Empty, false, TextTwc(Receipt));
+            Call(form, "LoadDocument", string.Empty, false, ServiceTwc(Receipt, false));
             Field<NumericUpDown>(form, "detailNumeric6").Value = 12;
             Field<ComboBox>(form, "cboRuleScope").SelectedIndex = 0;
             Field<ComboBox>(form, "cboRuleTarget").SelectedValue = new AlignmentKey(3, 3);
@@ -229,7 +212,7 @@ namespace VFDBox.Tests
         [Fact]
         public void NamesANewModelAndSavesIt()
         {
-            Call(form, "LoadDocument", string.Empty, false, TextTwc(Receipt));
+            Call(form, "LoadDocument", string.Empty, false, ServiceTwc(Receipt, false));
             // The model's name is its detection text: "ACME" marked and applied under the rule that
             // detects the model (the rule list's InvoiceNumber entry) goes to the identifier tab.
             Click("btnHighlight");

@@ -229,7 +229,7 @@ namespace VFDBox.Tests
             OperationInputParams input = new OperationInputParams() { AccessKey = "KEY", ClientId = "CLIENT7", ProxyAddress = "", ProxyUserName = "", ProxyPasscode = "" };
             Assert.True(ops.CheckIfUpdateAvailable(vfd, input, out nErr, out message, out version, true), nErr + " " + message);
             Assert.Equal("9.9.9", version);
-            ops.DownloadNewVersion(vfd, input);
+            Assert.True(ops.DownloadNewVersion(vfd, input));
             int nError;
             Assert.Equal((int)DownloadStatus.DOWNLOADED, new ManageDownloadManager().GetVersionDetailsByVersion("9.9.9", out nError).Status);
             Assert.True(new ManageDownloadManager().IsAnyUpdateReadyToInstall());
@@ -250,6 +250,9 @@ namespace VFDBox.Tests
             Assert.Equal(1107.5m, z.Gross);
             Assert.Equal(7.5m, z.Tax1);
             Assert.Equal(-1, z.ResponseCode);
+            // The request carries the report's date (stored yyyyMMddHHmmss) as yyyyMMddTHHmmss.
+            VFDMaster vfd;
+            Assert.Equal(z.ZDate.Insert(8, "T"), new ZReportProcessing().PrepareZReportForServer(Tin, out vfd).zreport.zdate);
         }
     }
 }

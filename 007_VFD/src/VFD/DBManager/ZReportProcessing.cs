@@ -550,8 +550,7 @@ namespace VFD.DBManager
                         objZReport = new ZReportDetails();
                         objZReport.ZNumber = nZno;
                         // This is the time the report is built, not the time of the last receipt.
-                        // PrepareZReportForServer later parses this string back with
-                        // DateTime.TryParse.
+                        // PrepareZReportForServer parses it back by this 14-digit format.
                         objZReport.ZDate = Torvemex.VFDBox.Common.Global.FormatDateTime(DateTime.Now);
                         objZReport.DailyTotalAmount = ToRound(dailyTotalAmount, 2);
                         objZReport.Gross = ToRound(gross, 2);
@@ -811,10 +810,9 @@ namespace VFD.DBManager
                     objZreport.zreport.totals.tax8.value = objZReportDetail.Tax8;
 
                     DateTime objDateTime;
-                    // ZDate was written by FormatDateTime in CreateZreport and is parsed back with
-                    // the current culture. If the parse fails, DateTime.MinValue is what gets
-                    // formatted into zdate, while logdate keeps the original string.
-                    DateTime.TryParse(objZReportDetail.ZDate, out objDateTime);
+                    // ZDate was written by FormatDateTime in CreateZreport (yyyyMMddHHmmss) and is
+                    // parsed back by that format; logdate keeps the original string.
+                    ReadDateFromCommand(objZReportDetail.ZDate, out objDateTime);
                     objZreport.zreport.zdate = Torvemex.VFDBox.Common.Global.FormatDateTimeForRequest(objDateTime);
                     objZreport.zreport.logdate = objZReportDetail.ZDate;
                     objZreport.zreport.znumber = objZReportDetail.ZNumber;
@@ -897,7 +895,7 @@ namespace VFD.DBManager
                     objZreport.zreport.totals.tax8.value = objZReportDetail.Tax8;
 
                     DateTime objDateTime;
-                    DateTime.TryParse(objZReportDetail.ZDate, out objDateTime);
+                    ReadDateFromCommand(objZReportDetail.ZDate, out objDateTime);
                     objZreport.zreport.zdate = Torvemex.VFDBox.Common.Global.FormatDateTimeForRequest(objDateTime);
                     objZreport.zreport.logdate = objZReportDetail.ZDate;
                     objZreport.zreport.znumber = objZReportDetail.ZNumber;

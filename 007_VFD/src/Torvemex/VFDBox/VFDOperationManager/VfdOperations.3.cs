@@ -196,7 +196,8 @@ namespace Torvemex.VFDBox.VFDOperationManager
         /// <summary>
         /// Downloads the version that the download store names as the one to fetch. Progress is
         /// recorded in that store: DOWNLOADING before the transfer, then DOWNLOADED or FAILED after
-        /// it. Errors are only logged, because nErr here is a local variable.
+        /// it. True when the version was downloaded; errors are only logged, because nErr here is
+        /// a local variable.
         /// </summary>
         public bool DownloadNewVersion(VFDMaster objVFD, OperationInputParams objInputParams)
         {
@@ -269,6 +270,7 @@ namespace Torvemex.VFDBox.VFDOperationManager
                                         VFDLogger.LogDebugMessage("VFDMIddleware:- Downloaded new version");
                                         objManageDownloadManager.IgnorePreviousDownloadedVersion();
                                         objManageDownloadManager.UpdateVersionStatus(strVersionToDownload, (int)DownloadStatus.DOWNLOADED);
+                                        result = true;
                                     }
                                     else
                                     {
