@@ -67,7 +67,7 @@ namespace VFDBox.Tests
         static VFDMaster Device()
         {
             long nErr;
-            VFDMaster vfd = new VFDMaster() { BusinessTIN = Tin, BusinessName = "Shop Ltd", VFDSerial = "SER1", ClientId = "CLIENT7", RegID = "REG1", AuthToken = "TOKEN", ServerKey = GatewayServer.DeviceServerKey, Status = 2, ActivatedOn = "2026-12-01 10:00:00" };
+            VFDMaster vfd = new VFDMaster() { BusinessTIN = Tin, BusinessName = "Shop Ltd", VFDSerial = "SER1", ClientId = "CLIENT7", RegID = "REG1", AuthToken = "TOKEN", ServerKey = GatewayServer.DeviceServerKey, Status = 2, ActivatedOn = "20261201100000" };
             new ManageVFDMaster().InsertVFDMaster(vfd);
             return new ManageVFDMaster().GetVFDDetails(Tin, out nErr);
         }
@@ -250,9 +250,11 @@ namespace VFDBox.Tests
             Assert.Equal(1107.5m, z.Gross);
             Assert.Equal(7.5m, z.Tax1);
             Assert.Equal(-1, z.ResponseCode);
-            // The request carries the report's date (stored yyyyMMddHHmmss) as yyyyMMddTHHmmss.
+            // The request carries the report's and the activation's dates (stored yyyyMMddHHmmss) as yyyyMMddTHHmmss.
             VFDMaster vfd;
-            Assert.Equal(z.ZDate.Insert(8, "T"), new ZReportProcessing().PrepareZReportForServer(Tin, out vfd).zreport.zdate);
+            ZReportRequestJson request = new ZReportProcessing().PrepareZReportForServer(Tin, out vfd);
+            Assert.Equal(z.ZDate.Insert(8, "T"), request.zreport.zdate);
+            Assert.Equal("20261201T100000", request.zreport.deviceinfo.regdate);
         }
     }
 }

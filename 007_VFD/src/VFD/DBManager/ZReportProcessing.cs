@@ -818,9 +818,8 @@ namespace VFD.DBManager
                     objZreport.zreport.znumber = objZReportDetail.ZNumber;
 
                     DateTime dtRegDate;
-                    // ActivatedOn is read the same way: an unparsable value sends
-                    // DateTime.MinValue as regdate.
-                    DateTime.TryParse(obj.ActivatedOn, out dtRegDate);
+                    // ActivatedOn is stored in the same 14-digit format and read the same way.
+                    ReadDateFromCommand(obj.ActivatedOn, out dtRegDate);
                     objZreport.zreport.deviceinfo.regdate = Torvemex.VFDBox.Common.Global.FormatDateTimeForRequest(dtRegDate);
                     objZreport.zreport.deviceinfo.user = obj.DutyRoaster;
                     objZreport.zreport.deviceinfo.regid = obj.RegID;
@@ -901,7 +900,7 @@ namespace VFD.DBManager
                     objZreport.zreport.znumber = objZReportDetail.ZNumber;
 
                     DateTime dtRegDate;
-                    DateTime.TryParse(obj.ActivatedOn, out dtRegDate);
+                    ReadDateFromCommand(obj.ActivatedOn, out dtRegDate);
                     objZreport.zreport.deviceinfo.regdate = Torvemex.VFDBox.Common.Global.FormatDateTimeForRequest(dtRegDate);
                     objZreport.zreport.deviceinfo.user = obj.DutyRoaster;
                     objZreport.zreport.deviceinfo.regid = obj.RegID;
