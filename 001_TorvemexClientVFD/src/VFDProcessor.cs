@@ -14,6 +14,7 @@ using Torvemex.VFDProcess.Core;
 using Torvemex.VFDProcess.CoreClasses;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 
@@ -295,7 +296,7 @@ namespace Torvemex.Client.VFD
                                         taxRate = 0;
                                         isTaxEditable = true;
                                     }
-                                    else if (!decimal.TryParse(objResponse.percent, out taxRate))
+                                    else if (!decimal.TryParse(objResponse.percent, NumberStyles.Number, CultureInfo.InvariantCulture, out taxRate))
                                     {
                                         taxRate = 0;
                                     }
@@ -639,7 +640,7 @@ namespace Torvemex.Client.VFD
         /// </summary>
         public bool DownloadOTAUpdate(DownloadRequestParams objRequestParams, ProxyProperties objProxyProperties, out List<LogData> Logs, out long nErr)
         {
-            bool blnReturn = true;
+            bool blnReturn = false;
             Logs = new List<LogData>();
             nErr = 0;
             try
