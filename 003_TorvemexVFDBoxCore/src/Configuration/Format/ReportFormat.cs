@@ -23,7 +23,10 @@ namespace Torvemex.VFDBox.Core.Configuration.Format
             System.Reflection.Assembly assembly = System.Reflection.Assembly.Load(CurrentAssemblyName);
             try
             {
-                xmldoc.Load(assembly.GetManifestResourceStream(CurrentAssemblyName + ".Configuration." + FileName));
+                using (Stream stream = assembly.GetManifestResourceStream(CurrentAssemblyName + ".Configuration." + FileName))
+                {
+                    xmldoc.Load(stream);
+                }
             }
             catch (Exception exc)
             {
