@@ -79,6 +79,8 @@ public sealed class MessageDispatcher
     private void OnClientAccepted(Socket socket)
     {
         MessageSocketClient client = new MessageSocketClient(socket);
+        try
+        {
         bool answered = false;
         client.ReceiveAllTimeout = 1000000;
         BaseMessage message = client.ReceiveMsg();
@@ -176,7 +178,11 @@ public sealed class MessageDispatcher
                 client.SendMsg(refusal);
             }
         }
-        client.Close();
+        }
+        finally
+        {
+            client.Close();
+        }
     }
 
     public void StartListening(int port)
