@@ -85,9 +85,10 @@ public sealed class ServiceStateWatcher
 
     public static void NotifyState(ServiceControllerStatus status)
     {
-        if (_stateChanged != null)
+        StateChangedHandler handler = _stateChanged;
+        if (handler != null)
         {
-            _stateChanged(status);
+            handler(status);
         }
     }
 
