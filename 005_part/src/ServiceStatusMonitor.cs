@@ -85,9 +85,10 @@ public sealed class ServiceStatusMonitor
 
     public static void NotifyStatus(ServiceControllerStatus status)
     {
-        if (_statusChanged != null)
+        StatusChangedHandler handler = _statusChanged;
+        if (handler != null)
         {
-            _statusChanged(status);
+            handler(status);
         }
     }
 
