@@ -42,13 +42,16 @@ namespace Torvemex.VFDBox.Common.Daemon
         /// </summary>
         public DaemonCtrl(String strIpAdd, int portIp)
         {
-            // Any exception thrown while building the client is discarded here, so the field keeps
-            // its default value of null.
+            // Any exception thrown while building the client is logged and passed on to the caller.
             try
             {
                 m_Messenger = new MessageTcpClient(strIpAdd, portIp);
             }
-            catch { }
+            catch (Exception ex)
+            {
+                VFDLogger.LogErrorMessage(String.Format("DaemonCtrl: Error creating client: {0}", ex.ToString()));
+                throw;
+            }
         }
 
         /// <summary>
@@ -191,9 +194,7 @@ namespace Torvemex.VFDBox.Common.Daemon
         }
 
         /// <summary>
-        /// Asks the service to move its TCP server to another port. The reply is never examined and
-        /// nProcessed is never changed, so this method always returns -1, even when the service
-        /// accepts the request.
+        /// Asks the service to move its TCP server to another port. It returns 0 only on ACK.
         /// </summary>
         public int RestartTCPServer(int Newport)
         {
@@ -209,9 +210,13 @@ namespace Torvemex.VFDBox.Common.Daemon
                 MessageRestartTcpServer objsend = new MessageRestartTcpServer();
                 //form the event data.
                 objsend.NewPort = Newport;
-                // MsgReceived is filled in but never read after this call. Errors are visible only
-                // through the debug log entries below.
+                // Only an ACK reply reports success. Errors are visible only through the debug log
+                // entries below.
                 m_Messenger.SendReceiveMessage(objsend, 10000, out MsgReceived);
+                if (MsgReceived is MessageACK)
+                {
+                    nProcessed = 0;
+                }
             }
             catch (CustomException Cu_ex) // To log errors specific to VFD Application.
             {
