@@ -1257,7 +1257,7 @@ namespace Torvemex.VFDBox.Common
         {
             // Loads the Driver A configuration file and returns its Language. The catches only
             // log. Afterwards a Config that is still null is replaced by a default ConfigDrvA
-            // without reading its Language, so the result stays empty; a Config that was loaded
+            // whose Language is then returned; a Config that was loaded
             // before the failure still supplies Language.
             string Culture = string.Empty;
             DriverAFileConfiguration objConfigFile = null;
@@ -1295,6 +1295,7 @@ namespace Torvemex.VFDBox.Common
                 if (objConfigFile.Config == null)
                 {
                     objConfigFile.Config = new ConfigDrvA();
+                    Culture = objConfigFile.Config.Language;
                 }
                 else
                 {
@@ -1487,14 +1488,15 @@ namespace Torvemex.VFDBox.Common
         }
 
         /// <summary>
-        /// Builds '&lt;root&gt;Program Files (x86)\VFDBox\' on the Windows drive, with a trailing
+        /// Builds '&lt;root&gt;Program Files (x86)\VFDBox\' on a 64-bit OS, or
+        /// '&lt;root&gt;Program Files\VFDBox\' otherwise, on the Windows drive, with a trailing
         /// backslash; FirmwareFileList, GetClientConfigName and the checksum all depend on this
         /// path.
         /// </summary>
         public static string GetInstallationPath()
         {
-            OsUtils.Is64bitOS();
-            return GetWindowInstallationPath() + @"Program Files (x86)\" + ApplicationFolderName + "\\";
+            string ProgramFolder = OsUtils.Is64bitOS() ? @"Program Files (x86)\" : @"Program Files\";
+            return GetWindowInstallationPath() + ProgramFolder + ApplicationFolderName + "\\";
         }
 
         /// <summary>
@@ -2239,9 +2241,11 @@ namespace Torvemex.VFDBox.Common
                 SafeFileHandle PortHandle = CreateFile(PortName, FileAccess.Write, 0, IntPtr.Zero, FileMode.OpenOrCreate, 0, IntPtr.Zero);
                 if (!PortHandle.IsInvalid)
                 {
-                    FileStream PortStream = new FileStream(PortHandle, FileAccess.ReadWrite);
-                    PortStream.Write(Data, 0, Data.Length);
-                    PortStream.Close();
+                    using (FileStream PortStream = new FileStream(PortHandle, FileAccess.ReadWrite))
+                    {
+                        PortStream.Write(Data, 0, Data.Length);
+                        PortStream.Close();
+                    }
                     return true;
                 }
                 VFDLogger.LogErrorMessage("Unable to open the printer port");
@@ -2696,14 +2700,14 @@ namespace Torvemex.VFDBox.Common
                 string DBDirPath = Path.Combine(new DriverAFileConfiguration().DirPathDrvA, BusinessTIN);
                 DirectoryInfo SourceDirectory = new DirectoryInfo(Path.Combine(new DriverAFileConfiguration().DirPathDrvA, "SourceDB"));
 
-                //Files and Folders
-                DirectoryInfo[] SourceDirSubDirectoryInfo = SourceDirectory.GetDirectories();
-
                 if (!SourceDirectory.Exists)
                 {
                     VFDLogger.LogErrorMessage("Source Folder not found, Full EFD DB is missing! Please Reinstall the Software.");
                     return isSuccess;
                 }
+
+                //Files and Folders
+                DirectoryInfo[] SourceDirSubDirectoryInfo = SourceDirectory.GetDirectories();
 
                 //Create Folder
                 if (!Directory.Exists(DBDirPath))
@@ -2862,7 +2866,7 @@ namespace Torvemex.VFDBox.Common
             {
                 if (!String.IsNullOrEmpty(objCOMport.PortName))
                 {
-                    using (TextWriter tw = new StreamWriter("COM1"))
+                    using (TextWriter tw = new StreamWriter(objCOMport.PortName))
                     {
                         tw.Write(Text);
                     }
@@ -3126,10 +3130,11 @@ namespace Torvemex.VFDBox.Common
             if (CentSeprator == ",")
             {
                 //Attempt to sanitize the decimal part of the input.
+                FilteredString = FilteredString.Replace(".", string.Empty);
                 FilteredString = FilteredString.Replace(CentSeprator, ",.");
-                // Under the invariant culture set by SetThreadCulture, '1.234,56' turns into
-                // '1.234.56' here, fails TryParse and gives an empty string; with ',' as
-                // CentSeprator this Replace leaves the text as it is.
+                // Dots are dropped first as thousands separators, so '1.234,56' turns into
+                // '1234,.56' and ends as '1234.56'; with ',' as CentSeprator this Replace
+                // leaves the text as it is.
                 FilteredString = FilteredString.Replace(",", CentSeprator);
                 FilteredString = FilteredString.Replace('#', '.');
             }
@@ -3463,8 +3468,8 @@ namespace Torvemex.VFDBox.Common
          /// <summary>
          /// Returns a two-element array: an executable path and its command line. The command line
          /// is '/t' followed by the quoted PDF path, the printer name and the location string with
-         /// '/id' appended. OsUtils.IsAppRunning64bit decides which location is used, and the
-         /// executable path is that location plus the fixed executable name.
+         /// '/id' appended. OsUtils.IsAppRunning64bit decides which location is used, and that
+         /// location, which already ends in the executable name, is the executable path.
          /// </summary>
          public static string[] AlternatePrintMethodCredentials(string pdftoprint,string PrinterName,string BasePath)
         {
@@ -3486,7 +3491,7 @@ namespace Torvemex.VFDBox.Common
                             AcrobatRunMLocation+"/id");
             }
 
-            string AcrobatRunMName = AcrobatRunMLocation + @"\AcroRd32.exe";
+            string AcrobatRunMName = AcrobatRunMLocation;
 
             string[] AlternateMethodCredentials = { AcrobatRunMName, CompletePrintCommand };
            
