@@ -57,8 +57,12 @@ namespace Torvemex.VFDBox.Common
         {
             string Value = string.Empty;
             VFDLogger.LogInfoMessage(Lang.To("Trying to get the ID from: ") + ClassName);
-            var mc = new ManagementClass(ClassName);
-            ManagementObjectCollection moc = mc.GetInstances();
+            ManagementClass mc = null;
+            ManagementObjectCollection moc = null;
+            try
+            {
+                mc = new ManagementClass(ClassName);
+                moc = mc.GetInstances();
             // Only the first instance counts; an empty collection skips the loop and leaves Value
             // empty.
             foreach (ManagementObject mo in moc)
@@ -84,6 +88,9 @@ namespace Torvemex.VFDBox.Common
                 break;
 
             }
+            }
+            finally
+            {
             if (mc != null)
             {
                 mc.Dispose();
@@ -93,6 +100,7 @@ namespace Torvemex.VFDBox.Common
             {
                 moc.Dispose();
                 moc = null;
+            }
             }
             VFDLogger.LogInfoMessage(Lang.To("Trying to get the ID from: ") + ClassName + Lang.To(" ID") + Value);
 
