@@ -55,7 +55,7 @@ namespace Torvemex.VFDBox.Common
             {
                 // Bytes 0 to 3 form a big-endian count in KB; for example 00 00 02 00 gives 512.
                 memorySize = (arrData[0] << 24) + (arrData[1] << 16) + (arrData[2] << 8) + arrData[3];
-                blockSize = (arrData[4] << 24) + (arrData[4] << 16) + (arrData[6] << 8) + arrData[7];
+                blockSize = (arrData[4] << 24) + (arrData[5] << 16) + (arrData[6] << 8) + arrData[7];
                 // Derived from MemorySize after it is set above, so 512 KB becomes 524288 bytes.
                 memorySizeInBytes = (uint)(MemorySize * 1024);
 
