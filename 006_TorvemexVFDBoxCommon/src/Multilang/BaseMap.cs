@@ -37,9 +37,9 @@ namespace Torvemex.VFDBox.Common.Multilang
         {
             #region Search for control with same name
 
-            // Controls.Find with searchAllChildren true returns every descendant of this control
-            // that has the given name; only those implementing IMultilingual are kept.
-            Control[] aChild = control.Controls.Find(name, true);
+            // Controls.Find with searchAllChildren false returns the direct children of this
+            // control that have the given name; only those implementing IMultilingual are kept.
+            Control[] aChild = control.Controls.Find(name, false);
             if (aChild != null)
             {
                 foreach (var child in aChild)
@@ -209,12 +209,12 @@ namespace Torvemex.VFDBox.Common.Multilang
                     string name = key;
                     string cComponentName = null;
 
-                    // A key containing "-|-" addresses a sub-item; it is split at '.' into the
+                    // A key containing "-|-" addresses a sub-item; it is split at "-|-" into the
                     // control name and the sub-item name. For plain keys cComponentName stays
                     // null, and the DataGridView, MenuStrip and ComboBox branches then do nothing.
                     if (key.Contains("-|-"))
                     {
-                        string[] keys = key.Split('.');
+                        string[] keys = key.Split(new string[] { "-|-" }, StringSplitOptions.None);
                         name = keys[0];
                         cComponentName = keys[1];
                     }
@@ -377,13 +377,13 @@ namespace Torvemex.VFDBox.Common.Multilang
         /// <param name="list"></param>
         private void SetMenuTextInMS(ToolStripItemCollection items, Dictionary<string, string> list)
         {
-            // For every key, the part after the first '.' is looked up among the items at all
+            // For every key, the part after the first "-|-" is looked up among the items at all
             // depths, each found item gets that key's value, and its drop-down items are walked
-            // too. A key with no '.' makes index 1 throw, which the catch in
+            // too. A key with no "-|-" makes index 1 throw, which the catch in
             // InitializeComponentParameterized traps.
             foreach (string key in list.Keys)
             {
-                ToolStripItem[] resultItems = items.Find(key.Split('.')[1], true);
+                ToolStripItem[] resultItems = items.Find(key.Split(new string[] { "-|-" }, StringSplitOptions.None)[1], true);
 
                 if (resultItems != null && resultItems.Length > 0)
                 {
@@ -585,7 +585,8 @@ namespace Torvemex.VFDBox.Common.Multilang
             {
                 // When the item name holds no "-|-", LastIndexOf returns -1, so the whole name is
                 // kept, for example "mnuFile".
-                string name = item.Name.Substring(item.Name.LastIndexOf("-|-") + 1);
+                int separatorIndex = item.Name.LastIndexOf("-|-");
+                string name = separatorIndex < 0 ? item.Name : item.Name.Substring(separatorIndex + 3);
 
                 if (item is ToolStripMenuItem)
                 {
