@@ -36,11 +36,12 @@ namespace Torvemex.VFDBox.Common.Multilang
         public const string CTRL_NAME_TABPAGE = "BaseTabPage";
 
         /// <summary>
-        /// The instance and the culture it was loaded for are static and replaced together, so a
+        /// The instance carries the culture it was loaded for and is replaced as a whole, so a
         /// culture switch seen on any thread swaps the cache for all callers.
         /// </summary>
-        private static Re6Cache Instance = null;
+        private static volatile Re6Cache Instance = null;
         private static string _localeId;
+        private string loadedLocaleId;
         private XmlDocument XMLCacheFile = null;
         /// <summary>
         /// This is the prefix of the map file path. Changing Name takes effect only at the next
@@ -63,6 +64,7 @@ namespace Torvemex.VFDBox.Common.Multilang
         private Re6Cache()
         {
             _localeId = System.Threading.Thread.CurrentThread.CurrentUICulture.Name;
+            loadedLocaleId = _localeId;
             // With the default set name and culture "en-US", the path is
             // "MainResourceMap/MainResource_en-US.txt", relative to the process working directory.
             string xmlPath = string.Format("{0}Map/{0}_{1}.txt", resourceSetName, _localeId);
@@ -79,11 +81,11 @@ namespace Torvemex.VFDBox.Common.Multilang
                 catch (XmlException xmlEx)
                 {
                     // Parse failures are only traced, and the constructor still completes.
-                    Trace.TraceError(resourceSetName, new object[] { xmlEx });
+                    Trace.TraceError("{0}: {1}", resourceSetName, xmlEx);
                 }
                 catch (Exception ex)
                 {
-                    Trace.TraceError(resourceSetName, new object[] { ex });
+                    Trace.TraceError("{0}: {1}", resourceSetName, ex);
                 }
             }
         }
@@ -94,18 +96,24 @@ namespace Torvemex.VFDBox.Common.Multilang
             {
                 // Two nested checks are required to prevent the expensive lock to be called when not needed.
                 // In a worst case scenario, the Changing of Locale would require several lock calls
-                if ((Instance == null) || (_localeId != System.Threading.Thread.CurrentThread.CurrentUICulture.Name))
+                string cultureName = System.Threading.Thread.CurrentThread.CurrentUICulture.Name;
+                Re6Cache current = Instance;
+                if ((current == null) || (current.loadedLocaleId != cultureName))
                 {
                     lock (Lock)
                     {
                         // The check is repeated under the lock so that a thread that waited while
                         // another rebuilt the cache reuses that result instead of loading the file
                         // again.
-                        if ((Instance == null) || (_localeId != System.Threading.Thread.CurrentThread.CurrentUICulture.Name))
-                            Instance = new Re6Cache();
+                        current = Instance;
+                        if ((current == null) || (current.loadedLocaleId != cultureName))
+                        {
+                            current = new Re6Cache();
+                            Instance = current;
+                        }
                     }
                 }
-                return Instance;
+                return current;
             }
         }
 
@@ -204,10 +212,11 @@ namespace Torvemex.VFDBox.Common.Multilang
                 //createing a file for writing the MapTable values
                 xmlWriter = XmlWriter.Create(xmlFileName, xsettings);
 
-                // The root carries the map name as an attribute and receives the entries of every
-                // type directly as children.
+                // The root holds one element named after the map, which carries the map name as an
+                // attribute and receives the entries of every type as children.
                 xmlWriter.WriteStartElement("ResourceMaps");
                 //Setting the name of the Map
+                xmlWriter.WriteStartElement(mapName);
                 xmlWriter.WriteAttributeString("Name", mapName);
 
                 // userCtrlArray and dictionatyList are paired by index, so the dictionary array
@@ -216,6 +225,7 @@ namespace Torvemex.VFDBox.Common.Multilang
                 {
                     CreateUIElement(xmlWriter, userCtrlArray[i], dictionatyList[i]);
                 }
+                xmlWriter.WriteEndElement();
                 xmlWriter.WriteEndElement();
 
                 //Writing values to the file
@@ -226,7 +236,7 @@ namespace Torvemex.VFDBox.Common.Multilang
             {
                 // Write errors are only traced, so the caller is not told whether the file was
                 // written.
-                Trace.TraceError(resourceSetName, new object[] { e1 });
+                Trace.TraceError("{0}: {1}", resourceSetName, e1);
             }
             finally
             {
