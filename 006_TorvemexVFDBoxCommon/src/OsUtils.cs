@@ -64,7 +64,7 @@ namespace Torvemex.VFDBox.Common
                         operatingSystem = "95";
                         break;
                     case 10:
-                        if (vs.Revision.ToString() == "2222A")
+                        if (vs.Build == 2222)
                             operatingSystem = "98SE";
 
                         else
@@ -99,6 +99,10 @@ namespace Torvemex.VFDBox.Common
                     case 6:
                         if (vs.Minor == 0)
                             operatingSystem = "Vista";
+                        else if (vs.Minor == 2)
+                            operatingSystem = "8";
+                        else if (vs.Minor == 3)
+                            operatingSystem = "8.1";
                         else
                             operatingSystem = "7";
                         break;
