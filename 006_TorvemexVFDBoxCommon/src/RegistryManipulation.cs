@@ -43,6 +43,11 @@ namespace Torvemex.VFDBox.Common
                 VFDLogger.HandleExceptions(e);
                 return null;
             }
+            finally
+            {
+                if (sk1 != null)
+                    sk1.Close();
+            }
         }
         public bool Write(string KeyName, object Value)
         {
@@ -53,9 +58,11 @@ namespace Torvemex.VFDBox.Common
                 // I have to use CreateSubKey 
                 // (create or open it if already exits), 
                 // 'cause OpenSubKey open a subKey as read-only
-                RegistryKey sk1 = rk.CreateSubKey(SubKey);
-                // Save the value
-                sk1.SetValue(KeyName.ToUpper(), Value);
+                using (RegistryKey sk1 = rk.CreateSubKey(SubKey))
+                {
+                    // Save the value
+                    sk1.SetValue(KeyName.ToUpper(), Value);
+                }
 
                 return true;
             }
