@@ -84,6 +84,10 @@ namespace Torvemex.VFDBox.Common.TcpIp
             byte[] headerSerialized = header.GetSerializedHeader();
 
             take1 = SendData(sender, headerSerialized);
+            if (take1 != headerSerialized.Length)
+            {
+                return take1;
+            }
 
             return SendData(sender, btsSend) + take1;
         }
@@ -206,7 +210,10 @@ namespace Torvemex.VFDBox.Common.TcpIp
                     byte[] sBuffer;
 
                     sBuffer = new byte[hdr.LengthValue];
-                    specialReceiveFunction(handler, ref sBuffer, hdr.LengthValue);
+                    if (specialReceiveFunction(handler, ref sBuffer, hdr.LengthValue) != hdr.LengthValue)
+                    {
+                        return null;
+                    }
                     oMsg = (BaseMessage)BaseMessage.DeserializeMessage(sBuffer);
 
                     VFDLogger.LogDebugMessage("ReceiveMessage recv: " + oMsg.GetType().ToString());
@@ -287,7 +294,10 @@ namespace Torvemex.VFDBox.Common.TcpIp
                     byte[] sBuffer;
 
                     sBuffer = new byte[hdr.LengthValue];
-                    specialReceiveFunction(handler, ref sBuffer, hdr.LengthValue);
+                    if (specialReceiveFunction(handler, ref sBuffer, hdr.LengthValue) != hdr.LengthValue)
+                    {
+                        return null;
+                    }
                     oMsg = (BaseMessage)BaseMessage.DeserializeMessage(sBuffer);
 
                     VFDLogger.LogDebugMessage("ReceiveMessage recv: " + oMsg.GetType().ToString());
