@@ -62,7 +62,7 @@ namespace Torvemex.VFDBox.Common.TcpIp
         public static string ExtendedStatusToVerboseString(FmuResponseData response)
         {
             string strResponse = String.Empty;
-            if (response != null && response.Msg != null && response.Type == SerialResponseType.ACK)
+            if (response != null && response.Msg != null && response.Type == SerialResponseType.ACK && GetByteFromResponse(response.Msg) != null)
             {
                 byte[] data = GetByteFromResponse(response.Msg);
                 strResponse += "FMU Version: " + response.Msg[1].ToString().PadLeft(3, '0') + "." +
@@ -92,7 +92,7 @@ namespace Torvemex.VFDBox.Common.TcpIp
             }
             else
             {
-                if (response != null && response.Msg != null && response.Type == SerialResponseType.ACK)
+                if (response != null && response.Msg != null && response.Type == SerialResponseType.ACK && GetByteFromResponse(response.Msg) != null)
                 {
                     byte[] data = GetByteFromResponse(response.Msg); 
                     strResponse = "Connection: OK";
