@@ -66,6 +66,7 @@ namespace Torvemex.VFDBox.Common.TcpIp
         {
             ip = IPAddress.Any;
             port = in_port;
+            IsAckRequired = Acreq;
             SetAcceptCallback(DefaultAcceptCallback);
             SetExceptionCallback(DefaultExceptionCallback);
             SetExitCallback(DefaultExitCallback);
@@ -331,6 +332,7 @@ namespace Torvemex.VFDBox.Common.TcpIp
             finally
             {
                 // Runs on every exit path, so the exit callback fires once per listener thread.
+                v.Close();
                 OnExit();
             }
         }
