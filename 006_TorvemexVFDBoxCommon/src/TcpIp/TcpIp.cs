@@ -86,8 +86,16 @@ namespace Torvemex.VFDBox.Common.TcpIp
             {
                 IPEndPoint ipEndPoint = new IPEndPoint(ipAddress, iport);
                 Socket socket = new Socket(AddressFamily.InterNetwork,SocketType.Stream,ProtocolType.Tcp);
-                ConfigureTcpSocket(socket);
-                socket.Connect(ipEndPoint);
+                try
+                {
+                    ConfigureTcpSocket(socket);
+                    socket.Connect(ipEndPoint);
+                }
+                catch
+                {
+                    socket.Close();
+                    throw;
+                }
                 Sock = socket;
                 status = 0;
             }
@@ -177,9 +185,15 @@ namespace Torvemex.VFDBox.Common.TcpIp
             }
             try
             {
-                sock.Shutdown(SocketShutdown.Both);
-                sock.Close();
-                sock = null;
+                try
+                {
+                    sock.Shutdown(SocketShutdown.Both);
+                }
+                finally
+                {
+                    sock.Close();
+                    sock = null;
+                }
                 status = 0;
             }
             catch (ArgumentNullException e)
