@@ -134,7 +134,7 @@ namespace Torvemex.VFDBox.Common.Xml
             if (other == null)
                 return false;
 
-            return (this.strIP + this.iTCPport).Equals((other.strIP + other.iTCPport));
+            return string.Equals(this.strIP ?? string.Empty, other.strIP ?? string.Empty) && this.iTCPport == other.iTCPport;
         }
         #endregion
     }
