@@ -352,6 +352,7 @@ namespace Torvemex.VFDBox.Common.Xml
                 m_watcher.NotifyFilter = NotifyFilters.LastWrite;
 
                 m_watcher.Filter = System.IO.Path.GetFileName(m_FileName);
+                m_watcher.Changed -= new FileSystemEventHandler(OnChanged);
                 m_watcher.Changed += new FileSystemEventHandler(OnChanged);
 
                 // Path must name an existing folder, or FileSystemWatcher throws; the constructor
@@ -380,9 +381,10 @@ namespace Torvemex.VFDBox.Common.Xml
             // subscribers must handle any thread switching themselves.
             VFDLogger.LogInfoMessage(@"Configuration file change notification.");
 
-            if (m_InternalDelegate != null)
+            ConfigurationChangedDelegate handler = m_InternalDelegate;
+            if (handler != null)
             {
-                m_InternalDelegate();
+                handler();
             }
         }
 
