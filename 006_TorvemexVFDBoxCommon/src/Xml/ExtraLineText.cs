@@ -99,9 +99,9 @@ namespace Torvemex.VFDBox.Common.Xml
 
         public override int GetHashCode()
         {
-            // Uses the same fields as InternalEquals, so equal objects give equal hashes. Text
-            // must not be null here, because its GetHashCode is called directly.
-            return this.iCopyNum ^ this.iFontSize ^ this.strText.GetHashCode() ^ (base.GetHashCode());
+            // Uses the same fields as InternalEquals, so equal objects give equal hashes. A null
+            // Text contributes zero to the hash.
+            return this.iCopyNum ^ this.iFontSize ^ (this.strText == null ? 0 : this.strText.GetHashCode()) ^ (base.GetHashCode());
         }
 
         public bool Equals(ExtraLineText cls_obj)
