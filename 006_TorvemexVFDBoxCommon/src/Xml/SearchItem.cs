@@ -109,7 +109,7 @@ namespace Torvemex.VFDBox.Common.Xml
         {
             // Hashes the search type and text but not the rectangles. This still agrees with
             // Equals, because equal items share both values.
-            return (int)m_search_type ^ m_text.GetHashCode();
+            return (int)m_search_type ^ (m_text == null ? 0 : m_text.GetHashCode());
         }
 
         public bool Equals(SearchItem cls_obj)
