@@ -566,7 +566,7 @@ namespace Torvemex.VFDBox.Common
         /// hyphens. Nothing in this class applies either pattern.
         /// </summary>
         public string InvoiceDateFormat { get { return "dd-MM-yyyy"; } }
-        public string InvoiceTimeFormat { get { return "hh:mm:ss"; } }
+        public string InvoiceTimeFormat { get { return "HH:mm:ss"; } }
 
         public DataTable dtSignedInvoices { get { return _dtSignedInvoices; } set { _dtSignedInvoices = value; } }
 
