@@ -237,8 +237,9 @@ namespace Torvemex.VFDBox.VFDOperationManager
                         //SO, SENDING COMMAND RECEIVED ACKS FOR NOTIFICATION MESSAGES ALREADY PROCESSED
                         if (lstServerNotificationCommands.Count > 0)
                         {
-                            // CLEARMESSAGE rows are skipped: ManageCommands never sends an ACK for
-                            // that command type, so this loop sends none either.
+                            // CLEARMESSAGE rows get no ACK: ManageCommands never sends one for
+                            // that command type. A row left here is moved to RECEIVED instead, so
+                            // it leaves this query.
                             foreach (ServerCommands lServerCommands in lstServerNotificationCommands)
                             {
                                 //error in sending status of commands is done in transaction manager itself
@@ -264,6 +265,10 @@ namespace Torvemex.VFDBox.VFDOperationManager
                                         // later call retries it.
                                         IsCommandProcessRequired = false;
                                     }
+                                }
+                                else if (!mgr.UpdateServerCommands(lServerCommands.CommandId, (int)BCResKeys.BCSERVER_COMMAND_STATUS.BCSERVER_CMD_STATUS_RECEIVED, lServerCommands.ErrorCode, 1, objVFD.BusinessTIN))
+                                {
+                                    IsCommandProcessRequired = false;
                                 }
                             }
                         }
@@ -367,6 +372,7 @@ namespace Torvemex.VFDBox.VFDOperationManager
                             if (string.IsNullOrWhiteSpace(dllName))
                             {
                                 Er = -7035;
+                                nErr = Er;
                                 return lServerCommands;
                             }
                             // The processor fills lstLog through its out parameter, replacing the
@@ -438,6 +444,10 @@ namespace Torvemex.VFDBox.VFDOperationManager
                                 }
                             }
                         }
+                        else
+                        {
+                            nErr = Er;
+                        }
                     }
                     else
                     {
@@ -501,10 +511,10 @@ namespace Torvemex.VFDBox.VFDOperationManager
                     if (SendClearMessageCommand(objClearMessageParams, objProxyParams, ref lstLog))
                     {
                         VFDLogger.LogInfoMessage("Clear message command processed for command id : " + serverCommands.CommandId);
-                        // Stores PROCESSED with error code 0 and the row's current IsProcessed
-                        // value. A failed update is not logged and does not change the return
-                        // value.
-                        if (objMngSrvrCmds.UpdateServerCommands(serverCommands.CommandId, (int)BCResKeys.BCSERVER_COMMAND_STATUS.BCSERVER_CMD_STATUS_PROCESSED, 0, serverCommands.IsProcessed, objVFD.BusinessTIN))
+                        // Stores RECEIVED with error code 0 and marks the row as processed, so it
+                        // leaves both local queries: it needs no ACK. A failed update is not
+                        // logged and does not change the return value.
+                        if (objMngSrvrCmds.UpdateServerCommands(serverCommands.CommandId, (int)BCResKeys.BCSERVER_COMMAND_STATUS.BCSERVER_CMD_STATUS_RECEIVED, 0, 1, objVFD.BusinessTIN))
                         {
                             VFDLogger.LogInfoMessage(serverCommands.CommandId + " : updated server command status to processed");
                         }
@@ -575,7 +585,7 @@ namespace Torvemex.VFDBox.VFDOperationManager
                         {
                             // RECEIVED together with IsProcessed 1 takes the row out of both local
                             // queries in ProcessServerCommandMessage.
-                            if (objMngSrvrCmds.UpdateServerCommands(serverCommands.CommandId, (int)BCResKeys.BCSERVER_COMMAND_STATUS.BCSERVER_CMD_STATUS_RECEIVED, nErr, 1, objVFD.BusinessTIN))
+                            if (objMngSrvrCmds.UpdateServerCommands(serverCommands.CommandId, (int)BCResKeys.BCSERVER_COMMAND_STATUS.BCSERVER_CMD_STATUS_RECEIVED, (int)Err, 1, objVFD.BusinessTIN))
                             {
                                 VFDLogger.LogErrorMessage("Updated server command status to received for command id : " + serverCommands.CommandId);
                             }
@@ -780,6 +790,7 @@ namespace Torvemex.VFDBox.VFDOperationManager
                             if (string.IsNullOrWhiteSpace(dllName))
                             {
                                 Er = -7035;
+                                nError = Er;
                                 return false;
                             }
                             // Message is set by the processor here and returned to the caller
@@ -839,6 +850,7 @@ namespace Torvemex.VFDBox.VFDOperationManager
                                                     VFDLogger.LogInfoMessage("Failed to sysnchronized item : " + pluItem.ItemCode);
                                                 }
                                             }
+                                            RetVal = true;
                                         }
                                     }
                                     else
@@ -863,6 +875,10 @@ namespace Torvemex.VFDBox.VFDOperationManager
                                 // A null response returns true with nError still 0.
                                 RetVal = true;
                             }
+                        }
+                        else
+                        {
+                            nError = Er;
                         }
                     }
                     else
