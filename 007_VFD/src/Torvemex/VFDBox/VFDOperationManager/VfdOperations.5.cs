@@ -78,12 +78,14 @@ namespace Torvemex.VFDBox.VFDOperationManager
                 ismore = true;
             }
             // The additionalInfo strings are concatenated with no separator, so {"a","b"} adds ",
-            // Info - ab"; this part is appended with its leading comma whether or not any earlier
+            // Info - ab"; like the other parts, the leading comma is written only when an earlier
             // part was written.
             if (additionalInfo != null && additionalInfo.Length != 0)
             {
                 string info = string.Concat(additionalInfo);
-                strProLog = strProLog + ", Info - " + info;
+                if (ismore)
+                    strProLog = strProLog + ", ";
+                strProLog = strProLog + "Info - " + info;
             }
             return strProLog;
         }
