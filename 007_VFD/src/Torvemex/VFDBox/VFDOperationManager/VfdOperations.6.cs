@@ -253,9 +253,9 @@ namespace Torvemex.VFDBox.VFDOperationManager
             int nError;
             ServerMessageResponseAcdJson objServerMessageResponseAcdJson = new ServerMessageResponseAcdJson();
             objServerMessageResponseAcdJson.efdacd = new EFDACD();
-            objServerMessageResponseAcdJson.efdacd.acdcode = (int)AcdCode;
             objServerMessageResponseAcdJson.msg_token = objServerCommands.MsgToken;
             objServerMessageResponseAcdJson.efdacd = new EFDACD();
+            objServerMessageResponseAcdJson.efdacd.acdcode = (int)AcdCode;
             objServerMessageResponseAcdJson.efdacd.cmdid = objServerCommands.CommandId;
             // The log date and the process date are both stamped with the current local time,
             // formatted the way the server's requests expect.
@@ -794,11 +794,13 @@ namespace Torvemex.VFDBox.VFDOperationManager
         private bool CheckVFDOperatorServiceIsRunning()
         {
             bool bSuccess = false;
-            ServiceController SG = new ServiceController("VFD_Operator");
-            ServiceControllerStatus st = SG.Status;
-            if (st == ServiceControllerStatus.Running)
+            using (ServiceController SG = new ServiceController("VFD_Operator"))
             {
-                bSuccess = true;
+                ServiceControllerStatus st = SG.Status;
+                if (st == ServiceControllerStatus.Running)
+                {
+                    bSuccess = true;
+                }
             }
             return bSuccess;
         }
