@@ -65,8 +65,8 @@ namespace Torvemex.VFDBox.VFDOperationManager
             if (objFinalResult.Payee != null)
             {
                 objJson.ejreq.receipt.payee.name = objFinalResult.Payee.Name;
-                objJson.ejreq.receipt.payee.id = objFinalResult.Payee.ID;
-                objJson.ejreq.receipt.payee.type = objFinalResult.Payee.IDNumber;
+                objJson.ejreq.receipt.payee.id = objFinalResult.Payee.IDNumber;
+                objJson.ejreq.receipt.payee.type = objFinalResult.Payee.ID;
             }
             else
             {
@@ -454,11 +454,18 @@ namespace Torvemex.VFDBox.VFDOperationManager
                     VFDLogger.LogInfoMessage("Processing " + lClaims.Count.ToString() + " offline receipts for " + BusinessTin);
                     foreach (InvoiceSignData claim in lClaims)
                     {
-                        // A row whose SignObj deserializes to null is logged and skipped in every
-                        // list, so the lists stay aligned. Malformed JSON throws instead and ends
-                        // the whole loop in the catch below; rows read before it stay in the
-                        // lists, so the result can be partial.
-                        CapturedData receipt = (CapturedData)Newtonsoft.Json.JsonConvert.DeserializeObject(claim.SignObj, typeof(CapturedData));
+                        // A row whose SignObj deserializes to null, or is malformed JSON, is
+                        // logged and skipped in every list, so the lists stay aligned and the
+                        // loop goes on.
+                        CapturedData receipt = null;
+                        try
+                        {
+                            receipt = (CapturedData)Newtonsoft.Json.JsonConvert.DeserializeObject(claim.SignObj, typeof(CapturedData));
+                        }
+                        catch (Exception exRow)
+                        {
+                            VFDLogger.LogErrorMessage(exRow.Message);
+                        }
                         if (receipt == null)
                         {
                             VFDLogger.LogErrorMessage("_CreateCapturedDataPacket, Sign request object is not valid JSON String");
