@@ -4,8 +4,8 @@
  * for credit notes. Each path loads the stored rows for a business TIN, deserializes the captured
  * sale data in each row, rebuilds the request through a shared builder, and copies the stored
  * hash, QR string, response code and invoice number into the response. Rows that fail to
- * deserialize or rebuild are logged and skipped, and any exception stops the loop but keeps the
- * records already built. Two small helpers format timestamps as compact digit strings and test
+ * deserialize or rebuild are logged and skipped, and a row that throws is logged and skipped while
+ * the loop goes on. Two small helpers format timestamps as compact digit strings and test
  * whether a host answers a ping.
  */
 using System;
@@ -65,6 +65,8 @@ namespace Torvemex.VFDBox.VFDOperationManager
                     VFDLogger.LogInfoMessage("In GetLocalVerifiedReceiptsAsSignReqObject. Number of Unsynced/Offline receipt: " +_Invoices.Count.ToString()+" BusinessTin: "+BusinessTin);
                     foreach (InvoiceSignData item in _Invoices)
                     {
+                        try
+                        {
                         // A new master-data accessor is created for each row and used only for the
                         // serial number lookup below.
                         ManageVFDMaster objMasterData = new ManageVFDMaster();
@@ -114,8 +116,8 @@ namespace Torvemex.VFDBox.VFDOperationManager
                         objofline.signresponse.ejres.logdate = objsignres.ejreq.logdate;
                         objofline.signresponse.ejres.regid = objsignres.ejreq.deviceinfo.regid;
                         // ResponseCode is nullable, and if a row has none, .Value throws. The
-                        // catch below then ends the loop, and only the records built before that
-                        // row are returned.
+                        // catch at the end of the loop body then logs and skips that row, and
+                        // the loop goes on.
                         objofline.signresponse.ejres.receipt.rescode = item.ResponseCode.Value;
                         objofline.signresponse.ejres.receipt.qrurl = item.QRCString;
                         objofline.signresponse.ejres.receipt.signature.hash = item.Hash;
@@ -135,6 +137,11 @@ namespace Torvemex.VFDBox.VFDOperationManager
                         lOfflineSignres.Add(objofline);
                         SaleType.Add(item.SaleType);
                         RectType.Add(item.RectType);
+                        }
+                        catch (Exception exItem)
+                        {
+                            VFDLogger.LogErrorMessage("Error while preprocessing an offline receipt row of BusinessTin: " + BusinessTin + " , " + exItem.Message);
+                        }
 
                     }
                    
@@ -179,6 +186,8 @@ namespace Torvemex.VFDBox.VFDOperationManager
                 {
                     foreach (InvoiceSignData item in _CreditNotes)
                     {
+                        try
+                        {
                         ManageVFDMaster objMasterData = new ManageVFDMaster();
 
 
@@ -213,8 +222,8 @@ namespace Torvemex.VFDBox.VFDOperationManager
                         objofline.cnreq = objsignres.cnreq;
                         objofline.signresponse.cnres.logdate = objsignres.cnreq.logdate;
                         objofline.signresponse.cnres.regid = objsignres.cnreq.deviceinfo.regid;
-                        // A row without ResponseCode throws here and ends the loop, just as in the
-                        // receipt path.
+                        // A row without ResponseCode throws here and is logged and skipped, just as
+                        // in the receipt path.
                         objofline.signresponse.cnres.creditnote.rescode = item.ResponseCode.Value;
                         objofline.signresponse.cnres.creditnote.qrurl = item.QRCString;
                         objofline.signresponse.cnres.creditnote.signature.hash = item.Hash;
@@ -232,6 +241,11 @@ namespace Torvemex.VFDBox.VFDOperationManager
                         // Added together with the record so the sale types stay index-aligned with
                         // the returned list.
                         CreditNoteSaleType.Add(item.SaleType);
+                        }
+                        catch (Exception exItem)
+                        {
+                            VFDLogger.LogErrorMessage("Error while preprocessing an offline credit note row of BusinessTin: " + BusinessTin + " , " + exItem.Message);
+                        }
 
                     }
 
