@@ -236,6 +236,8 @@ namespace Torvemex.VFDBox.VFDOperationManager
                 List<LogData> lLD = new List<LogData>();
                 bErr = objVFDProcessor.TestConnection(objRequestParams, objProxyProperties, out lLD, out nError);
             }
+            else
+                nError = nError1;
             return bErr;
         }
         /// <summary>
@@ -900,6 +902,8 @@ namespace Torvemex.VFDBox.VFDOperationManager
                         return bErr;
                     }
                 } 
+                else
+                    nError = nErr;
                 #endregion
             }
             catch (Exception ex)
@@ -1009,6 +1013,8 @@ namespace Torvemex.VFDBox.VFDOperationManager
                         return bErr;
                     }
                 } 
+                else
+                    nError = nErr;
                 #endregion
             }
             catch (Exception ex)
