@@ -165,6 +165,7 @@ namespace VFD.DBManager
             {
                 if (nStatus)
                 {
+                    nStatus = false;
                     if (GlobalDBManager.GetdataAccessWrapperForSpecific(BusinessTin, Torvemex.VFDBox.Common.TargetDatabase.PLU).UpdateItembyItemCode(objPLUMaster, out nErr) == 1)
                     {
                         nStatus = true;
