@@ -39,9 +39,9 @@ namespace VFD.DBManager
         {
             nErr = 0;
             bool value = GetdataAccessWrapperForCommon(null, TargetDatabase.CommonDatabase).ChangeDBKeyForBackup(BackupedFiles, Passcode, out nErr, IsRecovery);
-            if (value)
+            if (!value)
             {
-                VFDLogger.LogErrorMessage("Error: No Value Existing of HS Master Date");
+                VFDLogger.LogErrorMessage("Error: Changing passcode of backup files failed, error code: " + nErr);
             }
             return value;
         }
