@@ -77,7 +77,7 @@ namespace VFD.DBManager
             TotalRecord = 0;
             try
             {
-                List<KRAItem> itm = dm.GetKRAItemList(start, pageSize, out TotalRecord, strFilterString, "", sortOrder);
+                List<KRAItem> itm = dm.GetKRAItemList(start, pageSize, out TotalRecord, strFilterString, sortColumn, sortOrder);
                 // A null or empty page leaves the returned list empty.
                 if (itm != null && itm.Count > 0)
                 {
