@@ -194,10 +194,13 @@ namespace VFD.DBManager
                         {                            
                             // For error -476 the current rate is kept in place of a history record
                             // and the error is cleared, so the tax still appears. Any other error
-                            // drops the tax and leaves nError set until the next pass overwrites
-                            // it, so after the loop nError reflects only the last tax processed.
+                            // stops the loop and leaves nError set for the caller.
                             objTaxList.Add(objTaxType);
                             nError = 0;                            
+                        }
+                        else
+                        {
+                            break;
                         }
                     }
                 }
