@@ -401,7 +401,7 @@ namespace VFD.DBManager
                         // Hash chaining is only worked out for new signing. When uploading an
                         // existing receipt the previous hash is not looked up, because that
                         // receipt was already chained when it was signed.
-                        if (!objInputParams.IsUploading)
+                        if (nError == 0 && !objInputParams.IsUploading)
                         {
                             long nFiscalDay = objVFDConfig.CurrentFiscalDay;
                             bool bIsFirstReceiptOfDay = ManageInvoiceSignData.IsFirstReceiptOfDay(objVFDMaster.BusinessTIN, nFiscalDay, objInputParams.PreviousInvoiceId,
@@ -443,6 +443,7 @@ namespace VFD.DBManager
             }
             catch (Exception Ex)
             {
+                nError = (long)ErrorOneClientEnum.ERROR_UNKNOWN;
                 VFDLogger.LogErrorMessage("Error occurred during GetSignRequestAdditionalParams");
                 VFDLogger.HandleExceptions(Ex);
             }
