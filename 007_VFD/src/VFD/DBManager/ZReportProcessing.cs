@@ -133,6 +133,7 @@ namespace VFD.DBManager
                             // The whole slip goes to the device printer as one string, with the
                             // lines already joined by Environment.NewLine.
                             Torvemex.VFDBox.Common.Global.PrintToDevice(strZReceiptContents);
+                            retValue = true;
                         }
                     }
                 }
@@ -189,8 +190,9 @@ namespace VFD.DBManager
                     VFDLogger.LogErrorMessage("[RequestOperation] : Unable To Prepare ZReport For Server, Aborting.");
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                VFDLogger.LogErrorMessage("[SendPendingZReports] : Exception :" + ex.Message);
 
             }
             return retValue;
