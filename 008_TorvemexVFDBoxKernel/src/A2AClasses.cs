@@ -394,7 +394,7 @@ namespace Torvemex.VFDBox.Kernel
 
                     string SelectedText = TagText.SelectedText.Replace(")", @"\)");
                     SelectedText = SelectedText.Replace("(", @"\(");
-                    Regex regex = new Regex(PutSpaceRegxWord(SelectedText));
+                    Regex regex = new Regex(PutSpaceRegxWord(Regex.Escape(TagText.SelectedText)));
                     m = regex.Match(RenderedText);
                     int c = 0;
                     // GetToken escapes every regex metacharacter in the label and requires word
@@ -540,7 +540,7 @@ namespace Torvemex.VFDBox.Kernel
                             // still carries the currency letters.
                             if (AmountFormat == 2)
                             {
-                                ObjValue = objInvoiceToken.TokenValue.FilteredText;
+                                ObjValue = objInvoiceToken.TokenValue.FilteredText ?? string.Empty;
                             }
 
                             // The pattern becomes "\b[^\d{1}\.\,]\b": one character that is not a
@@ -833,9 +833,10 @@ namespace Torvemex.VFDBox.Kernel
                                 // Splitting on '\n' alone leaves any '\r' at the end of each line.
                                 string[] arrLine = ConvertStringtoLineArray();
                                 // Finds the first line that contains the label as a plain
-                                // substring, without word boundaries. This can be a different line
-                                // from the regex match used earlier.
+                                // substring, without word boundaries. The line index is then
+                                // taken from the regex match used earlier.
                                 Coordinates co = ReturnCordinates(arrLine, TagText.SelectedText);
+                                if (co != null) co.CorY = RenderedText.Substring(0, m.Index).Count(ch => ch == '\n');
                                 // If the label is on no single line, for example when it was split
                                 // across a line break, the value counts as not found.
                                 if (co == null)
@@ -1118,7 +1119,7 @@ namespace Torvemex.VFDBox.Kernel
             Match m;
             string token2 = token;
             token2 = Regex.Escape(token2);
-            Regex regex = new Regex(PutSpaceRegxWord(token2));
+            Regex regex = new Regex(string.Format(@"(?:(?<!\w)|(?!\w)){0}(?:(?<!\w)|(?!\w))", token2));
 
             m = regex.Match(rendredtext);
             // Counting every occurrence means a second pass over the text, so it is done only when
