@@ -256,9 +256,8 @@ namespace Torvemex.VFDBox.Kernel
                             }
                         }
                         // A found row always lies below the heading, so the 0 left by a failed
-                        // scan is rejected here. A value on row 1 is rejected as well, because
-                        // only rows from index 2 onward pass.
-                        if (rowPosition > 1)
+                        // scan is rejected here, and any row from index 1 onward passes.
+                        if (rowPosition > 0)
                         {
                             string splitKeAfterRmTriggerChar = d.br(-342810714);
                             // Multiword tokens (only the description in GetToken) bound their
