@@ -291,7 +291,7 @@ namespace Torvemex.VFDBox.Kernel
                 {
                     // ColumnNo is compared against the column count. When there are too few
                     // columns, nothing is set and the method returns false with isTokenFound true.
-                    if (((searchConfigEntry.RectItemList != null) && (searchConfigEntry.RectItemList[0].ValueRect != null)) && stripedValue.Length >= searchConfigEntry.RectItemList[0].ValueRect.ColumnNo)
+                    if (((searchConfigEntry.RectItemList != null) && (searchConfigEntry.RectItemList[0].ValueRect != null)) && stripedValue.Length > searchConfigEntry.RectItemList[0].ValueRect.ColumnNo)
                     {
                         if (ignoreCaseSensitive)
                         {
@@ -378,6 +378,7 @@ namespace Torvemex.VFDBox.Kernel
                                     // parse leaves value empty and result false.
                                     if (validation.ParseDateAccordingToFormatTmp(dateText, dateFormat, out parsedDate))
                                     {
+                                        captureSuccess = true;
                                         result = true;
                                         value = parsedDate.ToString(validDateToken, CultureInfo.InvariantCulture);
                                     }
@@ -814,7 +815,7 @@ namespace Torvemex.VFDBox.Kernel
 
                     // The same column-count guard as CaptureValueAtSameLine_V1. When there are too
                     // few parts, the method returns false with isTokenFound true.
-                    if (((searchConfigEntry.RectItemList != null) && (searchConfigEntry.RectItemList[0].ValueRect != null)) && onlyLevelLang.Length >= searchConfigEntry.RectItemList[0].ValueRect.ColumnNo)
+                    if (((searchConfigEntry.RectItemList != null) && (searchConfigEntry.RectItemList[0].ValueRect != null)) && onlyLevelLang.Length > searchConfigEntry.RectItemList[0].ValueRect.ColumnNo)
                     {
                         #region Core Region
 
