@@ -287,7 +287,7 @@ namespace Torvemex.VFDBox.Kernel
                         {
                             // Cuts the span just after the end anchor's text, so the end label
                             // stays in the span.
-                            if (LineExtracted.IndexOf((((SearchItem)objAnchorDateEnd).Text)) + ((((SearchItem)objAnchorDateEnd).Text)).Length >= 0)
+                            if (LineExtracted.IndexOf((((SearchItem)objAnchorDateEnd).Text)) >= 0)
                             {
                                 LineExtracted = LineExtracted.Substring(0, LineExtracted.IndexOf((((SearchItem)objAnchorDateEnd).Text)) + ((((SearchItem)objAnchorDateEnd).Text)).Length);
                             }
@@ -317,7 +317,8 @@ namespace Torvemex.VFDBox.Kernel
                 foreach (string sEach in arrstrSaleDataWithDelimiters)
                 {
                     // For DateProfile entries, a format that contains a space spans several words.
-                    // The flag is never reset in the loop, so it stays on for all later formats.
+                    // The flag is set again for each format.
+                    flg2eDiteDate = false;
                     if (obj_invoice_tag_table_entry.GuiRuleType == "DateProfile")
                     {
                         if (sEach.Contains(' '))
