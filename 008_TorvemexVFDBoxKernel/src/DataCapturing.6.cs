@@ -1180,6 +1180,7 @@ namespace Torvemex.VFDBox.Kernel
                     if ((tempYpos - minimumYpos) >= 3)
                     {
                         foundMinimum = true;
+                        returnYpos = tempYpos;
                     }
                     else
                     {
