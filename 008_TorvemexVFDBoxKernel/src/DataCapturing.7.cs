@@ -55,6 +55,10 @@ namespace Torvemex.VFDBox.Kernel
                         bool isPagWiseDataCaptured = false;
                         //get data based on page No
                         List<TwcRect> headerRects = iz.Where(x => x.PageNo == ip).ToList();
+                        if (headerRects.Count == 0)
+                        {
+                            continue;
+                        }
                         headerRects = GetSortedRectList(headerRects, ref msgList);
 
                         // The scan range is the Y of the first and the last rectangle in the list,
@@ -678,9 +682,9 @@ namespace Torvemex.VFDBox.Kernel
                     var gridYPos = ((TwcPoint)((SearchItem)tagEntryLinesHMG[tagEntryLinesHMG.Count - 1]).RectItemList[0].TextRect).CoorY;
                     InvoiceTagTableEntry InvoiceTagTableEntryFoo = model.TagTableList.Find(x => ((SearchItem)x).RectItemList.Count > 0 && ((TwcPoint)((SearchItem)x).RectItemList[0].TextRect).CoorY > gridYPos);
                     TokenPosition totalToken = (InvoiceTagTableEntryFoo == null) ? (null) : (GetTokenLocationInRenderedText(tsBlockLines, ((SearchItem)InvoiceTagTableEntryFoo).Text));
-                    // With no footer tag, or no line holding its text, the bound is the last line
-                    // index; because the loop test is strict, the final line is then not read.
-                    var FootMaxYPos = (totalToken == null) ? (tsBlockLines.Length - 1) : totalToken.Y;
+                    // With no footer tag, or no line holding its text, the bound is the line
+                    // count, so the strict loop test still reads the final line.
+                    var FootMaxYPos = (totalToken == null) ? (tsBlockLines.Length) : totalToken.Y;
                     var RowY = markedForRemove[0].Y + 1;
                     bool isPrevSpecialCharacter = IsAllTagsAtSamePos(tagEntryLinesHMG);
                     Item item = new Item();
@@ -815,14 +819,14 @@ namespace Torvemex.VFDBox.Kernel
                 if (footerEntry != null)
                 {
                     // When the footer text is not found in the lines, the next tag in order is
-                    // tried; failing both, reading runs to the last line index, which is excluded.
+                    // tried; failing both, the bound is the line count, so the final line is read.
                     TokenPosition footerToken = GetTokenLocationInRenderedText(tsBlockLines, ((SearchItem)footerEntry).Text);
                     if (footerToken == null)
                     {
                         InvoiceTagTableEntry nextEntry = model.TagTableList.Find(x => x.TagIndex > footerEntry.TagIndex);
                         footerToken = (nextEntry == null) ? null : GetTokenLocationInRenderedText(tsBlockLines, ((SearchItem)nextEntry).Text);
                     }
-                    int footerLineIndex = (footerToken == null) ? tsBlockLines.Length - 1 : footerToken.Y;
+                    int footerLineIndex = (footerToken == null) ? tsBlockLines.Length : footerToken.Y;
                     int lineIndex = headerIndex + 1;
                     string descriptionLine = null;
                     int patternIndex = 0;
@@ -866,6 +870,8 @@ namespace Torvemex.VFDBox.Kernel
                             else
                             {
                                 patternIndex = 0;
+                                columnValues.Clear();
+                                descriptionLine = null;
                             }
                         }
 
