@@ -187,7 +187,7 @@ namespace Torvemex.VFDBox.Kernel
             try
             {
                 string escapedPattern = Regex.Escape(stringTobeSegmented);
-                if (Regex.IsMatch(escapedPattern, pattern))
+                if (Regex.IsMatch(stringTobeSegmented, pattern))
                 {
                     isMatched = true;
                     Regex rg = new Regex(pattern);
@@ -627,7 +627,7 @@ namespace Torvemex.VFDBox.Kernel
                         {
                             strTemp = strTemp.Trim();
                             if (strTemp.Contains(' '))
-                                strWord = strTemp.Remove(0, strTemp.LastIndexOf(' '));
+                                strWord = strTemp.Remove(0, strTemp.LastIndexOf(' ') + 1);
                             else
                                 strWord = strTemp;
                         }
@@ -730,13 +730,15 @@ namespace Torvemex.VFDBox.Kernel
                     { startIndex = Previousindex; }
                 }
                 // An end inside a word moves forward to the next space so the last word is kept
-                // whole.
-                if (!Char.IsWhiteSpace(TargetLine.ElementAt(endIndex)))
+                // whole. An end past the line stops at its last character.
+                if (endIndex >= TargetLine.Length)
+                { endIndex = TargetLine.Length - 1; }
+                else if (!Char.IsWhiteSpace(TargetLine.ElementAt(endIndex)))
                 {
                     int NextIndex = TargetLine.Substring(endIndex,
                         TargetLine.Length - endIndex).IndexOf(' ');
                     if (NextIndex == -1)
-                    { endIndex = TargetLine.Length + 1; }
+                    { endIndex = TargetLine.Length - 1; }
                     else
                     { endIndex = endIndex + NextIndex; }
                 }
@@ -1010,7 +1012,7 @@ namespace Torvemex.VFDBox.Kernel
                                         // When the description swallowed the entire line, the
                                         // break below skips the remaining tags, whose values lie
                                         // inside that text.
-                                        if (strOutput == TextLine)
+                                        if (strOutput == TextLine.Trim())
                                         {
                                             isWholeLine = true;
                                         }
