@@ -94,13 +94,17 @@ namespace Torvemex.VFDBox.Kernel
                 }
                 else if (entry.Type == ModelTagType.ITEM_AMOUNT)
                 {
-                    if (string.IsNullOrEmpty(firstItem.Amount) && !string.IsNullOrEmpty(secondItem.Amount))
+                    if (string.IsNullOrEmpty(firstItem.Amount))
                         mergedItem.Amount = secondItem.Amount;
+                    else
+                        mergedItem.Amount = firstItem.Amount;
                 }
                 else if (entry.Type == ModelTagType.ITEM_QUANTITY)
                 {
-                    if (string.IsNullOrEmpty(firstItem.ItemQuantity) && !string.IsNullOrEmpty(secondItem.ItemQuantity))
+                    if (string.IsNullOrEmpty(firstItem.ItemQuantity))
                         mergedItem.ItemQuantity = secondItem.ItemQuantity;
+                    else
+                        mergedItem.ItemQuantity = firstItem.ItemQuantity;
                 }
                 else if (entry.Type == ModelTagType.ITEM_DISCOUNT)
                 {
@@ -295,7 +299,7 @@ namespace Torvemex.VFDBox.Kernel
                         continue;
 
                     string text = entry.Text;
-                    if (!string.IsNullOrEmpty(iq) && text == iq)
+                    if (!string.IsNullOrEmpty(iq) && !string.IsNullOrEmpty(text) && text.StartsWith(iq, StringComparison.Ordinal))
                     {
                         text = text.Substring(1);
                     }
@@ -382,6 +386,7 @@ namespace Torvemex.VFDBox.Kernel
                     // date whose parts sit in separate columns.
                     foreach (string pattern in patterns)
                     {
+                        isDate = false;
                         if (endEntry.GuiRuleType == DateGuiRuleType && pattern.Contains(' '))
                         {
                             //Then we will have to handle them like DD MM YYYY
@@ -783,6 +788,7 @@ namespace Torvemex.VFDBox.Kernel
             // come from the last reference id that matched.
             foreach (string referenceId in referenceIds)
             {
+                isDate = false;
                 //Check if there is more then one space between content of referencesIDs
                 if (tagType == TagType.INVOICE_DATE)
                 {
@@ -916,8 +922,8 @@ namespace Torvemex.VFDBox.Kernel
                     {
                         t.TokenText.Text = foundText;
                         // CorY is the line index, and CorX is the position of the found text
-                        // within the lower-cased line.
-                        int startIndex = documentLines[i].ToLower().IndexOf(foundText);
+                        // within the line.
+                        int startIndex = documentLines[i].IndexOf(foundText);
                         t.TokenText.CorX = startIndex;
                         t.TokenText.CorY = i;
                         //Store actual values in the tokenTEXT object
