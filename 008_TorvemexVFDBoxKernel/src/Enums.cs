@@ -324,7 +324,7 @@ namespace Torvemex.VFDBox.Kernel
 
     /// <summary>
     /// After 555000 the codes count up to 555004 for FAILED_TO_GET_ALLOWED_CURRENCY_LIST.
-    /// CAPTURED_VALUE_IS_NOT_ALLOWED_CURRENCY is set to 55505, then the count restarts at 555006
+    /// CAPTURED_VALUE_IS_NOT_ALLOWED_CURRENCY is set to 555005, then the count continues at 555006
     /// and ends at 555010 for UNKNOWN_ERROR_WHILE_TRAINING.
     /// </summary>
     public enum TrainingErrors
@@ -334,7 +334,7 @@ namespace Torvemex.VFDBox.Kernel
         DATE_IS_NOT_IN_GIVEN_FORMAT,
         TIN_IS_NOT_IN_ALLOWED_FORMAT,
         FAILED_TO_GET_ALLOWED_CURRENCY_LIST,   
-        CAPTURED_VALUE_IS_NOT_ALLOWED_CURRENCY = 55505,
+        CAPTURED_VALUE_IS_NOT_ALLOWED_CURRENCY = 555005,
         CAPTURED_DECIMAL_VALUE_CONTAINS_INVALID_FRACTION_VALUE = 555006,
         CAPTURED_VALUE_IS_NOT_VALID_DECIMAL_VALUE,
         CURRENCY_SYMBOL_NOT_FOUND_WITH_GRANDTOTAL_AMOUNT_FORMAT2,
