@@ -622,11 +622,11 @@ namespace Torvemex.VFDBox.Kernel
                         {
                             //The time entry is taken from the current time since the receipt has only the date..
                             DateTime CurTime = DateTime.Now;
-                            // The clock time is formatted with 'hh:mm:ss' and parsed back with the
+                            // The clock time is formatted with 'HH:mm:ss' and parsed back with the
                             // same pattern appended to the date format, so the added part always
                             // matches its format.
-                            var TM = CurTime.ToString("hh:mm:ss");
-                            var FormatBoth = DateFormat + " " + "hh:mm:ss";
+                            var TM = CurTime.ToString("HH:mm:ss");
+                            var FormatBoth = DateFormat + " " + "HH:mm:ss";
                             var TimeNT = objCaptureData.InvoiceDate + " " + TM;
                             DateTime BothDTFrmat;
 
@@ -699,7 +699,7 @@ namespace Torvemex.VFDBox.Kernel
                             }
                             else
                             {
-                                AdditionalMessage = AdditionalMessage + " VFD Box Exchange Rate - " + _currencyConversionRate.ToString();
+                                AdditionalMessage = AdditionalMessage + " VFD Box Exchange Rate - " + r.ExcRate.ToString();
                                 nError = -457;
                                 return false;
                             }
@@ -1054,7 +1054,7 @@ namespace Torvemex.VFDBox.Kernel
                 case TagType.ITEM_DISCOUNT:
                     if (objCaptureData.InvoiceItems != null && objCaptureData.InvoiceItems.Length > 0)
                     {
-                        br = _validateString(objCaptureData.InvoiceItems[0].ItemDesc);
+                        br = _validateString(objCaptureData.InvoiceItems[0].PerItemDiscount);
                     }
                     break;
                 case TagType.ITEM_QTY:
@@ -1077,19 +1077,19 @@ namespace Torvemex.VFDBox.Kernel
                     }
                     break;
                 case TagType.TAX_2_NET:
-                    if (objCaptureData.Taxes != null && objCaptureData.Taxes.Length > 0)
+                    if (objCaptureData.Taxes != null && objCaptureData.Taxes.Length > 1)
                     {
                         br = _validateString(objCaptureData.Taxes[1].TaxNet);
                     }
                     break;
                 case TagType.TAX_3_NET:
-                    if (objCaptureData.Taxes != null && objCaptureData.Taxes.Length > 0)
+                    if (objCaptureData.Taxes != null && objCaptureData.Taxes.Length > 2)
                     {
                         br = _validateString(objCaptureData.Taxes[2].TaxNet);
                     }
                     break;
                 case TagType.TAX_4_NET:
-                    if (objCaptureData.Taxes != null && objCaptureData.Taxes.Length > 0)
+                    if (objCaptureData.Taxes != null && objCaptureData.Taxes.Length > 3)
                     {
                         br = _validateString(objCaptureData.Taxes[3].TaxNet);
                     }
@@ -1336,7 +1336,7 @@ namespace Torvemex.VFDBox.Kernel
                             }
                             else
                             {
-                                _objCapturedObject.NoVatReason = objCaptureData.TaxFreeReason;
+                                _objCapturedObject.NoVatReason = objCaptureData.NotSubjectToVatReason;
                             }
                         }
                     }
@@ -1361,9 +1361,9 @@ namespace Torvemex.VFDBox.Kernel
                 if (!string.IsNullOrEmpty(objCaptureData.CustTIN) || !string.IsNullOrEmpty(objCaptureData.CustName) || !string.IsNullOrEmpty(objCaptureData.CustIDNum) || !string.IsNullOrEmpty(objCaptureData.CustIDType))
                 {
                     // A customer record is created when any customer TIN, name, ID number or ID
-                    // type is present. Both ID and IDNumber take CustIDNum.
+                    // type is present. ID takes CustIDType and IDNumber CustIDNum.
                     _objCapturedObject.Customer = new customer();
-                    ((UserData)_objCapturedObject.Customer).ID = objCaptureData.CustIDNum;
+                    ((UserData)_objCapturedObject.Customer).ID = objCaptureData.CustIDType;
                     ((UserData)_objCapturedObject.Customer).IDNumber = objCaptureData.CustIDNum;
                     ((UserData)_objCapturedObject.Customer).Name = objCaptureData.CustName;
                     ((UserData)_objCapturedObject.Customer).TIN = objCaptureData.CustTIN;
@@ -1728,7 +1728,7 @@ namespace Torvemex.VFDBox.Kernel
                     // This version also copies the customer VAT number, but not the telephone,
                     // business description or email.
                     _objCapturedObject.Customer = new customer();
-                    ((UserData)_objCapturedObject.Customer).ID = objCaptureData.CustIDNum;
+                    ((UserData)_objCapturedObject.Customer).ID = objCaptureData.CustIDType;
                     ((UserData)_objCapturedObject.Customer).IDNumber = objCaptureData.CustIDNum;
                     ((UserData)_objCapturedObject.Customer).Name = objCaptureData.CustName;
                     ((UserData)_objCapturedObject.Customer).TIN = objCaptureData.CustTIN;
@@ -1938,7 +1938,7 @@ namespace Torvemex.VFDBox.Kernel
                     // The customer is plain UserData here, so only ID, ID number, name and TIN are
                     // kept.
                     _objCapturedObject.Customer = new UserData();
-                    _objCapturedObject.Customer.ID = objCaptureData.CustIDNum;
+                    _objCapturedObject.Customer.ID = objCaptureData.CustIDType;
                     _objCapturedObject.Customer.IDNumber = objCaptureData.CustIDNum;
                     _objCapturedObject.Customer.Name = objCaptureData.CustName;
                     _objCapturedObject.Customer.TIN = objCaptureData.CustTIN;
@@ -2712,6 +2712,7 @@ namespace Torvemex.VFDBox.Kernel
             }
             catch (Exception)
             {
+                status = false;
             }
 
             return status;
@@ -2737,7 +2738,7 @@ namespace Torvemex.VFDBox.Kernel
                 {
                     if (objCaptureData.InvoiceItems != null && objCaptureData.InvoiceItems.Length > 0)
                     {
-                        if (SavedReceipt.InvoiceItems.Length == SavedReceipt.InvoiceItems.Length)
+                        if (SavedReceipt.InvoiceItems.Length == objCaptureData.InvoiceItems.Length)
                         {
                             ItrfoundItems = true;
                         }
@@ -2779,6 +2780,7 @@ namespace Torvemex.VFDBox.Kernel
                         bool compare = false;
                         for (int itemindex = 0; itemindex < objCaptureData.InvoiceItems.Length; itemindex++)
                         {
+                            compare = false;
                             if (!foundIndexes.Contains(itemindex))
                             {
                                 //Compare items..
@@ -2867,12 +2869,15 @@ namespace Torvemex.VFDBox.Kernel
             decimal TotalNetFromItems = 0.00M;
             decimal TotalOriginalFromItems = 0.00M;
 
-            // Only the captured figures are summed. For a new receipt with validations on,
-            // _validateTaxNWTaxVal has filled them from the receipt or from the calculated values.
+            // Captured figures are summed, falling back to the calculated ones where none were
+            // stored, as the builder does. With token mappings, _validateTaxNWTaxVal has filled
+            // them from the receipt or from the calculated values.
             foreach (var item in TaxDetails)
             {
-                TotalNetFromItems = TotalNetFromItems + item.TaxNetCaptured;
-                TotalOriginalFromItems = TotalOriginalFromItems + item.TaxNetCaptured + item.TaxValueCaptured;
+                decimal net = item.TaxNetCaptured > decimal.Zero ? item.TaxNetCaptured : item.TaxNetCalculated;
+                decimal val = item.TaxValueCaptured > decimal.Zero ? item.TaxValueCaptured : item.TaxValueCalculated;
+                TotalNetFromItems = TotalNetFromItems + net;
+                TotalOriginalFromItems = TotalOriginalFromItems + net + val;
             }
             // With the discount on the grand total, the nets are compared with the subtotal
             // itself; otherwise they are compared with subtotal minus discount. Example: nets 100
