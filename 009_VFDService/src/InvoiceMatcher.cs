@@ -37,7 +37,7 @@ internal sealed class InvoiceMatcher
         {
             return first;
         }
-        if (first.IndexOf(second) > 0)
+        if (first.IndexOf(second) >= 0)
         {
             return second;
         }
@@ -56,8 +56,8 @@ internal sealed class InvoiceMatcher
         {
             return overlap;
         }
-        // Prefixes are also tried from longest to shortest. This also covers second sitting at the
-        // start of first: with "ABCD" and "AB", the loop returns "AB".
+        // Prefixes are also tried from longest to shortest. Second sitting at the start of first,
+        // such as "ABCD" and "AB", is already returned whole by the check above.
         for (int length = first.Length; length > 0; length--)
         {
             string prefix = first.Substring(0, length);
