@@ -175,8 +175,14 @@ namespace Torvemex.VFDBox.VFDService
                                 // Each GUI call is bracketed by Connect and Disconnect, so no
                                 // daemon connection stays open after this state.
                                 objdaemonctrl.Connect();
-                                objdaemonctrl.InvokeDriverAGui(driverAFile, false, incomingType);
-                                objdaemonctrl.Disconnect();
+                                try
+                                {
+                                    objdaemonctrl.InvokeDriverAGui(driverAFile, false, incomingType);
+                                }
+                                finally
+                                {
+                                    objdaemonctrl.Disconnect();
+                                }
                             }
                             else
                             {
@@ -197,8 +203,14 @@ namespace Torvemex.VFDBox.VFDService
                                 guiFiles.Add(Path.Combine(DriverConfiguration.DirPathDbInvoicesInTemp, Path.GetFileName(CurrentDocument.DocumentPath())));
 
                                 objdaemonctrl.Connect();
-                                objdaemonctrl.InvokeDriverAGui(guiFiles, true, incomingType);
-                                objdaemonctrl.Disconnect();
+                                try
+                                {
+                                    objdaemonctrl.InvokeDriverAGui(guiFiles, true, incomingType);
+                                }
+                                finally
+                                {
+                                    objdaemonctrl.Disconnect();
+                                }
                             }
                             // This path never reaches validation or signing: the run ends once the
                             // GUI has been invoked.
@@ -558,6 +570,21 @@ namespace Torvemex.VFDBox.VFDService
                                     }
 
 
+                                }
+                                else
+                                {
+                                    VFDLogger.LogErrorMessage(DefaultPrefix);
+
+                                    ErrorCode = l_IsUnblockErrorCode;
+
+                                    ErrorMessage = "VFD master details not available for tin: " + CurrentDocument.CapturedTags().VendorTINForChecks;
+
+                                    if (CurrentDocument.IsPdfInput())
+                                        ErrorMessage = FormatSignError(ErrorMessage, l_IsUnblockErrorCode == 0 ? -1000L : l_IsUnblockErrorCode);
+
+                                    ProcessState = ProcessState.ErrorForDemo;
+
+                                    break;
                                 }
                             }
 
@@ -997,7 +1024,7 @@ namespace Torvemex.VFDBox.VFDService
 
                                 ProcessState = ProcessState.ErrorForDemo;
                                 VFDLogger.LogOperationMessage(CurrentDocument.StatusText, "Invoice Rejected: " + ErrorMessage);
-                                VFDLogger.LogErrorMessage(string.Format(CurrentDocument.StatusText, "Invoice Rejected: " + ErrorMessage));
+                                VFDLogger.LogErrorMessage(string.Format("Invoice ( {0} ) is Rejected because of {1}", CurrentDocument.CapturedTags().InvoiceNumber, ErrorMessage));
                             }
 
                             break;
@@ -1095,7 +1122,7 @@ namespace Torvemex.VFDBox.VFDService
                 // loop is not re-entered, so Finish and CleanupTempFiles are not reached on this
                 // path.
                 VFDLogger.LogErrorMessage("Exception catched in StartInqueuePrinting" + ex.Message);
-                VFDLogger.LogErrorMessage("Inner Exception catched in custom exception StartInqueuePrinting" + ex.InnerException.StackTrace);
+                VFDLogger.LogErrorMessage("Inner Exception catched in custom exception StartInqueuePrinting" + (ex.InnerException != null ? ex.InnerException.StackTrace : string.Empty));
                 NotifyDaemonInfo("Exception catched in StartInqueuePrinting");
             }
             catch(Exception ex)
