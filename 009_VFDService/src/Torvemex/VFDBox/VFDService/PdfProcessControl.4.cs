@@ -605,7 +605,7 @@ namespace Torvemex.VFDBox.VFDService
                 // Both handlers log the error, tell the daemon, and record "Unable to Print"
                 // against the invoice. The timer is then logged after the handler.
                 VFDLogger.LogErrorMessage("Exception thrown: " + ce.Message);
-                VFDLogger.LogErrorMessage("Check innner Trace. " + ce.InnerException.StackTrace);
+                VFDLogger.LogErrorMessage("Check innner Trace. " + (ce.InnerException != null ? ce.InnerException.StackTrace : ce.StackTrace));
                 NotifyDaemonInfo("Unable to Print");
 
                 VFDLogger.LogOperationMessage(qResult.InvoiceNum, "Unable to Print");
