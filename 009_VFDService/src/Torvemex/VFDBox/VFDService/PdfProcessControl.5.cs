@@ -317,18 +317,22 @@ namespace Torvemex.VFDBox.VFDService
                         else
                         { tempPrinter = CurrentDocument.SelectedModel().OutputPrinter; }
                     }
-                    // Routing details for the daemon come from the model's Twc settings. These
-                    // reads dereference SelectedModel() without the null check above, so a null
-                    // model throws into the catch below and the job is still marked PrintSuccess.
+                    // Routing details for the daemon come from the model's Twc settings. Without a
+                    // model, default routing is used with the printer chosen above.
                     PrintingInfo basepinfo = new PrintingInfo();
+                    basepinfo.SerialPortPrinter = new _SerialPort();
+                    if (CurrentDocument.SelectedModel() == null)
+                    { basepinfo.IsDefaultPrinting = 1; }
+                    else
+                    {
                     basepinfo.IsDefaultPrinting = CurrentDocument.SelectedModel().Twc.IsDefaultPrinting;
                     basepinfo.IsLPTPrinting = CurrentDocument.SelectedModel().Twc.IsLPTPortPrinting;
                     basepinfo.IsSerialPortPrinting = CurrentDocument.SelectedModel().Twc.IsSerialPortPrinting;
                     basepinfo.IsStandardPrinting = CurrentDocument.SelectedModel().Twc.IsStandardPrinting;
                     basepinfo.StandardPrinterName = CurrentDocument.SelectedModel().Twc.StandardPrinterName;
                     basepinfo.LPTPortName = CurrentDocument.SelectedModel().Twc.LPTPrinter;
-                    basepinfo.SerialPortPrinter = new _SerialPort();
                     basepinfo.SerialPortPrinter = CurrentDocument.SelectedModel().Twc.SerialPortPrinter;
+                    }
                     
                     // One pass runs per entry of CopyFileNames. A failed availability check breaks
                     // out of the whole loop, which skips the Disconnect and the log at the end of
@@ -350,7 +354,7 @@ namespace Torvemex.VFDBox.VFDService
                                 // that buyer's copy. Without auto-sign the loop stops after the
                                 // first pass. For example, Copies 3 with auto-sign gives one
                                 // original and two buyer's copies, and Copies 0 prints nothing.
-                                for (int loop = 0; loop < CurrentDocument.SelectedModel().Copies; loop++)
+                                for (int loop = 0; loop < (CurrentDocument.SelectedModel() == null ? 1 : CurrentDocument.SelectedModel().Copies); loop++)
                                 {
                                     if (loop == 1)
                                     { bytes = esclist.PrependOrAppendText(CurrentDocument.RawBytes(), "\t\tBUYER'S COPY"); }
@@ -642,7 +646,7 @@ namespace Torvemex.VFDBox.VFDService
 
                                 // Same copy rule as PrintWithDaemonInfo: the original on pass 0,
                                 // buyer's copies from pass 1, and only one pass without auto-sign.
-                                for (int loop = 0; loop < CurrentDocument.SelectedModel().Copies; loop++)
+                                for (int loop = 0; loop < (CurrentDocument.SelectedModel() == null ? 1 : CurrentDocument.SelectedModel().Copies); loop++)
                                 {
                                     if (loop == 1)
                                     { bytes = esclist.PrependOrAppendText(CurrentDocument.RawBytes(), "\t\tBUYER'S COPY"); }
@@ -1029,7 +1033,7 @@ namespace Torvemex.VFDBox.VFDService
             if (!string.IsNullOrEmpty(testInputData.CustTIN) || !string.IsNullOrEmpty(testInputData.CustName) || !string.IsNullOrEmpty(testInputData.CustIDNum) || !string.IsNullOrEmpty(testInputData.CustIDType))
             {
                 cdata.Customer = new customer();
-                cdata.Customer.ID = testInputData.CustIDNum;
+                cdata.Customer.ID = testInputData.CustIDType;
                 cdata.Customer.IDNumber = testInputData.CustIDNum;
                 cdata.Customer.Name = testInputData.CustName;
                 cdata.Customer.TIN = testInputData.CustTIN;
