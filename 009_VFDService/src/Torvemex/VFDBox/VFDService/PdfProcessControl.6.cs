@@ -198,11 +198,11 @@ namespace Torvemex.VFDBox.VFDService
                 captureData.Payee.IDNumber = captureDataTags.PayeeIDNumber;
             }
             // The customer block is created when any of TIN, name, ID number or ID type is
-            // present. Both ID and IDNumber are taken from CustIDNum.
+            // present. ID is taken from CustIDType and IDNumber from CustIDNum.
             if (!string.IsNullOrEmpty(captureDataTags.CustTIN) || !string.IsNullOrEmpty(captureDataTags.CustName) || !string.IsNullOrEmpty(captureDataTags.CustIDNum) || !string.IsNullOrEmpty(captureDataTags.CustIDType))
             {
                 captureData.Customer = new Torvemex.SignProcess.Core.customer();
-                captureData.Customer.ID = captureDataTags.CustIDNum;
+                captureData.Customer.ID = captureDataTags.CustIDType;
                 captureData.Customer.IDNumber = captureDataTags.CustIDNum;
                 captureData.Customer.Name = captureDataTags.CustName;
                 captureData.Customer.TIN = captureDataTags.CustTIN;
