@@ -29,9 +29,9 @@ public sealed class VfdWindowsService : ServiceBase
         EventLog.Log = StringResolver.ResolveString(-1998140416);
         CanHandlePowerEvent = true;
         CanHandleSessionChangeEvent = true;
-        // Pause and continue are accepted, but their handlers only log and never notify the
-        // worker, so the worker carries on while the service is paused.
-        CanPauseAndContinue = true;
+        // Pause and continue are not accepted, because the worker cannot be paused; the pause and
+        // continue handlers only log.
+        CanPauseAndContinue = false;
         CanShutdown = true;
         CanStop = true;
         // The worker is created once per service object, and the start and stop handlers below
@@ -41,7 +41,7 @@ public sealed class VfdWindowsService : ServiceBase
 
     public void OnUnhandledException(object sender, UnhandledExceptionEventArgs e)
     {
-        MessageBox.Show((e.ExceptionObject as Exception).ToString());
+        VFDLogger.LogErrorMessage(Convert.ToString(e.ExceptionObject));
     }
 
     protected override void OnStart(string[] args)
