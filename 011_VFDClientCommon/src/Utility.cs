@@ -269,6 +269,7 @@ namespace VFDClientCommon
                     }
                     else
                         nError = (int)httpWebResponse1.StatusCode;
+                    httpWebResponse1.Close();
                 }
                 else
                 {
@@ -375,6 +376,9 @@ namespace VFDClientCommon
             {
                 VFDLogger.LogDebugMessage("Unable to fetch server certificate..");
                 Global.HandleException(ex);
+                WebException webEx = ex as WebException;
+                if (webEx != null && webEx.Response != null)
+                    webEx.Response.Close();
             }
 
             return null;
