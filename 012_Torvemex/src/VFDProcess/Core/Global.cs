@@ -934,9 +934,9 @@ namespace Torvemex.VFDProcess.Core
 
             if (!objRequestparams.IsDeviceConnectedOnSerialPort)
             {
+                TcpClient client = new TcpClient();
                 try
                 {
-                    TcpClient client = new TcpClient();
                     client.Connect(objRequestparams.DevAdd, Convert.ToInt32(objRequestparams.DevPort));
 
                     NetworkStream nwStream = client.GetStream();
@@ -959,6 +959,10 @@ namespace Torvemex.VFDProcess.Core
                         int BytesPacket = 1024;
                         while (true)
                         {
+                            if (BytesTotal + BytesPacket > bytesToRead.Length)
+                            {
+                                Array.Resize(ref bytesToRead, bytesToRead.Length * 2);
+                            }
                             int BytesRead = nwStream.Read(bytesToRead, BytesTotal, BytesPacket);
                             if (BytesRead > 0)
                             {
@@ -980,6 +984,10 @@ namespace Torvemex.VFDProcess.Core
                     Logs.Add(new LogData(LogLevel.ERROR, "Command=>" + XMLRequest));
                     nErr = (int)KeyMgmError.CANT_FIND_DEVICE;
                     return null;
+                }
+                finally
+                {
+                    client.Close();
                 }
             }
             else
@@ -1005,7 +1013,7 @@ namespace Torvemex.VFDProcess.Core
                     {
                         System.Threading.Thread.Sleep(1500);
 
-                        string XMLResponse2 = string.Empty;
+                        string XMLResponse2 = XMLResponse;
                         string XMLResponse1 = string.Empty;
                         if (Port.BytesToRead > 1)
                         {
@@ -1245,7 +1253,7 @@ namespace Torvemex.VFDProcess.Core
                 {//updating taxes reciepttype level
                     SaleDetailsObj.Detail[Index].TaxDetails[k].TaxNet = SaleDetailsObj.Detail[Index].TaxDetails[k].TaxNet + decimal.Round(Receipt.Taxes[k].TaxNetWR, 2);
                     SaleDetailsObj.Detail[Index].TaxDetails[k].TaxValue = SaleDetailsObj.Detail[Index].TaxDetails[k].TaxValue + decimal.Round(Receipt.Taxes[k].TaxValue, 2);
-                    if (!string.IsNullOrEmpty(SaleDetailsObj.Detail[Index].TaxDetails[k].TaxName))
+                    if (string.IsNullOrEmpty(SaleDetailsObj.Detail[Index].TaxDetails[k].TaxName))
                     {
                         SaleDetailsObj.Detail[Index].TaxDetails[k].TaxName = Receipt.Taxes[k].TaxName;
                     }
