@@ -41,7 +41,7 @@ namespace Torvemex.VFDProcess.Core
                         operatingSystem = "95";
                         break;
                     case 10:
-                        if (vs.Revision.ToString() == "2222A")
+                        if (vs.Build == 2222)
                             operatingSystem = "98SE";
                         else
                             operatingSystem = "98";
@@ -70,13 +70,17 @@ namespace Torvemex.VFDProcess.Core
                         else
                             operatingSystem = "XP";
                         break;
-                    // Any 6.x release other than 6.0 is named "7", so 6.1, 6.2 and 6.3 all report
-                    // Windows 7. Major versions above 6 fall to default and give an empty string.
+                    // 6.0 is Vista, 6.1 is 7, 6.2 is 8 and 6.3 or later is 8.1.
+                    // Major versions above 6 fall to default and give an empty string.
                     case 6:
                         if (vs.Minor == 0)
                             operatingSystem = "Vista";
-                        else
+                        else if (vs.Minor == 1)
                             operatingSystem = "7";
+                        else if (vs.Minor == 2)
+                            operatingSystem = "8";
+                        else
+                            operatingSystem = "8.1";
                         break;
                     default:
                         break;
