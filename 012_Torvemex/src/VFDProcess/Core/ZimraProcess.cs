@@ -99,6 +99,7 @@ namespace Torvemex.VFDProcess.Core
         {
             // Returned unchanged when an exception is raised before the reply is read.
             string str = string.Empty;
+            IntPtr hGlobal = IntPtr.Zero;
             nErr = 0;
             // Logs is always a new list, even on success, so callers can read it without a null
             // check.
@@ -111,7 +112,7 @@ namespace Torvemex.VFDProcess.Core
                 int length = InputRequest.Length;
                 // AllocHGlobal gives a fixed unmanaged block that the garbage collector will not
                 // move while the native call runs.
-                IntPtr hGlobal = Marshal.AllocHGlobal(length);
+                hGlobal = Marshal.AllocHGlobal(length);
                 // Exactly length bytes are copied and nothing terminates them, so the length
                 // argument is the only bound handed to the native side.
                 Marshal.Copy(InputRequest, 0, hGlobal, length);
@@ -174,6 +175,7 @@ namespace Torvemex.VFDProcess.Core
                 str = Marshal.PtrToStringAnsi(FunPtr);
                 // Releases the request copy; the native call that read it has already returned.
                 Marshal.FreeHGlobal(hGlobal);
+                hGlobal = IntPtr.Zero;
                 // The reply buffer came from the native library, so it goes back through that
                 // library's FreeMemory rather than Marshal.FreeHGlobal.
                 FreeMemory(FunPtr);
@@ -194,6 +196,10 @@ namespace Torvemex.VFDProcess.Core
 
                 // -9999 is the only non-zero value this method sets, and it marks any caught
                 // exception.
+                if (hGlobal != IntPtr.Zero)
+                {
+                    Marshal.FreeHGlobal(hGlobal);
+                }
                 nErr = -9999;
             }
 
