@@ -41,6 +41,14 @@ public sealed class AlignmentKey : IEquatable<AlignmentKey>
         return false;
     }
 
+    public override int GetHashCode()
+    {
+        unchecked
+        {
+            return (GetMajor() * 31) + GetMinor();
+        }
+    }
+
     public string GetLabel()
     {
         return label;
