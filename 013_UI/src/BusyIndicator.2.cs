@@ -41,11 +41,9 @@ public sealed partial class BusyIndicator
 
         if (frmLoading != null)
         {
-            if (!frmLoading.IsHandleCreated)
+            while (!frmLoading.IsHandleCreated)
             {
-                BusyIndicatorState.EnableControl(false);
-                mutex.ReleaseMutex();
-                return;
+                System.Threading.Thread.Sleep(10);
             }
             try
             {
