@@ -460,11 +460,17 @@ public sealed class CommandListForm : Form
 
     private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
     {
-        if (acknowledged)
+        if (e.Error != null)
+        {
+            VFDLogger.LogErrorMessage(e.Error.ToString());
+            MessageBox.Show(e.Error.Message, string.Empty, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        }
+        else if (acknowledged)
         {
             MessageBox.Show(StringTable.bae(-1049057074), StringTable.bae(-1049056972), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
 
+        currentPage = 1;
         BindRecords(0, pageSize);
         dataGridView1.Enabled = true;
 
