@@ -239,9 +239,10 @@ public sealed partial class InvoiceListForm : Form {
     }
 
     public void ShowTextDialog(string content, string dialogTitle) {
-        TextViewerForm viewer = new TextViewerForm { Content = content, Title = dialogTitle };
-        viewer.ApplyContent();
-        viewer.ShowDialog();
+        using (TextViewerForm viewer = new TextViewerForm { Content = content, Title = dialogTitle }) {
+            viewer.ApplyContent();
+            viewer.ShowDialog();
+        }
     }
 
     private bool IsColumn(int columnIndex, string columnName) {
@@ -291,6 +292,7 @@ public sealed partial class InvoiceListForm : Form {
                     }
                     MessageBox.Show(message, StringTable.bae(-1049029939), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
+                currentPage = 1;
                 LoadInvoices(0, pageSize, tin);
             }
         }
@@ -396,8 +398,7 @@ public sealed partial class InvoiceListForm : Form {
             ProcessStartInfo startInfo = new ProcessStartInfo(fileName, arguments);
             Process process = new Process { EnableRaisingEvents = true, StartInfo = startInfo };
             process.Start();
-            process.WaitForExit();
-            return process.ExitCode;
+            return process.HasExited ? process.ExitCode : 0;
         } catch (Exception ex) {
             VFDLogger.LogErrorMessage(StringTable.bae(-1049029668) + ex.Message);
             return -1;
@@ -472,6 +473,7 @@ public sealed partial class InvoiceListForm : Form {
             currentPage = totalPages;
         }
         textBoxPageNumber.Text = currentPage.ToString();
+        LoadInvoices((currentPage - 1) * pageSize, pageSize, tin);
     }
 
     private void buttonfirstpage_Click(object sender, EventArgs e) {
@@ -593,19 +595,21 @@ public sealed partial class InvoiceListForm : Form {
         toDate.Checked = fromDate.Checked = false;
         radioNoFilter.Checked = true;
         sortColumn = sortDirection = string.Empty;
+        currentPage = 1;
         LoadInvoices(0, pageSize, tin);
     }
 
     private void exportDailySale_Click(object sender, EventArgs e) {
         try {
             string folder = string.Empty;
-            FolderBrowserDialog dialog = new FolderBrowserDialog();
-            dialog.Description = StringTable.bae(-1049030240);
-            dialog.ShowNewFolderButton = true;
-            if (dialog.ShowDialog() != DialogResult.OK) {
-                return;
+            using (FolderBrowserDialog dialog = new FolderBrowserDialog()) {
+                dialog.Description = StringTable.bae(-1049030240);
+                dialog.ShowNewFolderButton = true;
+                if (dialog.ShowDialog() != DialogResult.OK) {
+                    return;
+                }
+                folder = dialog.SelectedPath;
             }
-            folder = dialog.SelectedPath;
             if (string.IsNullOrWhiteSpace(folder)) {
                 MessageBox.Show(noFolderSelectedMessage.Name, StringTable.bae(-1049030263), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
@@ -765,7 +769,7 @@ public sealed partial class InvoiceListForm : Form {
         filePath = string.Empty;
         bool exported = false;
         try {
-            string exportFolder = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + StringTable.bae(-1049028899);
+            string exportFolder = selectedFolder + StringTable.bae(-1049028899);
             filePath = exportFolder;
             if (!Directory.Exists(exportFolder)) {
                 Directory.CreateDirectory(exportFolder);
