@@ -321,7 +321,7 @@ public sealed class InvoiceRecord
                     if (!string.IsNullOrEmpty(inv.FilePath))
                     {
                         string extension = System.IO.Path.GetExtension(inv.FilePath);
-                        if (!string.IsNullOrEmpty(extension) && extension == ".tif")
+                        if (!string.IsNullOrEmpty(extension) && (extension.Equals(".tif", StringComparison.OrdinalIgnoreCase) || extension.Equals(".tiff", StringComparison.OrdinalIgnoreCase)))
                             isTiff = true;
                     }
 
@@ -343,7 +343,7 @@ public sealed class InvoiceRecord
                     invoice.WarningMessage = inv.WarningMessage;
                     invoice.CertificateThumbprint = inv.CertificateThumbprint;
                     invoice.IsTest = inv.IsTest;
-                    invoice.IsUploaded = inv.IsUploaded.Value;
+                    invoice.IsUploaded = inv.IsUploaded.GetValueOrDefault();
 
                     if (inv.RectType == (int)Receipt.Sale || inv.RectType == (int)Receipt.Return)
                     {
@@ -442,6 +442,8 @@ public sealed class InvoiceRecord
         catch (Exception ex)
         {
             MessageBox.Show("There Was An Error While Processing The Last operation." + ex.Message);
+            VFDLogger.LogErrorMessage("Error while loading batch report. Exception: " + ex.Message);
+            VFDLogger.HandleExceptions(ex);
         }
 
         return qbatchResult;
