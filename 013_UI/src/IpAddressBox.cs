@@ -54,6 +54,7 @@ public sealed class IpAddressBox : UserControl
             {
                 string[] ipadd = new string[4];
                 ipadd = value.ToString().Split(".".ToCharArray(), 4);
+                Array.Resize(ref ipadd, 4);
                 textboxone.Text = ipadd[0];
                 textboxtwo.Text = ipadd[1];
                 textboxthree.Text = ipadd[2];
