@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Reflection;
 
 // Extension methods must be defined in a static class
@@ -20,7 +21,7 @@ public static class ObjectExtensions
         foreach (var property in sourceType.GetProperties(
             BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance))
         {
-            if (!property.CanWrite) 
+            if (!property.CanWrite || property.GetIndexParameters().Length > 0) 
                 continue;
             if (property.PropertyType.IsValueType 
                 || property.PropertyType.IsEnum 
@@ -35,6 +36,11 @@ public static class ObjectExtensions
                     property.SetValue(clone, propValue.DeepClone(), null);
             }
         }
+        var sourceList = source as IList;
+        var cloneList = clone as IList;
+        if (sourceList != null && cloneList != null && !cloneList.IsFixedSize)
+            foreach (var item in sourceList)
+                cloneList.Add(item == null || item is string || item.GetType().IsValueType ? item : item.DeepClone());
         return clone;
     }
 }
