@@ -600,6 +600,7 @@ public sealed class PluManagerForm : Form
         try
         {
             _PLUFilterString = _operationClass.GetPLUFilterString(txtSearch.Text.Trim());
+            _intPageNo = 1;
             LoadPage(0, intPageSize);
             dataGridView1.Refresh();
         }
@@ -663,8 +664,11 @@ public sealed class PluManagerForm : Form
                 _pluMaster.UnitPrice = _intRate;
 
             }
-            AddItems frmAddShow = new AddItems(_pluMaster, Mode.Edit, _JIGIGN, _RedirectUrl, _isPowerUser, _strCulture);
-            frmAddShow.ShowDialog();
+            using (AddItems frmAddShow = new AddItems(_pluMaster, Mode.Edit, _JIGIGN, _RedirectUrl, _isPowerUser, _strCulture))
+            {
+                frmAddShow.ShowDialog();
+            }
+            _intPageNo = 1;
             LoadPage(0, intPageSize);
             dataGridView1.Refresh();
         }
@@ -694,6 +698,7 @@ public sealed class PluManagerForm : Form
         picLoader.Visible = false;
         dataGridView1.Enabled = true;
         tableLayoutPanel1.Enabled = true;
+        _intPageNo = 1;
         LoadPage(0, intPageSize);
     }
 
@@ -833,8 +838,11 @@ public sealed class PluManagerForm : Form
     }
     private void BtnAddItem_Click(object sender, EventArgs e)
     {
-        AddItems frmAddShow = new AddItems(_JIGIGN, _RedirectUrl, _isPowerUser, _strCulture);//calling add item class
-        frmAddShow.ShowDialog();
+        using (AddItems frmAddShow = new AddItems(_JIGIGN, _RedirectUrl, _isPowerUser, _strCulture))//calling add item class
+        {
+            frmAddShow.ShowDialog();
+        }
+        _intPageNo = 1;
         LoadPage(0, intPageSize);
         dataGridView1.Refresh();
     }
@@ -919,6 +927,16 @@ public sealed class PluManagerForm : Form
         Global.ButtonMouseLeave(btnExport);
     }
 
+    private void BtnHsnMapping_Enter(object sender, EventArgs e)
+    {
+        Global.ButtonMouseEnter(btnHsnMapping);
+    }
+
+    private void BtnHsnMapping_Leave(object sender, EventArgs e)
+    {
+        Global.ButtonMouseLeave(btnHsnMapping);
+    }
+
     private void dataGridView1_RowsAdded(object sender, DataGridViewRowsAddedEventArgs e)
     {
         int rIndex = e.RowIndex;
@@ -929,25 +947,30 @@ public sealed class PluManagerForm : Form
     {
         if (MessageBox.Show(csnIdExportToLocalMsg.Name, csnIdExportToLocalCaption.Name, MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk) == DialogResult.OK)
         {
-            TemplateDialog templateDialog = new TemplateDialog(_strCulture);
-            templateDialog.ShowDialog();
+            using (TemplateDialog templateDialog = new TemplateDialog(_strCulture))
+            {
+                templateDialog.ShowDialog();
+            }
             return;
         }
         bool isexportfiletype = false;
-        OpenFileDialog fileDialog = new OpenFileDialog();
-        fileDialog.Title = csnIdImportExportedItems.Name;
-        fileDialog.Filter = StringTable.Get(-1049015002);
-        fileDialog.Multiselect = false;
-
-        if (fileDialog.ShowDialog() == DialogResult.OK)
+        using (OpenFileDialog fileDialog = new OpenFileDialog())
         {
-            if (MessageBox.Show(csnImorterMsg.Name, csnImporterCaption.Name, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
+            fileDialog.Title = csnIdImportExportedItems.Name;
+            fileDialog.Filter = StringTable.Get(-1049015002);
+            fileDialog.Multiselect = false;
+            _importFileName = string.Empty;
+
+            if (fileDialog.ShowDialog() == DialogResult.OK)
             {
-                _importFileName = fileDialog.FileName;
-            }
-            else
-            {
-                return;
+                if (MessageBox.Show(csnImorterMsg.Name, csnImporterCaption.Name, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
+                {
+                    _importFileName = fileDialog.FileName;
+                }
+                else
+                {
+                    return;
+                }
             }
         }
 
@@ -1191,6 +1214,7 @@ public sealed class PluManagerForm : Form
     {
         tableLayoutPanel1.Enabled = true;
         picLoader.Hide();
+        _intPageNo = 1;
         LoadPage(0, intPageSize);
     }
 
@@ -1324,6 +1348,7 @@ public sealed class PluManagerForm : Form
     {
         tableLayoutPanel1.Enabled = true;
         picLoader.Hide();
+        _intPageNo = 1;
         LoadPage(0, intPageSize);
     }
     private void ExportForPLU()
@@ -1373,15 +1398,19 @@ public sealed class PluManagerForm : Form
 
     private void btnHsnMapping_Click(object sender, EventArgs e)
     {
-        HsnMappingDialog hsnMappingDialog = new HsnMappingDialog();
-        hsnMappingDialog.ShowDialog();
+        using (HsnMappingDialog hsnMappingDialog = new HsnMappingDialog())
+        {
+            hsnMappingDialog.ShowDialog();
+        }
     }
 
     private void btnSettings_Click(object sender, EventArgs e)
     {
         new SessionContext();
-        SettingsDialog settingsDialog = new SettingsDialog(_session);
-        settingsDialog.ShowDialog();
+        using (SettingsDialog settingsDialog = new SettingsDialog(_session))
+        {
+            settingsDialog.ShowDialog();
+        }
     }
 
     private void btnHSNSeviceCodeMapping_Click(object sender, EventArgs e)
@@ -1402,6 +1431,7 @@ public sealed class PluManagerForm : Form
         picLoader.Visible = false;
         dataGridView1.Enabled = true;
         tableLayoutPanel1.Enabled = true;
+        _intPageNo = 1;
         LoadPage(0, intPageSize);
     }
 
@@ -1822,8 +1852,8 @@ public sealed class PluManagerForm : Form
         this.btnHsnMapping.Text = StringTable.Get(-1049053216);
         this.btnHsnMapping.UseVisualStyleBackColor = false;
         this.btnHsnMapping.Click += new EventHandler(this.btnHsnMapping_Click);
-        this.btnHsnMapping.MouseEnter += new EventHandler(this.BtnAddPLU_Leave);
-        this.btnHsnMapping.MouseLeave += new EventHandler(this.BtnExport_Leave);
+        this.btnHsnMapping.MouseEnter += new EventHandler(this.BtnHsnMapping_Enter);
+        this.btnHsnMapping.MouseLeave += new EventHandler(this.BtnHsnMapping_Leave);
         // 
         // btnSettings
         // 
