@@ -276,7 +276,8 @@ public sealed partial class SettingsForm : BaseMap
 
         if (!string.IsNullOrEmpty(this.authTokenTextBox.Text))
         {
-            string authToken = Global.EncryptDecryptText(this.authTokenSource, Global.SecurityKey, true);
+            string tokenValue = !string.IsNullOrEmpty(this.authTokenSource) && this.authTokenTextBox.Text == this.MaskSecret(this.authTokenSource) ? this.authTokenSource : this.authTokenTextBox.Text;
+            string authToken = Global.EncryptDecryptText(tokenValue, Global.SecurityKey, true);
             driverAFileConfiguration1.Config.AuthToken = authToken;
         }
         else
@@ -310,7 +311,7 @@ public sealed partial class SettingsForm : BaseMap
         }
         catch (Exception ex)
         {
-            MessageBox.Show(this.appName + "\n\n" + ex.ToString());
+            MessageBox.Show(this.appName.Name + "\n\n" + ex.ToString());
         }
     }
 
