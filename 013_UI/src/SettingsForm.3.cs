@@ -607,12 +607,14 @@ public sealed partial class SettingsForm : BaseMap
     {
         try
         {
-            System.Windows.Forms.FolderBrowserDialog fbd = new System.Windows.Forms.FolderBrowserDialog();
-            fbd.Description = tooltipText.Name;
-            fbd.ShowNewFolderButton = true;
-            if (fbd.ShowDialog() == DialogResult.OK)
+            using (System.Windows.Forms.FolderBrowserDialog fbd = new System.Windows.Forms.FolderBrowserDialog())
             {
-                ((Control)this.baseTextBox2).Text = fbd.SelectedPath;
+                fbd.Description = tooltipText.Name;
+                fbd.ShowNewFolderButton = true;
+                if (fbd.ShowDialog() == DialogResult.OK)
+                {
+                    ((Control)this.baseTextBox2).Text = fbd.SelectedPath;
+                }
             }
         }
         catch (Exception ex)
@@ -625,12 +627,14 @@ public sealed partial class SettingsForm : BaseMap
     {
         try
         {
-            System.Windows.Forms.FolderBrowserDialog fbd = new System.Windows.Forms.FolderBrowserDialog();
-            fbd.Description = titleText.Name;
-            fbd.ShowNewFolderButton = true;
-            if (fbd.ShowDialog() == DialogResult.OK)
+            using (System.Windows.Forms.FolderBrowserDialog fbd = new System.Windows.Forms.FolderBrowserDialog())
             {
-                ((Control)this.baseTextBox1).Text = fbd.SelectedPath;
+                fbd.Description = titleText.Name;
+                fbd.ShowNewFolderButton = true;
+                if (fbd.ShowDialog() == DialogResult.OK)
+                {
+                    ((Control)this.baseTextBox1).Text = fbd.SelectedPath;
+                }
             }
         }
         catch (Exception ex)
@@ -779,7 +783,7 @@ public sealed partial class SettingsForm : BaseMap
             comboBox17.SelectedIndex = isDvalFound ? indxx : 0;
         }
 
-        DateTime dt = Convert.ToDateTime("03/21/2016");
+        DateTime dt = Convert.ToDateTime("03/21/2016", System.Globalization.CultureInfo.InvariantCulture);
         string dtsymStr = dt.ToString(dateFormat, System.Globalization.CultureInfo.InvariantCulture);
         this.label110.Text = dtsymStr;
         this.dateFormatLabel.Text = dateFormat;
