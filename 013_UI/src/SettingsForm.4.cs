@@ -373,16 +373,20 @@ public sealed partial class SettingsForm : BaseMap
 	private void TestHostConnectivity(object sender, DoWorkEventArgs e)
 	{
 		long nRetCode = 0L;
-		string strNetworkPrinter = StringTable.bae(-1048972063) + hostBox.Text + StringTable.bae(-1048989657) + localServerPortTextBox.Text;
+		string strNetworkPrinter = string.Empty;
 		string strProxyServer = string.Empty;
 		string strUsername = string.Empty;
 		string strPassword = string.Empty;
-		if (checkBox4.Checked)
+		Invoke((MethodInvoker)delegate
 		{
-			strProxyServer = proxyAddressTextBox.Text;
-			strUsername = passwordBox.Text;
-			strPassword = domainBox.Text;
-		}
+			strNetworkPrinter = StringTable.bae(-1048972063) + hostBox.Text + StringTable.bae(-1048989657) + localServerPortTextBox.Text;
+			if (checkBox4.Checked)
+			{
+				strProxyServer = proxyAddressTextBox.Text;
+				strUsername = passwordBox.Text;
+				strPassword = domainBox.Text;
+			}
+		});
 		if (VfdOperations.TestConnectivity(strNetworkPrinter, strProxyServer, strUsername, strPassword, out nRetCode))
 		{
 			MessageBox.Show(StringTable.bae(-1048971470));
@@ -417,7 +421,12 @@ public sealed partial class SettingsForm : BaseMap
 
 	private void PingAddress(object sender, DoWorkEventArgs e)
 	{
-		if (VfdOperations.PingDevice(addressBox.Text))
+		string strAddress = string.Empty;
+		Invoke((MethodInvoker)delegate
+		{
+			strAddress = addressBox.Text;
+		});
+		if (VfdOperations.PingDevice(strAddress))
 		{
 			MessageBox.Show(StringTable.bae(-1048971318));
 		}
@@ -438,22 +447,37 @@ public sealed partial class SettingsForm : BaseMap
 		{
 			if (IsPortInUse(portNumber))
 			{
+				DaemonCtrl daccontrolObject = null;
+				DaemonCtrl daccontrolObjectTemp = null;
 				try
 				{
-					DaemonCtrl daccontrolObject = new DaemonCtrl(Global.GetDaemonIp(), elapsedSeconds);
+					daccontrolObject = new DaemonCtrl(Global.GetDaemonIp(), elapsedSeconds);
 					daccontrolObject.Connect();
 					daccontrolObject.RestartTCPServer(portNumber);
 					daccontrolObject.Disconnect();
-					DaemonCtrl daccontrolObjectTemp = new DaemonCtrl(Global.GetDaemonIp(), portNumber);
+					daccontrolObject = null;
+					daccontrolObjectTemp = new DaemonCtrl(Global.GetDaemonIp(), portNumber);
 					daccontrolObjectTemp.Connect();
 					elapsedSeconds = portNumber;
 					daccontrolObjectTemp.SendInfoMessage(StringTable.bae(-1048972033) + daemonPortBox.Text + StringTable.bae(-1048972069));
 					daccontrolObjectTemp.Disconnect();
+					daccontrolObjectTemp = null;
 					MessageBox.Show(StringTable.bae(-1048971969));
 				}
 				catch (Exception ex)
 				{
 					MessageBox.Show(StringTable.bae(-1048972025) + ex.Message);
+				}
+				finally
+				{
+					if (daccontrolObject != null)
+					{
+						daccontrolObject.Disconnect();
+					}
+					if (daccontrolObjectTemp != null)
+					{
+						daccontrolObjectTemp.Disconnect();
+					}
 				}
 			}
 		}
@@ -480,18 +504,21 @@ public sealed partial class SettingsForm : BaseMap
 				}
 			}
 			IPAddress localAddr = IPAddress.Loopback;
-			Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-			socket.Connect(localAddr, port);
-			if (socket.Connected)
+			using (Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp))
 			{
-				portInUse = true;
+				socket.Connect(localAddr, port);
+				if (socket.Connected)
+				{
+					portInUse = true;
+				}
+				socket.Close();
 			}
-			socket.Close();
 		}
 		catch (SocketException ex)
 		{
 			if (ex.ErrorCode == 10061)
 			{
+				portInUse = true;
 				MessageBox.Show(StringTable.bae(-1048971832));
 			}
 			else
