@@ -447,9 +447,9 @@ public sealed partial class SettingsForm : Torvemex.VFDBox.Common.Multilang.Base
         this.ApplyNodeTexts();
         this.BindDropDowns();
 
-        this.dateItem = new ListItem(this.loadedAt.ToString("dd-MMM-yyyy"), "D");
-        this.timeItem = new ListItem(this.loadedAt.ToString("dd-MMM-yyyy"), "G");
         this.loadedAt = Convert.ToDateTime("01/01/1900 12:00:00 AM");
+        this.dateItem = new ListItem(this.loadedAt.ToString("dd-MMM-yyyy"), "D");
+        this.timeItem = new ListItem(this.loadedAt.ToString("dd-MMM-yyyy hh:mm:ss tt"), "G");
 
         this.LoadDateSegments();
         this.LoadDateOrders();
