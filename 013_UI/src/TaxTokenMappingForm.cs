@@ -137,8 +137,10 @@ using System.Collections.Generic;
 
         private void btnLog_Click(object sender, EventArgs e)
         {
-            DriverMetaForm log = new DriverMetaForm(this.indexId);
-            log.ShowDialog();
+            using (DriverMetaForm log = new DriverMetaForm(this.indexId))
+            {
+                log.ShowDialog();
+            }
         }
 
         #region Designer
