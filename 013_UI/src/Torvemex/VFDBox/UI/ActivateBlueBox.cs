@@ -37,6 +37,10 @@ namespace Torvemex.VFDBox.UI
         /// the background worker, which reads it during registration.
         /// </summary>
         DriverAFileConfiguration deviceSettings;
+        /// <summary>
+        /// Whether the address box was editable when Activate was clicked; restored afterwards.
+        /// </summary>
+        bool addressEditable = true;
 
         public ActivateBlueBox()
         {
@@ -100,6 +104,14 @@ namespace Torvemex.VFDBox.UI
         }
 
         /// <summary>
+        /// Shows a message box owned by this form on the UI thread and returns the user's choice.
+        /// </summary>
+        private DialogResult ShowOwnedMessage(string text, string caption = "", MessageBoxButtons buttons = MessageBoxButtons.OK, MessageBoxIcon icon = MessageBoxIcon.None)
+        {
+            return (DialogResult)Invoke(new Func<DialogResult>(() => MessageBox.Show(this, text, caption, buttons, icon)));
+        }
+
+        /// <summary>
         /// Controls are disabled and the close box is hidden before the worker starts, so the
         /// textbox values the worker reads cannot change and the form cannot be closed
         /// mid-registration; the disabled button also prevents a second `RunWorkerAsync` call while
@@ -111,6 +123,7 @@ namespace Torvemex.VFDBox.UI
             {
                 if (ValidateControls())
                 {
+                    addressEditable = TextBox_BusinessAddress.Enabled;
                     cancelBtn.Enabled = false;
                     save_CompanyRecord.Enabled = false;
                     txb_BusinessName.Enabled = false;
@@ -121,7 +134,7 @@ namespace Torvemex.VFDBox.UI
                     TextBox_BusinessAddress.Enabled = false;
                     ControlBox = false;
                     pictureBox1.Show();
-                    backgroundWorker1.RunWorkerAsync();
+                    backgroundWorker1.RunWorkerAsync(new string[] { txb_BusinessName.Text.Trim(), TextBox_BusinessAddress.Text.Trim(), txb_BusinessTin.Text.Trim(), txb_BusinessEmailID.Text.Trim(), txb_BusinessPhoneNmr.Text.Trim() });
                 }
             }
             else
@@ -137,6 +150,7 @@ namespace Torvemex.VFDBox.UI
         private void save_BusinessCode_BackgroundProcess(object sender, DoWorkEventArgs e)
         {
             VfdOperations registerCompany = new VfdOperations();
+            string[] fields = (string[])e.Argument;
 
             long registrationResult;
             string proxyAddress = string.Empty;
@@ -162,16 +176,16 @@ namespace Torvemex.VFDBox.UI
             {
                 if (!isUpdate)
                 {
-                    if (MessageBox.Show(Resources.RequestUserConfirmationToGetFeedback, Resources.RequestUserConfirmationToGetFeedbackCaption, MessageBoxButtons.YesNo) == DialogResult.Yes)
+                    if (ShowOwnedMessage(Resources.RequestUserConfirmationToGetFeedback, Resources.RequestUserConfirmationToGetFeedbackCaption, MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
                         if (String.IsNullOrWhiteSpace(deviceSettings.Config.LocalServerIP))
                         {
-                            MessageBox.Show(Resources.ConfigurationErrLocalServIPMandatory);
+                            ShowOwnedMessage(Resources.ConfigurationErrLocalServIPMandatory);
                             return;
                         }
                         else if (String.IsNullOrWhiteSpace(deviceSettings.Config.LocalServerPort))
                         {
-                            MessageBox.Show(Resources.ConfigurationErrLocalServPortMandatory);
+                            ShowOwnedMessage(Resources.ConfigurationErrLocalServPortMandatory);
                             return;
                         }
                     }
@@ -191,7 +205,7 @@ namespace Torvemex.VFDBox.UI
                 // shows `CannotChangeActivationDetails` and returns.
                 if (!isUpdate)
                 {
-                    if (MessageBox.Show(Resources.RequestUserConfirmationDeviceIPPort, Resources.RequestUserConfirmationToGetFeedbackCaption, MessageBoxButtons.YesNo) == DialogResult.Yes)
+                    if (ShowOwnedMessage(Resources.RequestUserConfirmationDeviceIPPort, Resources.RequestUserConfirmationToGetFeedbackCaption, MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
                         // A serial connection needs only a port name; a network connection needs
                         // both `DevAdd` and `DevPort`.
@@ -200,7 +214,7 @@ namespace Torvemex.VFDBox.UI
                             IsDeviceConnectedOnSerialPort = true;
                             if (string.IsNullOrEmpty(deviceSettings.Config.DeviceSerialPort.Name))
                             {
-                                MessageBox.Show(Resources.ErrorDeviceSerialPortNotSelected);
+                                ShowOwnedMessage(Resources.ErrorDeviceSerialPortNotSelected);
                                 return;
                             }
                         }
@@ -208,12 +222,12 @@ namespace Torvemex.VFDBox.UI
                         {
                             if (String.IsNullOrWhiteSpace(deviceSettings.Config.DevAdd))
                             {
-                                MessageBox.Show(Resources.ConfigurationErrDeviceIPMandatory);
+                                ShowOwnedMessage(Resources.ConfigurationErrDeviceIPMandatory);
                                 return;
                             }
                             else if (String.IsNullOrWhiteSpace(deviceSettings.Config.DevPort))
                             {
-                                MessageBox.Show(Resources.ConfigurationErrDevicePortMandatory);
+                                ShowOwnedMessage(Resources.ConfigurationErrDevicePortMandatory);
                                 return;
                             }
                         }   
@@ -229,7 +243,7 @@ namespace Torvemex.VFDBox.UI
                 }
                 else
                 {
-                    MessageBox.Show(Resources.CannotChangeActivationDetails);
+                    ShowOwnedMessage(Resources.CannotChangeActivationDetails);
                     return;
                 }
             }
@@ -242,21 +256,21 @@ namespace Torvemex.VFDBox.UI
             }
             // Counts as success only when the call returns true and `registrationResult` is 0; a
             // true return with a non-zero code falls into the error branch.
-            if (registerCompany.RegisterClient(txb_BusinessName.Text.Trim(), TextBox_BusinessAddress.Text.Trim(), txb_BusinessTin.Text.Trim(), txb_BusinessEmailID.Text.Trim(), txb_BusinessPhoneNmr.Text.Trim(),
+            if (registerCompany.RegisterClient(fields[0], fields[1], fields[2], fields[3], fields[4],
                                                feedbackConfig, feedbackDevIP, feedbackDevPort, IsDeviceConnectedToLocalServer, IsDeviceConnectedOnSerialPort, deviceSettings.Config.DeviceSerialPort,
                                                proxyAddress, proxyUserName, proxyPassCode, isPrimaryRegistration, authToken, out registrationResult,out jsonStr,isUpdate) && registrationResult == 0)
             {
                 // VFD is registered/updated, if the are able to create vfd business vehicles directory
-                if (Global.CreateBuisnessDirectoryReady(txb_BusinessName.Text.Trim()))
+                if (Global.CreateBuisnessDirectoryReady(fields[0]))
                 {
-                    MessageBox.Show(Resources.SuccessRegisterCompany );
+                    ShowOwnedMessage(Resources.SuccessRegisterCompany );
                     BaseForm.OperationSucceeded = true;
                 }
                 else
                 {
                     // Registration itself went through, but the missing directory makes the
                     // operation count as failed, so the form stays open.
-                    MessageBox.Show(Resources.DefaultBusinessDirectoryCreationError + Environment.NewLine + txb_BusinessName.Text.Trim(), Resources.BusinessDirectoryCreationErrorCaption,MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    ShowOwnedMessage(Resources.DefaultBusinessDirectoryCreationError + Environment.NewLine + fields[0], Resources.BusinessDirectoryCreationErrorCaption,MessageBoxButtons.OK, MessageBoxIcon.Error);
                     BaseForm.OperationSucceeded = false;
                 }
             }
@@ -269,21 +283,21 @@ namespace Torvemex.VFDBox.UI
                 {
                     if (registrationResult == -9992)
                     {
-                        MessageBox.Show(Resources.DeviceConnectionError);
+                        ShowOwnedMessage(Resources.DeviceConnectionError);
                         return;
                     }
                     else if (!String.IsNullOrEmpty(jsonStr))
                     {
-                        MessageBox.Show(jsonStr);
+                        ShowOwnedMessage(jsonStr);
                     }
                     else
                     {
-                        MessageBox.Show(Global.GetValueofError(registrationResult));
+                        ShowOwnedMessage(Global.GetValueofError(registrationResult));
                     }
                 }
                 else
                 {
-                    MessageBox.Show(Resources.ErrorRegisteringBusiness);
+                    ShowOwnedMessage(Resources.ErrorRegisteringBusiness);
                 }
             }
         }
@@ -297,13 +311,18 @@ namespace Torvemex.VFDBox.UI
             pictureBox1.Hide();
             cancelBtn.Enabled = true; 
             save_CompanyRecord.Enabled = true;
-            txb_BusinessName.Enabled = true;
-            txb_BusinessEmailID.Enabled = true;
+            txb_BusinessName.Enabled = !isUpdate;
+            txb_BusinessEmailID.Enabled = deviceSettings.Config.IsDeviceConnectedToLocalServer != 1;
           
-            txb_BusinessTin.Enabled = true;
+            txb_BusinessTin.Enabled = !isUpdate;
             txb_BusinessPhoneNmr.Enabled = true;
-            TextBox_BusinessAddress.Enabled = true;
+            TextBox_BusinessAddress.Enabled = addressEditable;
             ControlBox = true;
+            if (e.Error != null)
+            {
+                VFDLogger.LogErrorMessage(Resources.ErrorRegisteringBusiness + e.Error.Message);
+                MessageBox.Show(this, Resources.ErrorRegisteringBusiness + Environment.NewLine + e.Error.Message);
+            }
             if (BaseForm.OperationSucceeded)
             {
                 Close();
