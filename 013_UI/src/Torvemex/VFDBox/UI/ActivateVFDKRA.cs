@@ -51,7 +51,7 @@ namespace Torvemex.VFDBox.UI
                 this.ControlBox = false;
 
                 pbLoading.Show();
-                bgWorker.RunWorkerAsync();
+                bgWorker.RunWorkerAsync(new string[] { txt_KRAPin.Text.Trim(), txt_clientname.Text.Trim(), txt_username.Text.Trim() });
             }
             else
             {
@@ -113,8 +113,9 @@ namespace Torvemex.VFDBox.UI
             }
             string localServerIP = config.Config.LocalServerIP + ":" + config.Config.LocalServerPort;
 
+            string[] input = (string[])e.Argument;
             VFD.DBManager.KRAOperations opr = new KRAOperations();
-            if (opr.RegisterClient(txt_KRAPin.Text.Trim(), txt_clientname.Text.Trim(), txt_username.Text.Trim(), localServerIP, proxyAddress, proxyUser, proxyPwd, out msg))
+            if (opr.RegisterClient(input[0], input[1], input[2], localServerIP, proxyAddress, proxyUser, proxyPwd, out msg))
             {
                 MessageBox.Show("KRA Online has been activated.");
                 BaseForm.isActivated = true;
@@ -147,6 +148,10 @@ namespace Torvemex.VFDBox.UI
             this.ControlBox = true;
             txt_clientname.Enabled = true;
             pbLoading.Hide();
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.Message, "VFD:Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
             if (BaseForm.isActivated)
             {
                 this.Close();
