@@ -74,6 +74,8 @@ namespace Torvemex.VFDBox.UI
 
 		private string testBizTin;
 
+		private string[] registerFields;
+
 		private bool blnIsItOk;
 
 		private string strVFDSerial;
@@ -370,6 +372,7 @@ namespace Torvemex.VFDBox.UI
 				this.txtTaxPayerTin.Enabled = false;
 				this.txtCustomerEmail.Enabled = false;
 				this.txtCustomerName.Enabled = false;
+				this.registerFields = new string[] { this.txtTaxPayerTin.Text.Trim(), this.txtEJPassword.Text.Trim(), this.txtCustomerEmail.Text.Trim(), this.txtTaxpayerName.Text.Trim(), this.txtDutyRoaster.Text.Trim(), this.txtCustomerName.Text.Trim() };
 				this.bgRegister.RunWorkerAsync();
 				return;
 			}
@@ -381,7 +384,7 @@ namespace Torvemex.VFDBox.UI
 
 		private void bgRegister_DoWork(object sender, DoWorkEventArgs e)
 		{
-			this.testBizTin = this.txtTaxPayerTin.Text.Trim();
+			this.testBizTin = this.registerFields[0];
 			VFDMaster m_objRegistrationHistory = new VFDMaster();
 			try
 			{
@@ -542,6 +545,8 @@ namespace Torvemex.VFDBox.UI
 					}
 					else
 					{
+						result = null;
+						BaseForm.dl = false;
 						MessageBox.Show(this.messageHSCodeCantSynced.Name, this.messageVatRateCantSynced.Name, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 						VFDLogger.LogErrorMessage(this.messageHSCodeCantSynced.Name);
 					}
@@ -589,7 +594,7 @@ namespace Torvemex.VFDBox.UI
 			RequestSigner cntrlEncrypt = new RequestSigner();
 			string apiVfdServerURL = "https://vfd-server.example";
 			X509Certificate2 objSignCertificate = null;
-			array = cntrlEncrypt.ds(this.txtTaxPayerTin.Text.Trim(), this.txtEJPassword.Text.Trim(), objSignCertificate, out array2, this.txtCustomerEmail.Text.Trim(), this.txtTaxpayerName.Text.Trim(), this.txtTaxPayerTin.Text.Trim(), this.txtDutyRoaster.Text.Trim(), this.txtCustomerName.Text.Trim());
+			array = cntrlEncrypt.ds(this.registerFields[0], this.registerFields[1], objSignCertificate, out array2, this.registerFields[2], this.registerFields[3], this.registerFields[0], this.registerFields[4], this.registerFields[5]);
 			Dictionary<string, string> dictionary = new Dictionary<string, string>();
 			int versionMajor = 0;
 			string currentVersion = new VFD.DBManager.ManageDownloadManager().GetCurrentVersion(out versionMajor);
@@ -622,15 +627,15 @@ namespace Torvemex.VFDBox.UI
 			this.m_objRegisteredVFD.AuthToken = linkRequestDataResponseJson.at;
 			this.m_objRegisteredVFD.VFDSerial = linkRequestDataResponseJson.serial;
 			this.strVFDSerial = linkRequestDataResponseJson.serial;
-			this.m_objRegisteredVFD.BusinessName = this.txtTaxpayerName.Text.Trim();
-			this.m_objRegisteredVFD.BusinessTIN = this.txtTaxPayerTin.Text.Trim();
+			this.m_objRegisteredVFD.BusinessName = this.registerFields[3];
+			this.m_objRegisteredVFD.BusinessTIN = this.registerFields[0];
 			this.m_objRegisteredVFD.ClientId = Utility.GetMacAddress(null);
 			this.m_objRegisteredVFD.CMP = linkRequestDataResponseJson.cmp;
 			this.m_objRegisteredVFD.IMC = linkRequestDataResponseJson.cmmc;
 			this.m_objRegisteredVFD.IsActivated = 1;
 			this.m_objRegisteredVFD.RegID = linkRequestDataResponseJson.regnum;
 			this.m_objRegisteredVFD.Status = 2;
-			this.m_objRegisteredVFD.DutyRoaster = this.txtTaxPayerTin.Text.Trim();
+			this.m_objRegisteredVFD.DutyRoaster = this.registerFields[4];
 			DateTime dateTime;
 			Global.ReadDateFromCommand(linkRequestDataResponseJson.dev_param.reg_date, out dateTime);
 			this.m_objRegisteredVFD.ActivatedOn = Global.FormatToDateTime(new DateTime?(dateTime));
