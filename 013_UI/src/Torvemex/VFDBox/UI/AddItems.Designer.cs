@@ -325,8 +325,7 @@ namespace Torvemex.VFDBox.UI
 
                         pluMaster.Currency = cbCurr.SelectedItem.ToString();
                         decimal unitPrice;
-                        decimal.TryParse(txtPrice.Text.Trim(), out unitPrice);
-                        if (unitPrice < 0)
+                        if (!decimal.TryParse(txtPrice.Text.Trim(), out unitPrice) || unitPrice < 0)
                         {
                             MessageBox.Show(AddItems_Title2.Name, AddItems_Title3.Name, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                             txtPrice.Clear();
@@ -518,6 +517,7 @@ namespace Torvemex.VFDBox.UI
             txtUOM.Clear();
             lblINFO.Text = string.Empty;
             cbCurr.SelectedIndex = 0;
+            selectedHsnId = 0;
         }
 
         #endregion
