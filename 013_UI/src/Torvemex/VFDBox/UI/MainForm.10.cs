@@ -536,9 +536,11 @@ namespace Torvemex.VFDBox.UI
             {
                 foreach (List<TwcRect> twcMap in twcRectCol)
                 {
-                    if (twcMap != null && twcMap.Count > 1)
+                    if (twcMap != null && twcMap.Count > 1 && twcMap.Count >= textLen)
                     {
                         List<TwcRect> orderedList = twcMap.OrderBy(r => r.TextRect.CoorX).ToList();
+                        twcRectList = new List<TwcRect>();
+                        AbovetwcRectList = null;
                         // Add the list to twcRectList with the amount of the length of the Param placeholder
                         for (int i = 0; i < textLen; i++)
                         {
@@ -606,9 +608,11 @@ namespace Torvemex.VFDBox.UI
             {
                 foreach (List<TwcRect> twcMap in twcRectCol)
                 {
-                    if (twcMap != null && twcMap.Count >0)
+                    if (twcMap != null && twcMap.Count >0 && twcMap.Count >= textLen)
                     {
                         List<TwcRect> orderedList = twcMap.OrderBy(r => r.TextRect.CoorX).ToList();
+                        twcRectList = new List<TwcRect>();
+                        AbovetwcRectList = null;
                         // Add the list to twcRectList with the amount of the length of the Param placeholder
                         for (int i = 0; i < textLen; i++)
                         {
@@ -632,7 +636,7 @@ namespace Torvemex.VFDBox.UI
                             }
                         }
 
-                        if (belowRowLocationY > 1)
+                        if (belowRowLocationY > 0)
                         {
                             int firstRowLocationX_ofChosenrect = twcRectList[0].TextRect.CoorX;
                             int lastRowLocationX_ofChosenrect = twcRectList[twcRectList.Count - 1].TextRect.CoorX + (twcRectList[twcRectList.Count - 1].Text.Length-1);
@@ -758,6 +762,8 @@ namespace Torvemex.VFDBox.UI
                     }
                 }
             }
+            if (matchRect != null)
+                matchMyRegex = matchRect.Text;
             return result;
         }
 
