@@ -183,6 +183,10 @@ namespace Torvemex.VFDBox.UI
                         break;
                     }
                 }
+                if (taskFinder.Count == 0)
+                {
+                    continue;
+                }
                 if (descBool_)
                 {
                     List<TwcRect> rowRects = new List<TwcRect>();
@@ -368,7 +372,7 @@ namespace Torvemex.VFDBox.UI
             {
                 foreach (string text in list)
                 {
-                    if (text.ToLower().IndexOf(bootRect_.ToLower()) > -1)
+                    if (bootRect_.ToLower().IndexOf(text.ToLower()) > -1)
                     {
                         return false;
                     }
@@ -595,6 +599,7 @@ namespace Torvemex.VFDBox.UI
                     width = itemWidth;
                 }
             }
+            graphics.Dispose();
             comboBox.DropDownWidth = width;
         }
 
