@@ -384,6 +384,7 @@ namespace Torvemex.VFDBox.UI
                 }
                 else
                 {
+                    printCheckBox3.Checked = false;
                     printCheckBox2.Checked = false;
                     printCheckBox1.Checked = false;
                     printCheckBox6.Checked = false;
@@ -866,6 +867,7 @@ namespace Torvemex.VFDBox.UI
 			catch (Exception exp)
 			{
 				VFDLogger.LogErrorMessage("Unable to get the model:" + exp.Message);
+				retVal = null;
 			}
 
 			return retVal;
