@@ -282,11 +282,13 @@ namespace Torvemex.VFDBox.UI
 						MessageBox.Show(MessageTextMap.Translate(ResourceKey.CouldNotOpen) + " \n" + ex.Error_description);
 					}
 					SetModelLoaded(false);
+					return;
 				}
 				catch (Exception ex)
 				{
 					MessageBox.Show(MessageTextMap.Translate(ResourceKey.CouldNotOpen) + " \n" + ex.ToString());
 					SetModelLoaded(false);
+					return;
 				}
 
 				if (isModelFiles)
@@ -625,11 +627,11 @@ namespace Torvemex.VFDBox.UI
 			}
 			else if (string.IsNullOrEmpty(settingsTextBox1.Text) && string.IsNullOrEmpty(settingsTextBox2.Text) && string.IsNullOrEmpty(settingsTextBox3.Text))
 			{
-				retVal = true;
+				return retVal;
 			}
 			else if (!HasTagOfType(ModelTagType.PrinterIdentDeviceId))
 			{
-				retVal = true;
+				return retVal;
 			}
 			return retVal;
 		}
