@@ -196,7 +196,7 @@ namespace Torvemex.VFDBox.UI
                     //Set the form title with the filename
                     if (sFilenameRtrn != null) Text = sFilenameRtrn;
 
-                    DriverAFileConfiguration DriverAConfig = LoadDriverConfiguration(isLoading);
+                    DriverAFileConfiguration DriverAConfig = LoadDriverConfiguration(isLoading, true);
 
                     //save to last signed file if config file found
                     if (DriverAConfig != null && DriverAConfig.Config != null)
@@ -208,10 +208,12 @@ namespace Torvemex.VFDBox.UI
                         MessageBox.Show(ex.Error_description);
                     else
                         MessageBox.Show(MessageTextMap.Translate(ResourceKey.SaveError) + StringTable.Get(-1048973297) + ex.Error_description);
+                    return false;
                 }
                 catch (Exception ex)
                 {
                     MessageBox.Show(MessageTextMap.Translate(ResourceKey.SaveError) + StringTable.Get(-1048973297) + ex.ToString());
+                    return false;
                 }
 
             }
@@ -711,7 +713,7 @@ namespace Torvemex.VFDBox.UI
             }
         }
 
-        private static DriverAFileConfiguration LoadDriverConfiguration(bool loadNewModel)
+        private static DriverAFileConfiguration LoadDriverConfiguration(bool loadNewModel, bool toSave = false)
         {
             DriverAFileConfiguration DriverAConfig = new DriverAFileConfiguration();
             //FileValidation
@@ -729,11 +731,11 @@ namespace Torvemex.VFDBox.UI
             }
             catch (CustomException)
             {
-
+                if (toSave && File.Exists(DriverAConfig.FileName)) return null;
             }
             catch (Exception)
             {
-
+                if (toSave && File.Exists(DriverAConfig.FileName)) return null;
             }
             finally
             {
@@ -777,7 +779,7 @@ namespace Torvemex.VFDBox.UI
                 ApplyOperationMode(Mode);
 
 
-                DriverAFileConfiguration configSetting = LoadDriverConfiguration(isLoading);
+                DriverAFileConfiguration configSetting = LoadDriverConfiguration(isLoading, true);
 
                 if (configSetting != null && configSetting.Config != null)
                 {
