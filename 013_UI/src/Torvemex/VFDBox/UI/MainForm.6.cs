@@ -63,7 +63,7 @@ namespace Torvemex.VFDBox.UI
 			{
 				if (editorLayout.GetRow(control) == firstEditorRow || editorLayout.GetRow(control) == secondEditorRow)
 				{
-					control.Visible = false;
+					control.Visible = true;
 				}
 			}
 			if (!showSecondRow)
@@ -692,6 +692,7 @@ namespace Torvemex.VFDBox.UI
 			}
 			if (secondaryCapture == null)
 			{
+				endTag = null;
 				return;
 			}
 			endTag = new TokenTag();
