@@ -212,7 +212,7 @@ namespace Torvemex.VFDBox.UI
                             return false;
                         }
 
-                        var splitResults = presumedFilteredText.Split(new[]
+                        var splitResults = (presumedFilteredText ?? string.Empty).Split(new[]
                         {
                             ":"
                         }, StringSplitOptions.RemoveEmptyEntries);
@@ -252,7 +252,7 @@ namespace Torvemex.VFDBox.UI
                                             (splitResults[0] ==
                                              Strings.Get(-1048989711)))
                                     {
-                                        int pickIndex = ind == 1 ? 0 : 1;
+                                        int pickIndex = ind == 1 ? 0 : Math.Min(1, splitResults.Length - 1);
                                         
                                         var leftPart = splitResults[pickIndex];
                                         if (!currenciesLoaded)
