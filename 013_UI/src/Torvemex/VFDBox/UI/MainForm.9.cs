@@ -227,9 +227,9 @@ namespace Torvemex.VFDBox.UI
                             string numericText = valueRect.Text;
                             if (this.AmountMode == 2 | isPercentage)
                             {
-                                if (searchType == GuiRulesType.TOTAL_AMOUNT || searchType == GuiRulesType.TAX_AMOUNT_A || searchType == GuiRulesType.TAX_AMOUNT_B || searchType == GuiRulesType.TAX_AMOUNT_C || searchType == GuiRulesType.NET_AMOUNT || searchType == GuiRulesType.DISCOUNT || searchType == GuiRulesType.SUBTOTAL || searchType == GuiRulesType.TAXABLE_AMOUNT_A || searchType == GuiRulesType.TAXABLE_AMOUNT_B || searchType == GuiRulesType.TAXABLE_AMOUNT_C || searchType == GuiRulesType.TAXABLE_AMOUNT_D || searchType == GuiRulesType.TAXABLE_AMOUNT_E || searchType == GuiRulesType.TAXABLE_AMOUNT_F || searchType == GuiRulesType.TAXABLE_AMOUNT_G || searchType == GuiRulesType.TAXABLE_AMOUNT_H || searchType == GuiRulesType.TAXABLE_AMOUNT_I)
+                                if (isPercentage || searchType == GuiRulesType.TOTAL_AMOUNT || searchType == GuiRulesType.TAX_AMOUNT_A || searchType == GuiRulesType.TAX_AMOUNT_B || searchType == GuiRulesType.TAX_AMOUNT_C || searchType == GuiRulesType.NET_AMOUNT || searchType == GuiRulesType.DISCOUNT || searchType == GuiRulesType.SUBTOTAL || searchType == GuiRulesType.TAXABLE_AMOUNT_A || searchType == GuiRulesType.TAXABLE_AMOUNT_B || searchType == GuiRulesType.TAXABLE_AMOUNT_C || searchType == GuiRulesType.TAXABLE_AMOUNT_D || searchType == GuiRulesType.TAXABLE_AMOUNT_E || searchType == GuiRulesType.TAXABLE_AMOUNT_F || searchType == GuiRulesType.TAXABLE_AMOUNT_G || searchType == GuiRulesType.TAXABLE_AMOUNT_H || searchType == GuiRulesType.TAXABLE_AMOUNT_I)
                                 {
-                                    numericText = valueRect.FilteredText;
+                                    numericText = valueRect.FilteredText ?? valueRect.Text;
                                 }
                             }
                             else if (searchType == GuiRulesType.NET_AMOUNT || searchType == GuiRulesType.TOTAL_AMOUNT)
@@ -637,8 +637,9 @@ namespace Torvemex.VFDBox.UI
                         if (current.CurrencyCode == OrgText)
                         {
                             result = true;
+                            break;
                         }
-                        trimmedString = trimmedString + current.CurrencyCode;
+                        trimmedString = trimmedString + current.CurrencyCode + StringTable.bae(-1049001808);
                     }
                 }
             }
