@@ -734,7 +734,7 @@ namespace Torvemex.VFDBox.UI
                 this.ConfigureErrorIcon(detailTextBox2);
                 return;
             }
-            errorProvider.Clear();
+            errorProvider.SetError(detailTextBox2, string.Empty);
         }
 
         public bool IsNameValid(bool showMessage)
