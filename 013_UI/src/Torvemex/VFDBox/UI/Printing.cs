@@ -33,7 +33,7 @@ namespace Torvemex.VFDBox.UI
                     case UIConstants.Print_Z_Report:
                         {
                             zimraZReport = (ZimraZReportClass)printObject;
-                            PrintReport();
+                            result = PrintReport() == 1;
                             break;
                         }
                     
@@ -43,6 +43,7 @@ namespace Torvemex.VFDBox.UI
 
             catch (Exception ex)
             {
+                VFDLogger.LogErrorMessage("TryPrintReport" + ex.Message);
             }
 
             return result;
@@ -341,6 +342,10 @@ namespace Torvemex.VFDBox.UI
             StringFormat rightFormat = new StringFormat();
             rightFormat.Alignment = StringAlignment.Far;
 
+            Font courierFont10 = new Font("Courier New", 10);
+            Font courierFont11 = new Font("Courier New", 11);
+            Font courierFont14 = new Font("Courier New", 14);
+
             string dashLine = string.Empty; string starLine = string.Empty;
 
             if (pageWidth > 302.36220472)
@@ -358,80 +363,80 @@ namespace Torvemex.VFDBox.UI
 
             if (zimraZReport.Details != null && zimraZReport.Details.Count > 0)
             {
-                e.Graphics.DrawString(zimraZReport.CompanyName, new Font("Courier New", 14), new SolidBrush(Color.Black), new RectangleF(0, startX, pageWidth, 30), centerFormat);
+                e.Graphics.DrawString(zimraZReport.CompanyName, courierFont14, Brushes.Black, new RectangleF(0, startX, pageWidth, 30), centerFormat);
 
                 startX = startX + heightOffSet + 6.0F;
 
-                e.Graphics.DrawString("TIN : " + zimraZReport.TIN, new Font("Courier New", 10), new SolidBrush(Color.Black), new RectangleF(0, startX, pageWidth, 30), centerFormat);
+                e.Graphics.DrawString("TIN : " + zimraZReport.TIN, courierFont10, Brushes.Black, new RectangleF(0, startX, pageWidth, 30), centerFormat);
 
                 startX = startX + heightOffSet + 1.0F;
 
-                e.Graphics.DrawString("VAT NO : " + zimraZReport.VATNumber, new Font("Courier New", 10), new SolidBrush(Color.Black), new RectangleF(0, startX, pageWidth, 30), centerFormat);
+                e.Graphics.DrawString("VAT NO : " + zimraZReport.VATNumber, courierFont10, Brushes.Black, new RectangleF(0, startX, pageWidth, 30), centerFormat);
 
                 startX = startX + heightOffSet;
 
-                e.Graphics.DrawString(zimraZReport.BranchName, new Font("Courier New", 10), new SolidBrush(Color.Black), new RectangleF(0, startX, pageWidth, 30), centerFormat);
+                e.Graphics.DrawString(zimraZReport.BranchName, courierFont10, Brushes.Black, new RectangleF(0, startX, pageWidth, 30), centerFormat);
 
                 startX = startX + heightOffSet;
 
-                e.Graphics.DrawString(zimraZReport.BranchHouseNumber + "," + zimraZReport.BranchStreet, new Font("Courier New", 11), new SolidBrush(Color.Black), new RectangleF(0, startX, pageWidth, 30), centerFormat);
+                e.Graphics.DrawString(zimraZReport.BranchHouseNumber + "," + zimraZReport.BranchStreet, courierFont11, Brushes.Black, new RectangleF(0, startX, pageWidth, 30), centerFormat);
 
                 startX = startX + heightOffSet;
 
-                e.Graphics.DrawString(zimraZReport.BranchCity + "," + zimraZReport.BranchProvince, new Font("Courier New", 11), new SolidBrush(Color.Black), new RectangleF(0, startX, pageWidth, 30), centerFormat);
+                e.Graphics.DrawString(zimraZReport.BranchCity + "," + zimraZReport.BranchProvince, courierFont11, Brushes.Black, new RectangleF(0, startX, pageWidth, 30), centerFormat);
 
                 startX = startX + heightOffSet;
 
-                e.Graphics.DrawString(zimraZReport.BranchEmail, new Font("Courier New", 10), new SolidBrush(Color.Black), new RectangleF(0, startX, pageWidth, 30), centerFormat);
+                e.Graphics.DrawString(zimraZReport.BranchEmail, courierFont10, Brushes.Black, new RectangleF(0, startX, pageWidth, 30), centerFormat);
 
                 startX = startX + heightOffSet;
 
-                e.Graphics.DrawString(zimraZReport.BranchPhone, new Font("Courier New", 10), new SolidBrush(Color.Black), new RectangleF(0, startX, pageWidth, 30), centerFormat);
+                e.Graphics.DrawString(zimraZReport.BranchPhone, courierFont10, Brushes.Black, new RectangleF(0, startX, pageWidth, 30), centerFormat);
 
                 startX = startX + heightOffSet + 7.0F;
 
-                e.Graphics.DrawString(dashLine, new Font("Courier New", 11), new SolidBrush(Color.Black), new RectangleF(0, startX, pageWidth, 30), centerFormat);
+                e.Graphics.DrawString(dashLine, courierFont11, Brushes.Black, new RectangleF(0, startX, pageWidth, 30), centerFormat);
 
                 startX = startX + heightOffSet;
 
-                e.Graphics.DrawString(zimraZReport.ReportNameStatic, new Font("Courier New", 10), new SolidBrush(Color.Black), new RectangleF(0, startX, pageWidth, 30), centerFormat);
+                e.Graphics.DrawString(zimraZReport.ReportNameStatic, courierFont10, Brushes.Black, new RectangleF(0, startX, pageWidth, 30), centerFormat);
 
                 startX = startX + heightOffSet;
 
-                e.Graphics.DrawString(dashLine, new Font("Courier New", 11), new SolidBrush(Color.Black), new RectangleF(0, startX, pageWidth, 30), centerFormat);
+                e.Graphics.DrawString(dashLine, courierFont11, Brushes.Black, new RectangleF(0, startX, pageWidth, 30), centerFormat);
 
                 startX = startX + heightOffSet;
                                
 
-                e.Graphics.DrawString("Day No    :   " + zimraZReport.FiscalDayNumber, new Font("Courier New", 10), new SolidBrush(Color.Black), new RectangleF(0, startX, pageWidth, 30), leftFormat);
+                e.Graphics.DrawString("Day No    :   " + zimraZReport.FiscalDayNumber, courierFont10, Brushes.Black, new RectangleF(0, startX, pageWidth, 30), leftFormat);
 
                 startX = startX + heightOffSet;
 
-                e.Graphics.DrawString("Date      :   " + zimraZReport.FiscalOpeningDate, new Font("Courier New", 10), new SolidBrush(Color.Black), new RectangleF(0, startX, pageWidth, 30), leftFormat);
+                e.Graphics.DrawString("Date      :   " + zimraZReport.FiscalOpeningDate, courierFont10, Brushes.Black, new RectangleF(0, startX, pageWidth, 30), leftFormat);
 
                 startX = startX + heightOffSet;
 
-                e.Graphics.DrawString("Closed at :   " + zimraZReport.FiscalClosingDate, new Font("Courier New", 10), new SolidBrush(Color.Black), new RectangleF(0, startX, pageWidth, 30), leftFormat);
+                e.Graphics.DrawString("Closed at :   " + zimraZReport.FiscalClosingDate, courierFont10, Brushes.Black, new RectangleF(0, startX, pageWidth, 30), leftFormat);
 
                 startX = startX + heightOffSet;
 
-                e.Graphics.DrawString("SerialNo  :   " + zimraZReport.DeviceSeialNo, new Font("Courier New", 10), new SolidBrush(Color.Black), new RectangleF(0, startX, pageWidth, 30), leftFormat);
+                e.Graphics.DrawString("SerialNo  :   " + zimraZReport.DeviceSeialNo, courierFont10, Brushes.Black, new RectangleF(0, startX, pageWidth, 30), leftFormat);
 
                 startX = startX + heightOffSet;
 
-                e.Graphics.DrawString("Device ID :   " + zimraZReport.DeviceId, new Font("Courier New", 10), new SolidBrush(Color.Black), new RectangleF(0, startX, pageWidth, 30), leftFormat);
+                e.Graphics.DrawString("Device ID :   " + zimraZReport.DeviceId, courierFont10, Brushes.Black, new RectangleF(0, startX, pageWidth, 30), leftFormat);
 
                 startX = startX + heightOffSet;
 
-                e.Graphics.DrawString(dashLine, new Font("Courier New", 11), new SolidBrush(Color.Black), new RectangleF(0, startX, pageWidth, 30), centerFormat);
+                e.Graphics.DrawString(dashLine, courierFont11, Brushes.Black, new RectangleF(0, startX, pageWidth, 30), centerFormat);
 
                 startX = startX + heightOffSet;
 
-                e.Graphics.DrawString("Currency Wise Summary", new Font("Courier New", 10), new SolidBrush(Color.Black), new RectangleF(0, startX, pageWidth, 30), centerFormat);
+                e.Graphics.DrawString("Currency Wise Summary", courierFont10, Brushes.Black, new RectangleF(0, startX, pageWidth, 30), centerFormat);
 
                 startX = startX + heightOffSet;
 
-                e.Graphics.DrawString(dashLine, new Font("Courier New", 11), new SolidBrush(Color.Black), new RectangleF(0, startX, pageWidth, 30), centerFormat);
+                e.Graphics.DrawString(dashLine, courierFont11, Brushes.Black, new RectangleF(0, startX, pageWidth, 30), centerFormat);
 
                 startX = startX + heightOffSet;
 
@@ -441,15 +446,15 @@ namespace Torvemex.VFDBox.UI
                     decimal totalSalesCurrency = 0; decimal totalTaxValue = 0; decimal totalActualTaxValue = 0;
                     decimal totalCreditNoteInfo = 0; decimal totalDebitNoteInfo = 0; decimal totalInvoiceInfo = 0;
                     //Currency Code
-                    e.Graphics.DrawString(details.CurrencyCode, new Font("Courier New", 10), new SolidBrush(Color.Black), new RectangleF(0, startX, pageWidth, 30), leftFormat);
+                    e.Graphics.DrawString(details.CurrencyCode, courierFont10, Brushes.Black, new RectangleF(0, startX, pageWidth, 30), leftFormat);
 
                     startX = startX + heightOffSet;
 
-                    e.Graphics.DrawString(dashLine, new Font("Courier New", 11), new SolidBrush(Color.Black), new RectangleF(0, startX, pageWidth, 30), centerFormat);
+                    e.Graphics.DrawString(dashLine, courierFont11, Brushes.Black, new RectangleF(0, startX, pageWidth, 30), centerFormat);
 
                     startX = startX + heightOffSet;
 
-                    e.Graphics.DrawString("Product/Service Summary", new Font("Courier New", 10), new SolidBrush(Color.Black), new RectangleF(0, startX, pageWidth, 30), leftFormat);
+                    e.Graphics.DrawString("Product/Service Summary", courierFont10, Brushes.Black, new RectangleF(0, startX, pageWidth, 30), leftFormat);
 
                     startX = startX + heightOffSet + 2.0F;
 
@@ -529,8 +534,8 @@ namespace Torvemex.VFDBox.UI
                                     }
                                 }
 
-                                e.Graphics.DrawString("Total(" + taxDatalist[i].TaxName + "(" + taxDatalist[i].TaxPercent.ToString() + "%" + ")" + ") : ", new Font("Courier New", 10), new SolidBrush(Color.Black), new RectangleF(0, startX, pageWidth, 30), leftFormat);
-                                e.Graphics.DrawString(firstBaseAmount.ToString(), new Font("Courier New", 10), new SolidBrush(Color.Black), new RectangleF(0, startX, pageWidth, 30), rightFormat);
+                                e.Graphics.DrawString("Total(" + taxDatalist[i].TaxName + "(" + taxDatalist[i].TaxPercent.ToString() + "%" + ")" + ") : ", courierFont10, Brushes.Black, new RectangleF(0, startX, pageWidth, 30), leftFormat);
+                                e.Graphics.DrawString(firstBaseAmount.ToString(), courierFont10, Brushes.Black, new RectangleF(0, startX, pageWidth, 30), rightFormat);
                                 startX = startX + heightOffSet;
                                 totalSalesCurrency += firstBaseAmount;
                             }
@@ -538,17 +543,17 @@ namespace Torvemex.VFDBox.UI
 
                         startX = startX + 7.0F;
 
-                        e.Graphics.DrawString("Total Sales    : ", new Font("Courier New", 10), new SolidBrush(Color.Black), new RectangleF(0, startX, pageWidth, 30), leftFormat);
-                        e.Graphics.DrawString(totalSalesCurrency.ToString(), new Font("Courier New", 10), new SolidBrush(Color.Black), new RectangleF(0, startX, pageWidth, 30), rightFormat);
+                        e.Graphics.DrawString("Total Sales    : ", courierFont10, Brushes.Black, new RectangleF(0, startX, pageWidth, 30), leftFormat);
+                        e.Graphics.DrawString(totalSalesCurrency.ToString(), courierFont10, Brushes.Black, new RectangleF(0, startX, pageWidth, 30), rightFormat);
 
 
                         startX = startX + heightOffSet;
 
-                        e.Graphics.DrawString(dashLine, new Font("Courier New", 11), new SolidBrush(Color.Black), new RectangleF(0, startX, pageWidth, 30), centerFormat);
+                        e.Graphics.DrawString(dashLine, courierFont11, Brushes.Black, new RectangleF(0, startX, pageWidth, 30), centerFormat);
 
                         startX = startX + heightOffSet;
 
-                        e.Graphics.DrawString("Tax Summary", new Font("Courier New", 10), new SolidBrush(Color.Black), new RectangleF(0, startX, pageWidth, 30), leftFormat);
+                        e.Graphics.DrawString("Tax Summary", courierFont10, Brushes.Black, new RectangleF(0, startX, pageWidth, 30), leftFormat);
 
                         startX = startX + heightOffSet + 2.0F;
 
@@ -596,8 +601,8 @@ namespace Torvemex.VFDBox.UI
                                     }
                                 }
 
-                                e.Graphics.DrawString("Total Tax(" + taxDatalist[i].TaxName + "(" + taxDatalist[i].TaxPercent.ToString() + "%" + ")" + "):  ", new Font("Courier New", 10), new SolidBrush(Color.Black), new RectangleF(0, startX, pageWidth, 30), leftFormat);
-                                e.Graphics.DrawString(totalAmount.ToString(), new Font("Courier New", 10), new SolidBrush(Color.Black), new RectangleF(0, startX, pageWidth, 30), rightFormat);
+                                e.Graphics.DrawString("Total Tax(" + taxDatalist[i].TaxName + "(" + taxDatalist[i].TaxPercent.ToString() + "%" + ")" + "):  ", courierFont10, Brushes.Black, new RectangleF(0, startX, pageWidth, 30), leftFormat);
+                                e.Graphics.DrawString(totalAmount.ToString(), courierFont10, Brushes.Black, new RectangleF(0, startX, pageWidth, 30), rightFormat);
                                 startX = startX + heightOffSet;
                                 totalTaxValue = totalTaxValue + totalAmount;
 
@@ -605,19 +610,19 @@ namespace Torvemex.VFDBox.UI
                         }
                         startX = startX + 7.0F;
 
-                        e.Graphics.DrawString("Total Tax      : ", new Font("Courier New", 10), new SolidBrush(Color.Black), new RectangleF(0, startX, pageWidth, 30), leftFormat);
-                        e.Graphics.DrawString(totalTaxValue.ToString(), new Font("Courier New", 10), new SolidBrush(Color.Black), new RectangleF(0, startX, pageWidth, 30), rightFormat);
+                        e.Graphics.DrawString("Total Tax      : ", courierFont10, Brushes.Black, new RectangleF(0, startX, pageWidth, 30), leftFormat);
+                        e.Graphics.DrawString(totalTaxValue.ToString(), courierFont10, Brushes.Black, new RectangleF(0, startX, pageWidth, 30), rightFormat);
 
 
                         startX = startX + heightOffSet;
 
-                        e.Graphics.DrawString(dashLine, new Font("Courier New", 11), new SolidBrush(Color.Black), new RectangleF(0, startX, pageWidth, 30), centerFormat);
+                        e.Graphics.DrawString(dashLine, courierFont11, Brushes.Black, new RectangleF(0, startX, pageWidth, 30), centerFormat);
 
                         startX = startX + heightOffSet;
 
 
 
-                        e.Graphics.DrawString("Receipt Tax Summary", new Font("Courier New", 10), new SolidBrush(Color.Black), new RectangleF(0, startX, pageWidth, 30), leftFormat);
+                        e.Graphics.DrawString("Receipt Tax Summary", courierFont10, Brushes.Black, new RectangleF(0, startX, pageWidth, 30), leftFormat);
 
                         startX = startX + heightOffSet + 2.0F;
 
@@ -663,28 +668,28 @@ namespace Torvemex.VFDBox.UI
                                     }
                                 }
 
-                                e.Graphics.DrawString("Total Amount(" + taxDatalist[i].TaxName + "(" + taxDatalist[i].TaxPercent.ToString() + "%" + ")" + ")  ", new Font("Courier New", 10), new SolidBrush(Color.Black), new RectangleF(0, startX, pageWidth, 30), leftFormat);
-                                e.Graphics.DrawString(tempAmount.ToString(), new Font("Courier New", 10), new SolidBrush(Color.Black), new RectangleF(0, startX, pageWidth, 30), rightFormat);
+                                e.Graphics.DrawString("Total Amount(" + taxDatalist[i].TaxName + "(" + taxDatalist[i].TaxPercent.ToString() + "%" + ")" + ")  ", courierFont10, Brushes.Black, new RectangleF(0, startX, pageWidth, 30), leftFormat);
+                                e.Graphics.DrawString(tempAmount.ToString(), courierFont10, Brushes.Black, new RectangleF(0, startX, pageWidth, 30), rightFormat);
                                 startX = startX + heightOffSet;
                                 totalActualTaxValue = totalActualTaxValue + tempAmount;
                             }
                         }
                         startX = startX + 7.0F;
 
-                        e.Graphics.DrawString("Total Amount Tax     : ", new Font("Courier New", 10), new SolidBrush(Color.Black), new RectangleF(0, startX, pageWidth, 30), leftFormat);
-                        e.Graphics.DrawString(totalActualTaxValue.ToString(), new Font("Courier New", 10), new SolidBrush(Color.Black), new RectangleF(0, startX, pageWidth, 30), rightFormat);
+                        e.Graphics.DrawString("Total Amount Tax     : ", courierFont10, Brushes.Black, new RectangleF(0, startX, pageWidth, 30), leftFormat);
+                        e.Graphics.DrawString(totalActualTaxValue.ToString(), courierFont10, Brushes.Black, new RectangleF(0, startX, pageWidth, 30), rightFormat);
 
 
                         startX = startX + heightOffSet;
 
-                        e.Graphics.DrawString(dashLine, new Font("Courier New", 11), new SolidBrush(Color.Black), new RectangleF(0, startX, pageWidth, 30), centerFormat);
+                        e.Graphics.DrawString(dashLine, courierFont11, Brushes.Black, new RectangleF(0, startX, pageWidth, 30), centerFormat);
 
                         startX = startX + heightOffSet;
                     }
 
-                    e.Graphics.DrawString("Document", new Font("Courier New", 10), new SolidBrush(Color.Black), new RectangleF(0, startX, pageWidth, 30), leftFormat);
-                    e.Graphics.DrawString("Count", new Font("Courier New", 10), new SolidBrush(Color.Black), new RectangleF(0, startX, pageWidth, 30), centerFormat);
-                    e.Graphics.DrawString("Total", new Font("Courier New", 10), new SolidBrush(Color.Black), new RectangleF(0, startX, pageWidth, 30), rightFormat);
+                    e.Graphics.DrawString("Document", courierFont10, Brushes.Black, new RectangleF(0, startX, pageWidth, 30), leftFormat);
+                    e.Graphics.DrawString("Count", courierFont10, Brushes.Black, new RectangleF(0, startX, pageWidth, 30), centerFormat);
+                    e.Graphics.DrawString("Total", courierFont10, Brushes.Black, new RectangleF(0, startX, pageWidth, 30), rightFormat);
                     startX = startX + heightOffSet + 3.0F;
 
                     if (details.InvoiceTaxData != null)
@@ -699,9 +704,9 @@ namespace Torvemex.VFDBox.UI
                     }
 
 
-                    e.Graphics.DrawString("Invoice", new Font("Courier New", 10), new SolidBrush(Color.Black), new RectangleF(0, startX, pageWidth, 30), leftFormat);
-                    e.Graphics.DrawString(details.InvoiceCount.ToString(), new Font("Courier New", 10), new SolidBrush(Color.Black), new RectangleF(0, startX, pageWidth, 30), centerFormat);
-                    e.Graphics.DrawString(totalInvoiceInfo.ToString(), new Font("Courier New", 10), new SolidBrush(Color.Black), new RectangleF(0, startX, pageWidth, 30), rightFormat);
+                    e.Graphics.DrawString("Invoice", courierFont10, Brushes.Black, new RectangleF(0, startX, pageWidth, 30), leftFormat);
+                    e.Graphics.DrawString(details.InvoiceCount.ToString(), courierFont10, Brushes.Black, new RectangleF(0, startX, pageWidth, 30), centerFormat);
+                    e.Graphics.DrawString(totalInvoiceInfo.ToString(), courierFont10, Brushes.Black, new RectangleF(0, startX, pageWidth, 30), rightFormat);
                     startX = startX + heightOffSet;
 
                     if (details.CreditNoteTaxData != null)
@@ -726,9 +731,9 @@ namespace Torvemex.VFDBox.UI
                         toPrintCredit = totalCreditNoteInfo.ToString();
                     }
 
-                    e.Graphics.DrawString("Credit", new Font("Courier New", 10), new SolidBrush(Color.Black), new RectangleF(0, startX, pageWidth, 30), leftFormat);
-                    e.Graphics.DrawString(details.CreditNoteCount.ToString(), new Font("Courier New", 10), new SolidBrush(Color.Black), new RectangleF(0, startX, pageWidth, 30), centerFormat);
-                    e.Graphics.DrawString(toPrintCredit, new Font("Courier New", 10), new SolidBrush(Color.Black), new RectangleF(0, startX, pageWidth, 30), rightFormat);
+                    e.Graphics.DrawString("Credit", courierFont10, Brushes.Black, new RectangleF(0, startX, pageWidth, 30), leftFormat);
+                    e.Graphics.DrawString(details.CreditNoteCount.ToString(), courierFont10, Brushes.Black, new RectangleF(0, startX, pageWidth, 30), centerFormat);
+                    e.Graphics.DrawString(toPrintCredit, courierFont10, Brushes.Black, new RectangleF(0, startX, pageWidth, 30), rightFormat);
                     startX = startX + heightOffSet;
 
                     if (details.DebitNoteTaxData != null)
@@ -743,12 +748,12 @@ namespace Torvemex.VFDBox.UI
                     }
 
 
-                    e.Graphics.DrawString("Debit", new Font("Courier New", 10), new SolidBrush(Color.Black), new RectangleF(0, startX, pageWidth, 30), leftFormat);
-                    e.Graphics.DrawString(details.DebitNoteCount.ToString(), new Font("Courier New", 10), new SolidBrush(Color.Black), new RectangleF(0, startX, pageWidth, 30), centerFormat);
-                    e.Graphics.DrawString(totalDebitNoteInfo.ToString(), new Font("Courier New", 10), new SolidBrush(Color.Black), new RectangleF(0, startX, pageWidth, 30), rightFormat);
+                    e.Graphics.DrawString("Debit", courierFont10, Brushes.Black, new RectangleF(0, startX, pageWidth, 30), leftFormat);
+                    e.Graphics.DrawString(details.DebitNoteCount.ToString(), courierFont10, Brushes.Black, new RectangleF(0, startX, pageWidth, 30), centerFormat);
+                    e.Graphics.DrawString(totalDebitNoteInfo.ToString(), courierFont10, Brushes.Black, new RectangleF(0, startX, pageWidth, 30), rightFormat);
                     startX = startX + heightOffSet;
 
-                    e.Graphics.DrawString(starLine, new Font("Courier New", 10), new SolidBrush(Color.Black), new RectangleF(0, startX, pageWidth, 30), centerFormat);
+                    e.Graphics.DrawString(starLine, courierFont10, Brushes.Black, new RectangleF(0, startX, pageWidth, 30), centerFormat);
 
                     startX = startX + heightOffSet + heightOffSet;
 
@@ -757,6 +762,10 @@ namespace Torvemex.VFDBox.UI
 
 
             }
+
+            courierFont10.Dispose();
+            courierFont11.Dispose();
+            courierFont14.Dispose();
         }
 
         #endregion
