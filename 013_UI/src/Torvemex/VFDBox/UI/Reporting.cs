@@ -68,11 +68,11 @@ namespace Torvemex.VFDBox.UI
 
                 http.ContentLength = str.Length;
 
-                Stream rs = http.GetRequestStream();
+                using (Stream rs = http.GetRequestStream())
                 str.WriteTo( rs);
                       
                 str.Close();
-               WebResponse wresp  = http.GetResponse();
+               using (WebResponse wresp  = http.GetResponse())
 
                 if (wresp != null)
                 {
