@@ -139,7 +139,7 @@ namespace Torvemex.VFDBox.UI
 
         VFDMaster getVFD()
         {
-            VFDMaster objVFD = new VFDMaster();
+            VFDMaster objVFD = null;
             try
             {
                 ManageVFDMaster objManageVFD = new ManageVFDMaster();
@@ -318,9 +318,8 @@ namespace Torvemex.VFDBox.UI
             sb.Append(CommonConstents.ErrorFieldVersionCaption + ReportSource);
             sb.Append(CommonConstents.ErrorFieldVFDModelCaption + reportTag);
             sb.Append(CommonConstents.ErrorFieldHostCaption + hostversion);
-            sb.Append(CommonConstents.ErrorFieldTaxCaption);
+            sb.Append(CommonConstents.ErrorFieldTaxCaption + taxid);
             sb.Append(CommonConstents.ErrorFieldElaborationCaption + elaboration);
-            sb.Append(CommonConstents.ErrorFieldElaborationCaption + taxid);
 
             objStreamWriter.WriteLine(sb.ToString());
             objStreamWriter.Close();
@@ -332,17 +331,19 @@ namespace Torvemex.VFDBox.UI
         {
             try
             {
-                ZipFile zip = new ZipFile();
-                zip.Password = Global.DBBackupKeyFile;
-                foreach (string fl in filelist)
+                using (ZipFile zip = new ZipFile())
                 {
-                    if (File.Exists(fl))
+                    zip.Password = Global.DBBackupKeyFile;
+                    foreach (string fl in filelist)
                     {
-                        zip.AddFile(fl, string.Empty);
+                        if (File.Exists(fl))
+                        {
+                            zip.AddFile(fl, string.Empty);
+                        }
                     }
+                    zip.Comment = CommonConstents.Filecommentfieldcaption + DateTime.Now.ToString(CommonConstents.Filecommentfieldformat);
+                    zip.Save(path);
                 }
-                zip.Comment = CommonConstents.Filecommentfieldcaption + DateTime.Now.ToString(CommonConstents.Filecommentfieldformat);
-                zip.Save(path);
                 return true;
             }
             catch (Exception e)
