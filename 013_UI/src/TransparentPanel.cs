@@ -49,7 +49,7 @@ public sealed class TransparentPanel : System.Windows.Forms.Panel
         Rectangle rect = new Rectangle(0, 0, Width - 1, Height - 1);
         Color backcolor = Parent.BackColor;  
         Brush brush = null;
-        _currentOpaqueValue = m_Opacity * 255 / 100;
+        _currentOpaqueValue = GetOpacity() * 255 / 100;
 
         if (BlendWithParent)
         {
@@ -77,7 +77,6 @@ public sealed class TransparentPanel : System.Windows.Forms.Panel
             g.FillRectangle(brush, rect);
         }   
         brush.Dispose();      
-        g.Dispose();
 
         base.OnPaint(e);
     }
