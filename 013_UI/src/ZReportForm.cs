@@ -87,9 +87,9 @@ public sealed class ZReportForm : Form
         Global.LoadCulture((Dictionary<object, string>)captionByControl, MachineSerial);
 
         ConfigureGridColumns();
+        lblNoRecords.Hide();
         LoadPage(0, pageSize);
         picLoading.Hide();
-        lblNoRecords.Hide();
         lblTitle.Text += " : " + ShortMerchName + " )";
     }
 
@@ -186,12 +186,13 @@ public sealed class ZReportForm : Form
             gridZReports.Visible = true;
             gridZReports.ReadOnly = true;
             pnlPaging.Visible = true;
+            lblNoRecords.Visible = false;
         }
         else
         {
             gridZReports.Visible = false;
             pnlPaging.Visible = false;
-            gridZReports.Visible = true;
+            lblNoRecords.Visible = true;
         }
 
         UpdatePager(TotalCount);
@@ -300,7 +301,7 @@ public sealed class ZReportForm : Form
         {
             DataGridViewRow row = gridZReports.Rows[e.RowIndex];
 
-            if (row.Cells["ColumnResend"].Value.ToString() == "Resend")
+            if (row.Cells["ColumnResend"].Value.ToString() == resendText.Name)
             {
                 resendNo = Convert.ToInt32(row.Cells["dataGridViewTextBoxColumn"].Value.ToString());
                 ShowBusy();
@@ -344,6 +345,9 @@ public sealed class ZReportForm : Form
     private void zReportWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
     {
         HideBusy();
+        if (e.Error != null)
+            MessageBox.Show(e.Error.Message);
+        this.currentPage = 1;
         LoadPage(0, pageSize);
     }
 
@@ -355,7 +359,9 @@ public sealed class ZReportForm : Form
     private void resendWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
     {
         HideBusy();
-        LoadPage(0, pageSize);
+        if (e.Error != null)
+            MessageBox.Show(e.Error.Message);
+        LoadPage((this.currentPage - 1) * this.pageSize, pageSize);
     }
 
     private void UpdatePager(long totalcount)
@@ -415,7 +421,7 @@ public sealed class ZReportForm : Form
         int.TryParse(sender as string, out num);
         if (this.currentPage != num && this.pageCount > 0 && num > 0)
         {
-            if (num >= 1 || num <= pageCount)
+            if (num >= 1 && num <= pageCount)
             {
                 this.currentPage = num;
             }
@@ -428,6 +434,7 @@ public sealed class ZReportForm : Form
                 this.currentPage = pageCount;
             }
             this.txtPage.Text = this.currentPage.ToString();
+            this.LoadPage((this.currentPage - 1) * this.pageSize, this.pageSize);
         }
     }
 
