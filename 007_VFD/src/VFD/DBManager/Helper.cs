@@ -38,8 +38,8 @@ namespace VFD.DBManager
                 {
                     var reqParam = new ZimraRequestParameter() { DeviceId = objVFDConfig.DeviceId };
                     string Certificate, PrivateKey; string strError = string.Empty;
-                    // When IsUploading is true, this lookup's code is the nError the caller sees.
-                    // Otherwise the first-receipt check below overwrites it.
+                    // This lookup's code is the nError the caller sees when it fails; the chain
+                    // lookup below runs only after it succeeds.
                     nError = Torvemex.VFDBox.VFDOperationManager.VfdOperations.GetCertificatePrivateKey(objVFDMaster.BusinessTIN, out Certificate, out PrivateKey, out strError);
                     if (!string.IsNullOrEmpty(strError))
                         VFDLogger.LogErrorMessage(strError);
@@ -51,7 +51,7 @@ namespace VFD.DBManager
                     reqParam.QRUrl = objVFDConfig.QrUrl;
                     reqParam.FiscalDayDate = objVFDConfig.CurrentFiscalDate;
                     // During upload no chain lookup is done, so PreviousHash stays empty.
-                    if (!IsUploading)
+                    if (nError == 0 && !IsUploading)
                     {
                         var GC = objVFDConfig.CurrentFiscalDay;
                         // The first receipt of fiscal day GC has no predecessor, so it gets an
@@ -90,6 +90,7 @@ namespace VFD.DBManager
             }
             catch (Exception ex)
             {
+                nError = (long)ErrorOneClientEnum.ERROR_UNKNOWN;
                 VFDLogger.LogErrorMessage("Error while getting the Request Parameters");
                 VFDLogger.HandleExceptions(ex);
                 return null;
