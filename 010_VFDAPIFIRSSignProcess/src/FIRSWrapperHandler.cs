@@ -38,6 +38,7 @@ namespace VFDAPIFIRSSignProcess
         public static string SendRequest(byte[] InputRequest, FIRSReqType objRequestType, ref List<LogData> Logs, out long nErr)
         {
             string strResponse = string.Empty;
+            IntPtr dataptr = IntPtr.Zero;
             nErr = 0;
             // Logs is replaced rather than appended to, so entries the caller passed in are
             // dropped, and after a successful call it comes back empty.
@@ -46,7 +47,7 @@ namespace VFDAPIFIRSSignProcess
             try
             {
                 int length = InputRequest.Length;
-                IntPtr dataptr = Marshal.AllocHGlobal(length);
+                dataptr = Marshal.AllocHGlobal(length);
                 Marshal.Copy(InputRequest, 0, dataptr, length);
 
                 IntPtr outputData = IntPtr.Zero;
@@ -64,6 +65,7 @@ namespace VFDAPIFIRSSignProcess
                 // rather than an empty string.
                 strResponse = Marshal.PtrToStringAnsi(outputData);
                 Marshal.FreeHGlobal(dataptr);
+                dataptr = IntPtr.Zero;
                 FreeMemory(outputData);
             }
             catch (Exception ex)
@@ -79,6 +81,10 @@ namespace VFDAPIFIRSSignProcess
                 }
                 // -9999 marks any caught exception. The return value stays string.Empty unless the
                 // response had already been read before the failure.
+                if (dataptr != IntPtr.Zero)
+                {
+                    Marshal.FreeHGlobal(dataptr);
+                }
                 nErr = -9999;
             }
 
