@@ -379,7 +379,7 @@ namespace Torvemex.VFDBox.UI
                                 // EU countries
                                 if (driverFileConfig.Config.DecimalSymbol == Resources.MainForm_IsRuleValid__comma)
                                 {
-                                    parsetext = parsetext.Replace(Resources.MainForm_IsRuleValid__dot, string.Empty);
+                                    parsetext = (parsetext ?? string.Empty).Replace(Resources.MainForm_IsRuleValid__dot, string.Empty);
                                     parsetext = parsetext.Replace(',', '.');
                                     if (
                                         !decimal.TryParse(parsetext, NumberStyles.Any, CultureInfo.InvariantCulture,
