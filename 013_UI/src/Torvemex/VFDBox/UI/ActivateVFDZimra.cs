@@ -84,7 +84,7 @@ namespace Torvemex.VFDBox.UI
                 txtDeviceId.Enabled=false;
                 ControlBox = false;
                 PbLogo.Show();
-                workerZimraClient.RunWorkerAsync();
+                workerZimraClient.RunWorkerAsync(new string[] { txtVerificationCode.Text, txtClientPhoneNumber.Text, txtClientBusinessTin.Text, txtClientName.Text, txtClientEmailId.Text, txtDeviceSerialNumber.Text, txtDeviceId.Text });
             }
         }
 
@@ -193,8 +193,9 @@ namespace Torvemex.VFDBox.UI
                 proxyUsername = _driverAFileConfig.Config.ProxyUserName;
                 proxyPassword = _driverAFileConfig.Config.ProxyPasscode;
             }
+            string[] fields = (string[])args.Argument;
             int verificationCodeValue = 0;
-            if (int.TryParse(txtVerificationCode.Text, out verificationCodeValue) == false)
+            if (int.TryParse(fields[0], out verificationCodeValue) == false)
             {
                 MessageBox.Show(StringConstants.ZimraClientVerificationCodeInCorrect);
                 return;
@@ -204,19 +205,19 @@ namespace Torvemex.VFDBox.UI
             string privateKey;
             string httpsCertificate;
             VfdOperations vfdOperations = new VfdOperations();
-            if (vfdOperations.RegisterZimraClient(txtClientPhoneNumber.Text, txtClientBusinessTin.Text, verificationCodeValue, txtClientName.Text, txtClientEmailId.Text, txtDeviceSerialNumber.Text, txtDeviceId.Text, proxyAddress, proxyUsername, proxyPassword, out message, out certificate, out privateKey, out httpsCertificate))
+            if (vfdOperations.RegisterZimraClient(fields[1], fields[2], verificationCodeValue, fields[3], fields[4], fields[5], fields[6], proxyAddress, proxyUsername, proxyPassword, out message, out certificate, out privateKey, out httpsCertificate))
             {
                 #region Certificate and private key saved in buisness DB and meta DB
-                if (Global.CreateBuisnessDirectoryReady(txtClientBusinessTin.Text.Trim())) //Creation of new VFD_ready directory
+                if (Global.CreateBuisnessDirectoryReady(fields[2].Trim())) //Creation of new VFD_ready directory
                 {
                     long returnValue = 0;
                     ManageDriverMetaBase metaBase = new ManageDriverMetaBase();
-                    bool isSuccess = metaBase.SetValuesForDriverMeta(txtClientBusinessTin.Text.Trim(), Global.CertificateKeyName, certificate, out returnValue);//Storing new certificate in DB
+                    bool isSuccess = metaBase.SetValuesForDriverMeta(fields[2].Trim(), Global.CertificateKeyName, certificate, out returnValue);//Storing new certificate in DB
                     if (returnValue == 0)
                     {
                         if (isSuccess)
                         {
-                            isSuccess = metaBase.SetValuesForDriverMeta(txtClientBusinessTin.Text.Trim(), Global.PrivateKeyKeyName, privateKey, out returnValue);//Storing new private key in DB
+                            isSuccess = metaBase.SetValuesForDriverMeta(fields[2].Trim(), Global.PrivateKeyKeyName, privateKey, out returnValue);//Storing new private key in DB
                             if (returnValue == 0)
                             {
                                 if (isSuccess)
@@ -225,7 +226,7 @@ namespace Torvemex.VFDBox.UI
                                     //Storing the https certificate in DB when one was returned
                                     if (!string.IsNullOrEmpty(httpsCertificate))
                                     {
-                                        isSuccess = metaBase.SetValuesForDriverMeta(txtClientBusinessTin.Text.Trim(), StringConstants.HttpsCertificate, httpsCertificate, out returnValue);
+                                        isSuccess = metaBase.SetValuesForDriverMeta(fields[2].Trim(), StringConstants.HttpsCertificate, httpsCertificate, out returnValue);
                                         if (returnValue == 0)
                                         {
                                             if (isSuccess)
@@ -262,7 +263,7 @@ namespace Torvemex.VFDBox.UI
                     isDataSaved = true;
                     return;
                 }
-                MessageBox.Show(StringConstants.ZimraClientRegistrationBuisnessDirectoryCreateError + txtClientBusinessTin.Text.Trim(), StringConstants.ZimraClienRegistrationErrorCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(StringConstants.ZimraClientRegistrationBuisnessDirectoryCreateError + fields[2].Trim(), StringConstants.ZimraClienRegistrationErrorCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 isDataSaved = false;
                 return;
                 #endregion Certificate and private key saved in buisness DB and meta DB
@@ -294,6 +295,10 @@ namespace Torvemex.VFDBox.UI
             txtDeviceSerialNumber.Enabled = true;
             txtDeviceId.Enabled = true;
             PbLogo.Hide();
+            if (args.Error != null)
+            {
+                MessageBox.Show(args.Error.Message, StringConstants.ZimraClienRegistrationErrorCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
             if (isDataSaved)
             {
                 Close();
