@@ -428,8 +428,10 @@ public sealed partial class VfdListForm : Form
     }
     private void OnSettingsMenuClick(object sender, EventArgs e)
     {
-        var dialog = new SettingsDialog2(this.driveName);
-        dialog.ShowDialog();
+        using (var dialog = new SettingsDialog2(this.driveName))
+        {
+            dialog.ShowDialog();
+        }
     }
 
     private void OnOpenLogsMenuClick(object sender, EventArgs e)
@@ -599,6 +601,7 @@ public sealed partial class VfdListForm : Form
         {
             MessageBox.Show("Driver is not configured with product activation");
         }
+        this.currentPage = 1;
         this.LoadVfdPage(0, this.pageSize);
         this.vfdGrid.Refresh();
         this.HighlightRowStatuses();
@@ -606,8 +609,10 @@ public sealed partial class VfdListForm : Form
 
     private void OnSettingsFormButtonClick(object sender, EventArgs e)
     {
-        var settingsForm = new SettingsForm(false, this.driveName, false);
-        settingsForm.ShowDialog();
+        using (var settingsForm = new SettingsForm(false, this.driveName, false))
+        {
+            settingsForm.ShowDialog();
+        }
     }
 
     /// <summary>
@@ -887,13 +892,17 @@ public sealed partial class VfdListForm : Form
                 string probableDaisy = row.Cells["ProbableDaisy"].Value.ToString();
                 if (string.IsNullOrEmpty(batchNumber) || batchNumber == "1")
                 {
-                    var drilldownForm = new InvoiceListForm(confirmedDaisy, probableDaisy, this.driveName, ReprintingEnabled, "1");
-                    drilldownForm.ShowDialog();
+                    using (var drilldownForm = new InvoiceListForm(confirmedDaisy, probableDaisy, this.driveName, ReprintingEnabled, "1"))
+                    {
+                        drilldownForm.ShowDialog();
+                    }
                 }
                 else
                 {
-                    var drilldownForm = new InvoiceListForm(confirmedDaisy, probableDaisy, this.driveName, ReprintingEnabled, batchNumber);
-                    drilldownForm.ShowDialog();
+                    using (var drilldownForm = new InvoiceListForm(confirmedDaisy, probableDaisy, this.driveName, ReprintingEnabled, batchNumber))
+                    {
+                        drilldownForm.ShowDialog();
+                    }
                 }
             }
             else if (e.ColumnIndex == 2)
@@ -912,16 +921,20 @@ public sealed partial class VfdListForm : Form
                 param.DrilldownName = this.driveName;
                 param.VersionInfo = probableDaisy;
                 param.ConfigInfo = this.config;
-                var pluManagerForm = new PluManagerForm(this.operations, param, IsCmpFlagged, IsImcFlagged, false);
-                pluManagerForm.ShowDialog();
+                using (var pluManagerForm = new PluManagerForm(this.operations, param, IsCmpFlagged, IsImcFlagged, false))
+                {
+                    pluManagerForm.ShowDialog();
+                }
             }
             else if (e.ColumnIndex == 3)
             {
                 var row = this.vfdGrid.Rows[e.RowIndex];
                 string deviceId = row.Cells["ConfirmedDaisy"].Value.ToString();
                 string probableDaisy = row.Cells["ProbableDaisy"].Value.ToString();
-                var vfdLogForm = new Torvemex.VFDBox.UI.MainForm(deviceId, probableDaisy, this.driveName, false);
-                vfdLogForm.ShowDialog();
+                using (var vfdLogForm = new Torvemex.VFDBox.UI.MainForm(deviceId, probableDaisy, this.driveName, false))
+                {
+                    vfdLogForm.ShowDialog();
+                }
             }
             else if (e.ColumnIndex == 14)
             {
@@ -944,8 +957,10 @@ public sealed partial class VfdListForm : Form
                 var row = this.vfdGrid.Rows[e.RowIndex];
                 string deviceId = row.Cells["ConfirmedDaisy"].Value.ToString();
                 string probableDaisy = row.Cells["ProbableDaisy"].Value.ToString();
-                var commandListForm = new CommandListForm(deviceId, probableDaisy, this.driveName, false);
-                commandListForm.ShowDialog();
+                using (var commandListForm = new CommandListForm(deviceId, probableDaisy, this.driveName, false))
+                {
+                    commandListForm.ShowDialog();
+                }
 
                 var serverCommands = new ManageServerCommands();
                 if (serverCommands.MarkMessagesAsRead(deviceId))
@@ -962,8 +977,10 @@ public sealed partial class VfdListForm : Form
                 var row = this.vfdGrid.Rows[e.RowIndex];
                 string deviceId = row.Cells["ConfirmedDaisy"].Value.ToString();
                 string probableDaisy = row.Cells["ProbableDaisy"].Value.ToString();
-                var reportForm = new ZReportForm(deviceId, probableDaisy, this.driveName);
-                reportForm.ShowDialog();
+                using (var reportForm = new ZReportForm(deviceId, probableDaisy, this.driveName))
+                {
+                    reportForm.ShowDialog();
+                }
             }
             else if (e.ColumnIndex == 6)
             {
@@ -985,7 +1002,10 @@ public sealed partial class VfdListForm : Form
                 string operationFormName = this.config.GetOperationFormName(batchNumber, operationStatus);
                 if (!string.IsNullOrEmpty(operationFormName))
                 {
-                    ((BaseForm)Activator.CreateInstance(Type.GetType("Torvemex.VFDBox.UI." + operationFormName, true), new object[] { param })).ShowDialog();
+                    using (var operationForm = (BaseForm)Activator.CreateInstance(Type.GetType("Torvemex.VFDBox.UI." + operationFormName, true), new object[] { param }))
+                    {
+                        operationForm.ShowDialog();
+                    }
                     if (operationStatus == "Pending")
                     {
                         SessionExpiredVfds = this.vfdMasterManager.GetSessionExpiredVFD();
@@ -993,6 +1013,7 @@ public sealed partial class VfdListForm : Form
                         {
                             this.expiredSessionsButton.Hide();
                         }
+                        this.currentPage = 1;
                         this.LoadVfdPage(0, this.pageSize);
                         this.vfdGrid.Refresh();
                         this.HighlightRowStatuses();
@@ -1064,14 +1085,16 @@ public sealed partial class VfdListForm : Form
                     result = -1;
                     if (this.IsServiceRunning("CDPSvc"))
                     {
-                        ServiceController service = new ServiceController("CDPSvc");
-                        if (service.Status == ServiceControllerStatus.Stopped)
+                        using (ServiceController service = new ServiceController("CDPSvc"))
                         {
-                            result = 5;
-                        }
-                        else
-                        {
-                            result = Global.StartElevatedProcess("CDPSvc", "Stop");
+                            if (service.Status == ServiceControllerStatus.Stopped)
+                            {
+                                result = 5;
+                            }
+                            else
+                            {
+                                result = Global.StartElevatedProcess("CDPSvc", "Stop");
+                            }
                         }
                     }
                     else
@@ -1139,6 +1162,7 @@ public sealed partial class VfdListForm : Form
         this.refreshButton.Enabled = true;
         this.delinkSerial = null;
         this.delinkDirectory = null;
+        this.currentPage = 1;
         this.LoadVfdPage(0, this.pageSize);
         this.vfdGrid.Refresh();
         if (this.isDelinked)
@@ -1265,13 +1289,16 @@ public sealed partial class VfdListForm : Form
     /// <param name="e">Event Object</param>
     private void OnExpiredSessionsClick(object sender, EventArgs e)
     {
-        var dialog = new ExpiredSessionsDialog(SessionExpiredVfds, this.driveName);
-        dialog.ShowDialog();
+        using (var dialog = new ExpiredSessionsDialog(SessionExpiredVfds, this.driveName))
+        {
+            dialog.ShowDialog();
+        }
         SessionExpiredVfds = this.vfdMasterManager.GetSessionExpiredVFD();
         if (SessionExpiredVfds.Count == 0)
         {
             this.expiredSessionsButton.Hide();
         }
+        this.currentPage = 1;
         this.LoadVfdPage(0, this.pageSize);
         this.vfdGrid.Refresh();
         this.HighlightRowStatuses();
@@ -1436,6 +1463,7 @@ public sealed partial class VfdListForm : Form
     /// <param name="e">Event Object</param>
     private void OnRefreshClick(object sender, EventArgs e)
     {
+        this.currentPage = 1;
         this.LoadVfdPage(0, this.pageSize);
         this.vfdGrid.Refresh();
         this.HighlightRowStatuses();
