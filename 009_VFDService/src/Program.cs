@@ -142,6 +142,10 @@ static class ServiceLauncher
             VFDLogger.LogErrorMessage("Some Exception Happened when try to start the service");
             VFDLogger.HandleExceptions(x);
         }
+        finally
+        {
+            controller.Dispose();
+        }
     }
 
     /// <summary>
@@ -175,6 +179,10 @@ static class ServiceLauncher
         {
             VFDLogger.LogErrorMessage("Some Exception Happened when try to stop the service");
             VFDLogger.HandleExceptions(x);
+        }
+        finally
+        {
+            controller.Dispose();
         }
     }
 
