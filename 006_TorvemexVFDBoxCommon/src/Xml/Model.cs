@@ -343,7 +343,7 @@ namespace Torvemex.VFDBox.Common.Xml
             // Uses copies, printer and port, all of which Equals compares, so equal models hash
             // alike. For example, copies 2 and port 3 give 2 ^ 3 = 1 before the printer hash is
             // mixed in.
-            return m_copies ^ m_printer.GetHashCode() ^ m_port;
+            return m_copies ^ (m_printer == null ? 0 : m_printer.GetHashCode()) ^ m_port;
         }
 
         public bool Equals(Model model)
