@@ -167,7 +167,7 @@ namespace Torvemex.VFDBox.Common.Multilang
                     }
                     catch (Exception e)
                     {
-                        Trace.TraceError(Name, new object[] { e });
+                        Trace.TraceError("{0}: {1}", Name, e);
                     }
                 }
             }
