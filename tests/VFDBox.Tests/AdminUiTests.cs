@@ -126,6 +126,16 @@ namespace VFDBox.Tests
             object[] args = { new List<InvoiceRecord> { record }, folder, tins[0], null };
             Assert.True((bool)Call(form, "ExportToExcel", args));
             Assert.True(File.Exists((string)args[3]));
+            // The export goes where the user chose (a hidden-string subfolder name follows the folder).
+            Assert.StartsWith(folder, (string)args[3]);
+            File.Delete((string)args[3]);
+            foreach (string made in Directory.GetDirectories(Path.GetDirectoryName(folder), Path.GetFileName(folder) + "s*"))
+                Directory.Delete(made, true);
+
+            // An invoice never uploaded has no upload flag; the list still holds it.
+            business.InvoiceSignDataInsert(new InvoiceSignData { InvoiceNumber = "INV-2", DateTime = "2026-12-18 11:00:00", Amount = "5.00", Signature = "sig2", Hash = "h2", ResponseCode = 0, IsPortPrinting = 1, InvoiceStream = receipt, RectType = 1 });
+            int total;
+            Assert.Equal(2, new InvoiceRecord(tins[0], 1).GetInvoices(0, 0, out total, "", "", "", false, false).Count);
         }
 
         [Fact]

@@ -94,7 +94,7 @@ public class KernelCaptureTests
         }
     }
 
-    static bool Validate(CapturedDataTags tags, out long error, out SignedData signed)
+    static bool Validate(CapturedDataTags tags, out long error, out SignedData signed, bool mapped = true)
     {
         decimal[] nets, values;
         string message;
@@ -102,7 +102,7 @@ public class KernelCaptureTests
         signed = new SignedData();
         List<TaxDetails> rates = new List<TaxDetails> { new TaxDetails { TaxType = "direct", TaxRate = 7.5m, TaxId = "1", TaxName = "VAT" } };
         List<CurrencyDetails> currencies = new List<CurrencyDetails> { new CurrencyDetails { CurrencyCode = "NGN", ExcRate = 1, IBC = 1, Identifiers = new List<string> { "NGN" } } };
-        return new Validation(true, "").ValidateCapturedData(tags, false, false, new VFDProperties { bVatEnable = true, TokenMappingList = new List<TokenMapping> { new TokenMapping { TaxToken = 1, TaxType = "direct" } } }, rates, currencies,
+        return new Validation(true, "").ValidateCapturedData(tags, false, false, new VFDProperties { bVatEnable = true, TokenMappingList = mapped ? new List<TokenMapping> { new TokenMapping { TaxToken = 1, TaxType = "direct" } } : new List<TokenMapping>() }, rates, currencies,
             TinFormats, "dd/MM/yyyy", "", 1, out nets, out values, out error, ref signed, out message, out netCalculated,
             false, false, new Dictionary<int, string> { { 0, "NGN" } });
     }
@@ -122,6 +122,8 @@ public class KernelCaptureTests
         Classify(tags);
         Assert.True(Validate(tags, out error, out signed), "error " + error);
         Assert.Equal(5.38m, signed.Total);
+        // A device with no tax token mappings signs the same receipt from its calculated figures.
+        Assert.True(Validate(tags, out error, out signed, false), "error " + error);
     }
 
     // A one-page PDF of the receipt: labels at x 40, the amounts and numbers of header lines at
@@ -195,15 +197,16 @@ public class KernelCaptureTests
 
     [Theory]
     [InlineData("Invoice No", "INV-1001", 2, GuiRulesType.RULE_INVOICE_NO, 0L)]
+    [InlineData("Invoice No:", "INV-1001", 2, GuiRulesType.RULE_INVOICE_NO, 0L, " ")]
     [InlineData("Date", "15/13/2024", 3, GuiRulesType.RULE_INVOICE_DATE, (long)VFDErrors.Errors.ERR_DATE_NOT_ACCORDING_TO_FORMAT)]
     [InlineData("TIN", "12345678", 1, GuiRulesType.RULE_VENDOR_TIN, (long)VFDErrors.Errors.ERR_TIN_FORMAT_NOT_MATCHING)]
-    public void TrainingSavesTokenOrRejectsValue(string label, string value, int line, GuiRulesType rule, long expected)
+    public void TrainingSavesTokenOrRejectsValue(string label, string value, int line, GuiRulesType rule, long expected, string gap = ": ")
     {
-        string[] receipt = With(line, label + ": " + value);
+        string[] receipt = With(line, label + gap + value);
         long error;
         List<string> logs;
         InvoiceTag tag = new Training(string.Join("\n", receipt), TinFormats, "dd/MM/yyyy", new List<CurrencyDetails>(), 1, "", ".")
-            .SaveToken(Selection(label, 0, line), Selection(value, label.Length + 2, line), rule, true, out error, out logs);
+            .SaveToken(Selection(label, 0, line), Selection(value, label.Length + gap.Length, line), rule, true, out error, out logs);
         Assert.Equal(expected, error);
         Assert.Equal(expected == 0, tag != null && tag.TokenValue.Value == value);
     }

@@ -94,6 +94,10 @@ namespace VFDBox.Tests
             bool received;
             VfdOperations.ProcessServerCommandMessage(vfd, new ProxyProperties(), "1.0.0", 0, out received);
             Assert.False(received);
+
+            // A clear-message command already run needs no acknowledgement: it leaves the local backlog.
+            Assert.True(new ManageServerCommands().InsertServerCommands(new ServerCommands() { CommandId = "CLR1", CommandType = BCReqKeys.CLEARMESSAGE, Command = "", Status = (int)BCResKeys.BCSERVER_COMMAND_STATUS.BCSERVER_CMD_STATUS_PROCESSED }, Tin));
+            Assert.True(System.Threading.Tasks.Task.Run(() => VfdOperations.ProcessServerCommandMessage(vfd, new ProxyProperties(), "1.0.0", 0, out received)).Wait(60000));
         }
 
         [Fact]

@@ -117,7 +117,7 @@ namespace VFDBox.Tests
         public void RestartTcpServerListensOnTheNewPort()
         {
             int port = FreePort();
-            Send(_tray.Port, d => d.RestartTCPServer(port));
+            Assert.Equal(0, Send(_tray.Port, d => d.RestartTCPServer(port)));
             WaitForPort(port);
             Assert.Equal(0, Send(port, d => d.SendInfoMessage("moved")));
             Send(port, d => d.RestartTCPServer(_tray.Port));
