@@ -649,8 +649,8 @@ namespace Torvemex.VFDBox.UI
         private string GetToolTip(string txt)
         {
             return string.Join(Environment.NewLine,
-                txt.Split(new char[0]).Select((s, i) => new cs<string, int>(s, i))
-                    .GroupBy(si => si.bbh() / 10).Select(g => string.Join(Torvemex.VFDBox.UI.Strings.bae(-1048985956), g.Select(si => si.bbg()))));
+                txt.Split(new char[0]).Select((s, i) => Tuple.Create(s, i))
+                    .GroupBy(si => si.Item2 / 10).Select(g => string.Join(Torvemex.VFDBox.UI.Strings.bae(-1048985956), g.Select(si => si.Item1))));
         }
 
         #endregion
@@ -707,8 +707,8 @@ namespace Torvemex.VFDBox.UI
 
             public IdTextPair(int Hsn_id, string Hsn_code)
             {
-                bjk(Hsn_id);
-                bjk(Hsn_code);
+                this.Hsn_id = Hsn_id;
+                this.Hsn_code = Hsn_code;
             }
             public IdTextPair() { }
         }
