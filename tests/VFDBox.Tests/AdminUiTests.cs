@@ -79,7 +79,7 @@ namespace VFDBox.Tests
         }
 
         [Fact]
-        public void U1_VfdList_ListsPagesAndDelinks()
+        public void VfdList_ListsPagesAndDelinks()
         {
             VfdListForm form = new VfdListForm(culture);
             DataGridView grid = Field<DataGridView>(form, "vfdGrid");
@@ -98,7 +98,7 @@ namespace VFDBox.Tests
         }
 
         [Fact]
-        public void U2_SettingsForm_StopsAtHiddenTreeNodeNames()
+        public void SettingsForm_StopsAtHiddenTreeNodeNames()
         {
             // The tree nodes are named by hidden strings; ApplyNodeTexts looks them up by plain names.
             TargetInvocationException e = Assert.Throws<TargetInvocationException>(() => Activator.CreateInstance(typeof(SettingsForm), false, culture, false));
@@ -106,7 +106,7 @@ namespace VFDBox.Tests
         }
 
         [Fact]
-        public void U3_U7_InvoiceList_ListsViewsAndExports()
+        public void InvoiceList_ListsViewsAndExports()
         {
             byte[] receipt = Encoding.ASCII.GetBytes("\x1b@SHOP\nTOTAL 10.00\n\x1dV\x00");
             DataManager business = new DataManager(Global.GetSpecificDatabaseCredentials(tins[0])[0].Value, "pw");
@@ -139,7 +139,7 @@ namespace VFDBox.Tests
         }
 
         [Fact]
-        public void U4_PluManager_AddsRefusesDuplicateImportsAndLists()
+        public void PluManager_AddsRefusesDuplicateImportsAndLists()
         {
             SessionContext session = new SessionContext { ConfirmedDaisy = tins[0], VersionInfo = "SER0", DrilldownName = culture };
             PluManagerForm form = new PluManagerForm(VfdOperations.GetOperationClass(), session, true, true);
@@ -166,7 +166,7 @@ namespace VFDBox.Tests
         }
 
         [Fact]
-        public void U5_CommandList_ListsAndAcknowledges()
+        public void CommandList_ListsAndAcknowledges()
         {
             ManageServerCommands commands = new ManageServerCommands();
             ServerCommands command = new ServerCommands { RegId = "REG0", CommandId = "77", Command = "hello", CommandType = "information", MsgToken = "tok", Status = 0 };
@@ -182,7 +182,7 @@ namespace VFDBox.Tests
         }
 
         [Fact]
-        public void U6_ZReport_GeneratedButNotSentPastTrialCheck()
+        public void ZReport_GeneratedButNotSentPastTrialCheck()
         {
             new ManageDriverMetaBase().SetValuesForDriverMeta(tins[0], "ZNo", "4", out long err);
             new ManageDriverMetaBase().SetValuesForDriverMeta(tins[0], "LastZReportedGross", "1000", out err);
@@ -203,7 +203,7 @@ namespace VFDBox.Tests
         }
 
         [Fact]
-        public void U7_TaxTokenMapping_SavesAndDeletes_DriverMetaSaves()
+        public void TaxTokenMapping_SavesAndDeletes_DriverMetaSaves()
         {
             new DataManager(Global.GetSpecificDatabaseCredentials(tins[0])[0].Value, "pw").InsertTaxTypeMaster(new TaxTypeMaster { TaxType = "A", Name = "VAT", TaxRate = 7.5m });
             SessionContext session = new SessionContext { ConfirmedDaisy = tins[0] };
