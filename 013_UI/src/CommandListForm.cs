@@ -790,7 +790,7 @@ public sealed class CommandListForm : Form
         // pictureBox1
         // 
         this.pictureBox1.BackColor = Color.White;
-        this.pictureBox1.Image = (Image)ImageResources.apj();
+        this.pictureBox1.Image = ImageResources.apj();
         this.pictureBox1.Location = new Point(420, 160);
         this.pictureBox1.Name = StringTable.bae(-1048987479);
         this.pictureBox1.Size = new Size(111, 74);

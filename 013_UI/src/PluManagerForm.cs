@@ -1880,7 +1880,7 @@ public sealed class PluManagerForm : Form
         // 
         this.picLoader.Anchor = AnchorStyles.Left | AnchorStyles.Right;
         this.picLoader.BorderStyle = BorderStyle.FixedSingle;
-        this.picLoader.Image = (Image)ImageResources.GetLoaderImage();
+        this.picLoader.Image = ImageResources.GetLoaderImage();
         this.picLoader.Location = new Point(270, 170);
         this.picLoader.Name = StringTable.Get(-1048987479);
         this.picLoader.Size = new Size(675, 77);

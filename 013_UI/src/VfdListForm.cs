@@ -1665,7 +1665,7 @@ public sealed partial class VfdListForm : Form
         this.settingsButton.FlatAppearance.MouseDownBackColor = Color.Black;
         this.settingsButton.FlatAppearance.MouseOverBackColor = Color.Black;
         this.settingsButton.FlatStyle = FlatStyle.Flat;
-        this.settingsButton.Image = (Image)ImageResources.aps();
+        this.settingsButton.Image = ImageResources.aps();
         this.settingsButton.Location = new Point(1015, 12);
         this.settingsButton.Name = "awSetting";
         this.settingsButton.Size = new Size(20, 24);
@@ -1681,7 +1681,7 @@ public sealed partial class VfdListForm : Form
         //// smallLoadingPicture
         ////
         this.smallLoadingPicture.BorderStyle = BorderStyle.FixedSingle;
-        this.smallLoadingPicture.Image = (Image)ImageResources.apj();
+        this.smallLoadingPicture.Image = ImageResources.apj();
         this.smallLoadingPicture.Location = new Point(915, 50);
         this.smallLoadingPicture.Name = "awQuickStart";
         this.smallLoadingPicture.Size = new Size(10, 10);
@@ -1873,7 +1873,7 @@ public sealed partial class VfdListForm : Form
         ////
         this.loadingPicture.BackColor = Color.FromArgb(198, 198, 198);
         this.loadingPicture.BorderStyle = BorderStyle.Fixed3D;
-        this.loadingPicture.Image = (Image)ImageResources.apj();
+        this.loadingPicture.Image = ImageResources.apj();
         this.loadingPicture.Location = new Point(262, 132);
         this.loadingPicture.Name = "awPageprecent";
         this.loadingPicture.Size = new Size(111, 59);
@@ -2023,7 +2023,7 @@ public sealed partial class VfdListForm : Form
         //// busyPicture
         ////
         this.busyPicture.BorderStyle = BorderStyle.FixedSingle;
-        this.busyPicture.Image = (Image)ImageResources.apj();
+        this.busyPicture.Image = ImageResources.apj();
         this.busyPicture.Location = new Point(360, 101);
         this.busyPicture.Name = "awpbRr";
         this.busyPicture.Size = new Size(290, 90);

@@ -771,7 +771,7 @@ public sealed class ZReportForm : Form
         // picLoading
         // 
         this.picLoading.BorderStyle = BorderStyle.FixedSingle;
-        this.picLoading.Image = (Image)ImageResources.apj();
+        this.picLoading.Image = ImageResources.apj();
         this.picLoading.Location = new Point(432, 224);
         this.picLoading.Name = StringTable.bae(-1048987479);
         this.picLoading.Size = new Size(111, 84);

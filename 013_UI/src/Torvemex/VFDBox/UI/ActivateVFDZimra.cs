@@ -560,7 +560,7 @@ namespace Torvemex.VFDBox.UI
             // PbLogo
             // 
             PbLogo.BorderStyle = BorderStyle.FixedSingle;
-            PbLogo.Image = (Image)ImageResources.GetLoadingImage();
+            PbLogo.Image = ImageResources.GetLoadingImage();
             PbLogo.Location = new Point(109, 100);
             PbLogo.Name = "PbLogo";
             PbLogo.Size = new Size(150, 84);
