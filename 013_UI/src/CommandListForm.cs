@@ -367,7 +367,7 @@ public sealed class CommandListForm : Form
                 if (e.ColumnIndex == 3)
                 {
                     current = dataGridView1.Rows[e.RowIndex];
-                    if (current.Cells[StringTable.bae(-1049056694)].Value.ToString() == StringTable.bae(-1048988582) && Convert.ToInt32(current.Cells[StringTable.bae(-1049057895)].Value.ToString()) != 6603)
+                    if (current.Cells[StringTable.bae(-1049056694)].Value.ToString() == StringTable.bae(-1048988582) && Convert.ToInt32(current.Cells[StringTable.bae(-1049057895)].Value.ToString()) != (int)CommandStatus.ACK_SENT)
                     {
                         ManageVFDMaster lvdm = new ManageVFDMaster();
 
@@ -430,7 +430,7 @@ public sealed class CommandListForm : Form
                     ManageServerCommands msr = new ManageServerCommands();
 
                     VFDLogger.LogInfoMessage(StringTable.bae(-1049056262) + command.CommandId);
-                    if (msr.UpdateServerCommands(command.CommandId, 6603, flag2, 1, partnerRegId))
+                    if (msr.UpdateServerCommands(command.CommandId, (int)CommandStatus.ACK_SENT, flag2, 1, partnerRegId))
                     {
                         flag = true;
                     }
@@ -491,7 +491,7 @@ public sealed class CommandListForm : Form
                     DataGridViewCell cell = dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex];
 
                     cell.Style.BackColor = Color.Yellow;
-                    if (Convert.ToInt32(current.Cells[StringTable.bae(-1049057895)].Value.ToString()) == 6603)
+                    if (Convert.ToInt32(current.Cells[StringTable.bae(-1049057895)].Value.ToString()) == (int)CommandStatus.ACK_SENT)
                     {
                         cell.ToolTipText = StringTable.bae(-1049057008);
                     }

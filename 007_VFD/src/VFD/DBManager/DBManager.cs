@@ -785,7 +785,7 @@ namespace VFD.DBManager
                             // Status 6603 gets the response icon, an unprocessed server response
                             // gets the pending icon, and a client response gets the command icon.
                             // Any other settings row is left without an icon assigned here.
-                            if (result.Param2 == Torvemex.VFDBox.Common.Global.GetResourceValue("SERVER_RES") && result.Status == 6603)
+                            if (result.Param2 == Torvemex.VFDBox.Common.Global.GetResourceValue("SERVER_RES") && result.Status == (int)CommandStatus.ACK_SENT)
                             {
                                 result.AckIcon = GlobalDBManager.getIcon(Torvemex.VFDBox.Common.Global.GetResourceValue("strResResponseSetting"));
                             }
@@ -798,14 +798,14 @@ namespace VFD.DBManager
                                 result.AckIcon = GlobalDBManager.getIcon(Torvemex.VFDBox.Common.Global.GetResourceValue("strResCommandSetting"));
                             }
                         }
-                        else if (result.Status == 6603)
+                        else if (result.Status == (int)CommandStatus.ACK_SENT)
                         {
                             // For other types, Status is checked before type: 6603 gives the
                             // response icon and 6602 the pending icon. So an information row with
                             // Status 6603 shows the response icon, not the command icon.
                             result.AckIcon = GlobalDBManager.getIcon(Torvemex.VFDBox.Common.Global.GetResourceValue("strResResponseSetting"));
                         }
-                        else if (result.Status == 6602)
+                        else if (result.Status == (int)CommandStatus.PROCESSED)
                         {
                             result.AckIcon = GlobalDBManager.getIcon(Torvemex.VFDBox.Common.Global.GetResourceValue("strResActionPending"));
                         }
