@@ -14,7 +14,7 @@ namespace Torvemex.VFDBox.UI
 
     public sealed partial class MainForm : BaseMap
     {
-#if DUPLICATE_OF_VALIDATEANDAPPLYRULE // the same check in another enum dialect, called nowhere; MainForm.7.cs ValidateAndApplyRule is built
+#if DUPLICATE_OF_VALIDATEANDAPPLYRULE // the same check in another enum dialect, called nowhere; MainForm.RuleApplication.cs ValidateAndApplyRule is built
         private bool ValidateCapture(bool showErrorMessage)
         {
             bool valueFromHeader = false;
