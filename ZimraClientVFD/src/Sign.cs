@@ -1,5 +1,5 @@
 /*
- * The ZIMRA sign plug-in, loaded by the 012 Sign facade under the name the settings give for the
+ * The ZIMRA sign plug-in, loaded by the Torvemex Sign facade under the name the settings give for the
  * ZIMRA line. The native library signs the receipt with the device's private key (hash chained to
  * PreviousReceiptHash, signature, QR text) and submits it to the fiscal server; the reply gives
  * hash, signature, QR text and the server's receipt id. A receipt signed but not submitted (the

@@ -1,5 +1,5 @@
 /*
- * The ZIMRA (Zimbabwe) VFD processor, loaded by the 012 VFDProcessor facade under the name the
+ * The ZIMRA (Zimbabwe) VFD processor, loaded by the Torvemex VFDProcessor facade under the name the
  * settings give for the ZIMRA line. The device jobs go to the fiscal server through the native
  * library (ZimraRequest): registration, certificate, configuration, status, ping, the open-day
  * composite (status, configuration and the opened day), close day with the day's counters, the

@@ -1,5 +1,5 @@
 /*
- * STAND-IN, added for the tray's printing (005 PrintJob): Docotic's page rendering, which PdfPig
+ * STAND-IN, added for the tray's printing (VFDBox_BDA PrintJob): Docotic's page rendering, which PdfPig
  * does not give. No served package renders PDF pages here, so a page is drawn as its words, each in
  * a sans-serif font of the word's height at its place, black on white; images and vector graphics
  * are left out.

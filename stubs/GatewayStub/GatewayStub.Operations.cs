@@ -1,5 +1,5 @@
 /*
- * Stand-in, part for the device operations (007 VfdOperations, ZReportProcessing): the vendor
+ * Stand-in, part for the device operations (VFDOperations VfdOperations, ZReportProcessing): the vendor
  * server's connectivity answer (its version as a JSON string), and the encrypted fdplu2 item list
  * and Z report exchange. Payloads are AES-encrypted as the client's VFD.GlobalCommon.Global does:
  * the base64 text of a random IV and the cipher text. A reply carries rk, a fresh reply key

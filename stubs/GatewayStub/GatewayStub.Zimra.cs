@@ -2,7 +2,7 @@
  * Stand-in, part for the ZIMRA fiscal server that the native zimraWrapper.dll (its stand-in:
  * stubs/zimraWrapper) talks to: /Public/v1/RegisterDevice, VerifyTaxpayerInformation and
  * GetServerCertificate, and /Device/v1/IssueCertificate, GetConfig, GetStatus, Ping, OpenDay (with
- * the status and configuration: the open-day composite), SubmitReceipt, CloseDay. Replies carry the field names of 012's Zimra* reply classes; an error is
+ * the status and configuration: the open-day composite), SubmitReceipt, CloseDay. Replies carry the field names of Torvemex's Zimra* reply classes; an error is
  * ZimraCommonErrorResponse {ErrorCode, Title, Status}. Devices are provisioned with AddZimraDevice
  * (device id, serial, activation key, taxpayer); registration takes the device's public key and
  * gives a certificate, which every device request must then carry. A receipt is accepted only on

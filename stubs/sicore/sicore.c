@@ -1,5 +1,5 @@
 /*
- * Stand-in for the native sicore.dll that the FIRS sign plug-in (010 FIRSWrapperHandler) calls.
+ * Stand-in for the native sicore.dll that the FIRS sign plug-in (VFDAPIFIRSSignProcess FIRSWrapperHandler) calls.
  * GenerateIRN and GenerateQRCode take UTF-8 JSON and its length and return a malloc'd ANSI JSON
  * envelope {errorCode, errorMsg, exceptionMsg, responseData}; FreeMemory releases it.
  * The IRN is built as FIRS writes it, from the request: invoice number, service id and the

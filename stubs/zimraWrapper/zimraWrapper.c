@@ -1,5 +1,5 @@
 /*
- * Stand-in for the native zimraWrapper.dll that 012 ZimraProcess calls for every ZIMRA job.
+ * Stand-in for the native zimraWrapper.dll that Torvemex ZimraProcess calls for every ZIMRA job.
  * Each export takes the request as UTF-8 JSON and its length (the ZIMRA plug-in serialises a
  * ZimraRequestParameter, with the receipt or the day's counters where the job has them) and returns
  * a malloc'd JSON reply shaped as the plug-in's Zimra* reply class; FreeMemory releases it.

@@ -1,5 +1,5 @@
 /*
- * Kernel (008) jobs: capture a receipt's fields with a layout model (from rendered text, and from
+ * Kernel (Torvemex.VFDBox.Kernel) jobs: capture a receipt's fields with a layout model (from rendered text, and from
  * a PDF's positioned words through the Docotic stand-in), validate them into the record to sign,
  * reject a bad TIN and a duplicate, read an item grid and save a trained token.
  */

@@ -1,5 +1,5 @@
 /*
- * Admin UI layout designer (013 MainForm) jobs: open a receipt (a text export and a PDF, as the
+ * Admin UI layout designer (VFDAdmin MainForm) jobs: open a receipt (a text export and a PDF, as the
  * service's rendered Twc) and a model, mark text on the grid and apply a rule, edit the tag table,
  * zoom, the settings tabs, name a new model and save its XML.
  */

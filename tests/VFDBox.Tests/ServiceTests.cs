@@ -1,5 +1,5 @@
 /*
- * Service (009) jobs: an invoice through the state machine (sign with the FIRS plug-in, its
+ * Service (VFDService) jobs: an invoice through the state machine (sign with the FIRS plug-in, its
  * signed copy and daemon messages; a new receipt's items classified from the item master; on the
  * ZIMRA line, an invoice signed into the fiscal day the admin opened; the error paths: no model,
  * a model missing required tags, a bad TIN), a port invoice's print stream, the offline QR stock rule of the background threads,

@@ -28,7 +28,7 @@ namespace VFDBox.Tests
     public class GatewayCollection { }
 
     /// <summary>
-    /// The ZIMRA line: the plug-ins the [ZIMRA] settings name, through the 012 facades, the native
+    /// The ZIMRA line: the plug-ins the [ZIMRA] settings name, through the Torvemex facades, the native
     /// zimraWrapper stand-in and the stand-in fiscal server.
     /// </summary>
     [Collection("Gateway")]
