@@ -145,7 +145,7 @@ public sealed partial class SettingsForm : BaseMap
 
 	private void SaveSerialSettings(object sender, EventArgs e)
 	{
-		if (ckw())
+		if (SerialSettingsChosen())
 		{
 			string comPortname = comboBox7.Text;
 			int.TryParse(baudRateBox.Text, out int Baudrate);

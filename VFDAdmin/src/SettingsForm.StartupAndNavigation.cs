@@ -76,7 +76,7 @@ public sealed partial class SettingsForm : BaseMap
     /// <summary>
     /// The serial settings can be tried once a port is chosen and the baud rate is a number.
     /// </summary>
-    private bool ckw()
+    private bool SerialSettingsChosen()
     {
         int baudRate;
         return !string.IsNullOrEmpty(this.comboBox7.Text) && int.TryParse(this.baudRateBox.Text, out baudRate) && this.comboBox10.SelectedValue != null;
