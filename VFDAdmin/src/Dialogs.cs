@@ -141,11 +141,13 @@ public sealed class TemplateDialog : SimpleDialog
 
     private void OnSave(object sender, EventArgs e)
     {
-        SaveFileDialog dialog = new SaveFileDialog { Filter = "Excel (*.xls)|*.xls", FileName = "Items.xls" };
-        if (dialog.ShowDialog() == DialogResult.OK)
+        using (SaveFileDialog dialog = new SaveFileDialog { Filter = "Excel (*.xls)|*.xls", FileName = "Items.xls" })
         {
-            WriteTemplate(dialog.FileName);
-            this.Close();
+            if (dialog.ShowDialog() == DialogResult.OK)
+            {
+                WriteTemplate(dialog.FileName);
+                this.Close();
+            }
         }
     }
 }
@@ -182,8 +184,8 @@ public sealed class SettingsDialog : SimpleDialog
 {
     public SettingsDialog(SessionContext session) : base("Settings")
     {
-        this.AddButton("Tax token mapping", (s, e) => new TaxTokenMappingForm(session, Torvemex.VFDBox.VFDOperationManager.VfdOperations.GetOperationClass(), TaxTokens()).ShowDialog());
-        this.AddButton("Inventory sync", (s, e) => new DriverMetaForm(session.TIN).ShowDialog());
+        this.AddButton("Tax token mapping", (s, e) => { using (TaxTokenMappingForm form = new TaxTokenMappingForm(session, Torvemex.VFDBox.VFDOperationManager.VfdOperations.GetOperationClass(), TaxTokens())) form.ShowDialog(); });
+        this.AddButton("Inventory sync", (s, e) => { using (DriverMetaForm form = new DriverMetaForm(session.TIN)) form.ShowDialog(); });
     }
 
     /// <summary>

@@ -595,7 +595,8 @@ public sealed partial class VfdListForm : Form
     {
         if (!string.IsNullOrEmpty(this.config.ActivationFormName))
         {
-            ((BaseForm)Activator.CreateInstance(Type.GetType("Torvemex.VFDBox.UI." + this.config.ActivationFormName, true))).ShowDialog();
+            using (BaseForm activationForm = (BaseForm)Activator.CreateInstance(Type.GetType("Torvemex.VFDBox.UI." + this.config.ActivationFormName, true)))
+                activationForm.ShowDialog();
         }
         else
         {
