@@ -894,6 +894,10 @@ namespace Torvemex.VFDBox.UI
         private void bgwProgress_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             ShowButtons(true);
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.Message, UiMessages.VFD_vTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
             picWaitButton.Hide();
             SetCurrentAction(DialogButtons.None);
             if (GetVfdConfig() != null && !string.IsNullOrEmpty(GetVfdConfig().DeviceSerialNo))
