@@ -501,7 +501,7 @@ public sealed class CommandListForm : Form
                         cell.ToolTipText = StringTable.bae(-1049056908);
                     }
 
-                    if (Convert.ToInt32(current.Cells[StringTable.bae(-1049057895)].Value.ToString()) == 6602 && current.Cells[StringTable.bae(-1049056694)].Value.ToString() == StringTable.bae(-1048988582))
+                    if (Convert.ToInt32(current.Cells[StringTable.bae(-1049057895)].Value.ToString()) == (int)CommandStatus.PROCESSED && current.Cells[StringTable.bae(-1049056694)].Value.ToString() == StringTable.bae(-1048988582))
                     {
                         cell.ToolTipText = StringTable.bae(-1049056856);
                     }
