@@ -22,7 +22,8 @@ namespace Torvemex.VFDBox.Common
         // Also, Major, Minor & Revision values in OperatingSystem.Version is .NET framework & NOT the Windows Operating System
         // Hence the approach we use here, inaddition to other API that this class defines
         /// <summary>
-        /// Is current running process on the system a 32 or a 64 bit process?
+        /// The operating system's bit count as a 32-bit process sees it: PROCESSOR_ARCHITEW6432 set
+        /// to AMD64 (a 32-bit process on 64-bit Windows) counts as 64, anything else as 32.
         /// </summary>
         /// <returns>Returns 32 or 64</returns>
         private static int BitValue()
@@ -33,7 +34,7 @@ namespace Torvemex.VFDBox.Common
             // when running 32-bit apps in 64-bit mode
             // In 32-bit mode, PROCESSOR_ARCHITECTURE will be set as
             // X86 & PROCESSOR_ARCHITEW6432 won't be set!
-            if (!string.IsNullOrEmpty(EnvVar) && string.Compare(EnvVar, 0, "AMD64", 0, 3, true) != 0)
+            if (!string.IsNullOrEmpty(EnvVar) && string.Compare(EnvVar, 0, "AMD64", 0, 3, true) == 0)
                 return 64;
             
             return 32;

@@ -51,6 +51,8 @@ namespace VFDBox.Tests
             {
                 server.StopListenerThread();
             }
+            // A body naming a type from outside the library is refused, not built.
+            Assert.Throws<CustomException>(() => BaseMessage.DeserializeMessage(BaseMessage.SerializeMessage(new System.Collections.ArrayList())));
         }
     }
 }

@@ -44,6 +44,8 @@ namespace Torvemex.VFDBox.Common.TcpIp
             {
                 object objSeria;
                 BinaryFormatter formatter = new BinaryFormatter();
+                // Only this library's own types (the messages and what they carry) are read.
+                formatter.Binder = new MessageBinder();
                 System.IO.MemoryStream ms = new System.IO.MemoryStream(Buffer);
 
                 try
@@ -74,5 +76,21 @@ namespace Torvemex.VFDBox.Common.TcpIp
         [Serializable()]
         public class CloseDaemon : BaseMessage
         {
+        }
+
+        /// <summary>
+        /// Binds a type named in a received message only when it is one of this library's types; any
+        /// other type ends the read as a malformed message.
+        /// </summary>
+        sealed class MessageBinder : System.Runtime.Serialization.SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                System.Reflection.Assembly own = typeof(BaseMessage).Assembly;
+                Type type = new System.Reflection.AssemblyName(assemblyName).Name == own.GetName().Name ? own.GetType(typeName) : null;
+                if (type == null)
+                    throw new System.Runtime.Serialization.SerializationException("Type not allowed in a message: " + typeName);
+                return type;
+            }
         }
     }
