@@ -202,7 +202,7 @@ namespace GatewayStub
         private string UpdateSchema()
         {
             using (SHA1 sha = SHA1.Create())
-                return "<pshistory><psversion>9.9.9</psversion><pssqlupdate><file>update.zip</file><checksum>" + BitConverter.ToString(sha.ComputeHash(updateFile)).Replace("-", "") + "</checksum></pssqlupdate></pshistory>";
+                return "<psHistory><psversion>9.10.0</psversion><pssqlupdate><file>update.zip</file><checksum>" + BitConverter.ToString(sha.ComputeHash(updateFile)).Replace("-", "") + "</checksum></pssqlupdate></psHistory>";
         }
 
         /// <summary>

@@ -232,10 +232,10 @@ namespace VFDBox.Tests
             string message, version;
             OperationInputParams input = new OperationInputParams() { AccessKey = "KEY", ClientId = "CLIENT7", ProxyAddress = "", ProxyUserName = "", ProxyPasscode = "" };
             Assert.True(ops.CheckIfUpdateAvailable(vfd, input, out nErr, out message, out version, true), nErr + " " + message);
-            Assert.Equal("9.9.9", version);
+            Assert.Equal("9.10.0", version);
             Assert.True(ops.DownloadNewVersion(vfd, input));
             int nError;
-            Assert.Equal((int)DownloadStatus.DOWNLOADED, new ManageDownloadManager().GetVersionDetailsByVersion("9.9.9", out nError).Status);
+            Assert.Equal((int)DownloadStatus.DOWNLOADED, new ManageDownloadManager().GetVersionDetailsByVersion("9.10.0", out nError).Status);
             Assert.True(new ManageDownloadManager().IsAnyUpdateReadyToInstall());
         }
 

@@ -160,13 +160,16 @@ namespace VFDBox.Tests
             List<LogData> logs;
             long nErr;
             string folder = Path.Combine(Path.GetTempPath(), "vfdupdate" + gateway.Server.Port);
-            DownloadRequestParams request = new DownloadRequestParams() { ClientVersion = "1.0.0", AuthToken = "TOKEN", AuthKey = "KEY", ClientID = "CLIENT7", BasePathToDownload = folder, LicenseExpiryDate = config.TrialExpiryDate };
+            DownloadRequestParams request = new DownloadRequestParams() { ClientVersion = "9.9.0", AuthToken = "TOKEN", AuthKey = "KEY", ClientID = "CLIENT7", BasePathToDownload = folder, LicenseExpiryDate = config.TrialExpiryDate };
             CheckUpdateResponse update = processor.CheckUpdate(request, new ProxyProperties(), out logs, out nErr);
             Assert.Equal(0, nErr);
-            Assert.Equal("9.9.9", update.RemoteVersion);
+            Assert.Equal("9.10.0", update.RemoteVersion);
             Assert.True(processor.DownloadOTAUpdate(request, new ProxyProperties(), out logs, out nErr));
             Assert.Equal(0, nErr);
             Assert.True(File.Exists(Path.Combine(folder, update.FileName)));
+            // A client already at the server's version has nothing to download.
+            request.ClientVersion = update.RemoteVersion;
+            Assert.False(processor.DownloadOTAUpdate(request, new ProxyProperties(), out logs, out nErr));
         }
 
         [Fact]

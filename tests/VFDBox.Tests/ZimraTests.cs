@@ -124,9 +124,12 @@ namespace VFDBox.Tests
             Assert.Contains("RCPT01", SignReceipt(device, Receipt(1, null, 100m, 0)).ErrMessage);
             processor.GetVFDCompositeConfig(Request(device), new ProxyProperties(), out logs);
             Assert.Contains("FISC01", processor.GetVFDCompositeConfig(Request(device), new ProxyProperties(), out logs).ErrMessage);
-            SignInvoiceMessageResponse first = SignReceipt(device, Receipt(1, null, 100m, 0));
+            SignInvoiceMessageResponse first = SignReceipt(device, Receipt(1, null, 2000002m, 0));
             Assert.Contains("RCPT03", SignReceipt(device, Receipt(2, "another hash", 100m, 0)).ErrMessage);
             Assert.Contains("RCPT02", SignReceipt(device, Receipt(3, first.Hash, 100m, 0)).ErrMessage);
+            // The open day's counters keep their cents in the millions.
+            ZimraStatusResponseData open = (ZimraStatusResponseData)processor.GetVFDStatus(Request(device), new ProxyProperties(), out logs).ResponseData;
+            Assert.Equal(2310002.31m, open.FiscalDayCounters.Single(c => c.FiscalCounterType == "SaleByTax").FiscalCounterValue);
 
             VFDCloseDayResponse close = processor.SendCloseDayCommand(new List<CapturedData>() { Receipt(1, null, 90m, 0) }, Request(device), new ProxyProperties(), out logs);
             Assert.Equal((long)VFDProcessorError.FISCAL_DAY_CLOSED_FAILED, close.ResponseCode);

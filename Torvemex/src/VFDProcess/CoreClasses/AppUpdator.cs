@@ -7,8 +7,8 @@
  * The two public fields are the state shared between these steps and last as long as the instance,
  * so a later check on the same object adds to the file list instead of replacing it. Result codes
  * are 10001 for a missing client version, 10003 for an unusable reply, 10004 for repeated hash
- * mismatches, 10005 for an empty file list and -9991 for path or file errors; other codes come
- * from Core.Global.SendRequest.
+ * mismatches, 10005 for an empty file list or nothing newer to download and -9991 for path or
+ * file errors; other codes come from Core.Global.SendRequest.
  */
 using System;
 using System.Collections.Generic;
@@ -50,7 +50,7 @@ namespace Torvemex.VFDProcess.CoreClasses
         #region public methods
 
         /// <summary>
-        /// Returns true only when the server's version sorts after the client version; nError is
+        /// Returns true only when the server's version is newer than the client version; nError is
         /// widened from CheckUpdate's int. A false result with nError 0 can also mean the server
         /// answered but offered nothing newer.
         /// </summary>
@@ -97,11 +97,9 @@ namespace Torvemex.VFDProcess.CoreClasses
                 return false;
             }
             nError = 0;
-            // string.CompareTo orders by current-culture characters, not by number. With client
-            // "1.9" and remote "1.10", the third characters '1' and '9' decide, so "1.10" sorts
-            // lower and no update is reported. Versions need equal-width parts for this to order
-            // correctly.
-            if (_RemoteVersion.CompareTo(objRequestParams.ClientVersion) > 0)
+            // The versions are compared part by part as numbers, so remote "1.10" is newer than
+            // client "1.9".
+            if (new Version(_RemoteVersion) > new Version(objRequestParams.ClientVersion))
                 return true;
             else
             {
@@ -157,7 +155,8 @@ namespace Torvemex.VFDProcess.CoreClasses
 
                 // Access the root node
                 XmlElement root = xmlDoc.DocumentElement;
-                // Lower-casing the name makes the root-name check case-insensitive.
+                // Lower-casing the name makes the root-name check case-insensitive; the root is then
+                // selected by its own spelling, such as psHistory.
                 string strRoot = root.Name.ToLower();
                 if (strRoot != "pshistory")
                 {
@@ -166,7 +165,7 @@ namespace Torvemex.VFDProcess.CoreClasses
                     return false;
                 }
 
-                XmlNodeList nodeList = xmlDoc.SelectNodes(strRoot);
+                XmlNodeList nodeList = xmlDoc.SelectNodes(root.Name);
                 if (nodeList == null || nodeList.Count < 1)
                 {
                     Logs.Add(new Core.LogData(Core.LogLevel.ERROR, "No child nodes in root node found."));
@@ -269,7 +268,8 @@ namespace Torvemex.VFDProcess.CoreClasses
             if (!bCheckUpdate)
             {
                 Logs.Add(new Core.LogData(Core.LogLevel.ERROR, "Error in check update,nError=" + nError));
-                return nError;
+                // A check that found nothing newer, or no reply, has nothing to download.
+                return nError != 0 ? nError : 10005;
             }
             if (lstUpdateFiles.Count > 0)
             {

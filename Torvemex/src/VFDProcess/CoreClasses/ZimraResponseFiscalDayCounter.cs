@@ -1,6 +1,6 @@
 /*
  * One fiscal-day counter row: type, money type and currency as text, an integer tax id, and float
- * tax percent and value.
+ * tax percent and a decimal value, which keeps every cent of a large total.
  */
 namespace Torvemex.VFDProcess.CoreClasses
 {
@@ -11,6 +11,6 @@ namespace Torvemex.VFDProcess.CoreClasses
         public string FiscalCounterCurrency;
         public int FiscalCounterTaxID;
         public float FiscalCounterTaxPercent;
-        public float FiscalCounterValue;
+        public decimal FiscalCounterValue;
     }
 }
