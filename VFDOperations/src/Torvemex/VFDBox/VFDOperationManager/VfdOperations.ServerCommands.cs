@@ -872,8 +872,9 @@ namespace Torvemex.VFDBox.VFDOperationManager
                             else
                             {
                                 VFDLogger.LogErrorMessage("GetPLUItems_Api_Return_ResponseNull");
-                                // A null response returns true with nError still 0.
-                                RetVal = true;
+                                // A null response is a failure, with the no-response code of
+                                // GetPLUForNTR.
+                                nError = 5001;
                             }
                         }
                         else
