@@ -857,8 +857,8 @@ namespace Torvemex.VFDBox.Kernel
         }
         /// <summary>
         /// Fills LinePositions with one position per tag, in TagList order, which GetItemValues
-        /// relies on when indexing by tag order. A tag whose anchored pattern fails against
-        /// RenderedText, or that appears on no line, stops the loop with false. Positions added
+        /// relies on when indexing by tag order. A tag that RenderedText does not hold, or that
+        /// appears on no line, stops the loop with false. Positions added
         /// before that point stay in the list.
         /// </summary>
         private bool GetLineRowIndexValues(List<InvoiceTagTableEntry> TagList, string[] TextLines,
@@ -869,7 +869,8 @@ namespace Torvemex.VFDBox.Kernel
             {
                 List<TokenPosition> tmpTokens = null;
                 string _tagText = ((SearchItem)tag).Text;
-                Regex rg = new Regex(GetTagRegexPattern(_tagText, true));
+                // The label may stand anywhere in the text, such as a second column header.
+                Regex rg = new Regex(Regex.Escape(_tagText));
                 Match match = rg.Match(RenderedText);
                 if (match.Success)
                 {

@@ -307,6 +307,7 @@ namespace Torvemex.VFDBox.Kernel
                 {
                     return br;
                 }
+                br = true;
             }
             catch (Exception) { }
 

@@ -124,6 +124,9 @@ public class KernelCaptureTests
         Assert.Equal(5.38m, signed.Total);
         // A device with no tax token mappings signs the same receipt from its calculated figures.
         Assert.True(Validate(tags, out error, out signed, false), "error " + error);
+        // A reprint of it parses.
+        string note;
+        Assert.True(new Validation(true, "").ParseDuplicateReceipt(tags, 1, false, new List<CurrencyDetails>(), out signed, out error, out note), "error " + error);
     }
 
     // A one-page PDF of the receipt: labels at x 40, the amounts and numbers of header lines at
