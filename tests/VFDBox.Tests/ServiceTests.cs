@@ -189,6 +189,12 @@ namespace VFDBox.Tests
             Assert.Contains(daemonTexts, m => m.StartsWith("Preparing invoice for invoice num: INV-1001"));
             Assert.False(File.Exists(pdf));
             File.Delete(signed);
+
+            // The direct print lists each payment by its own identifier: a non-cash one found in the
+            // receipt text as well as the cash one after it.
+            Torvemex.SignProcess.Core.CapturedData paid = new Torvemex.SignProcess.Core.CapturedData { PaymentDetails = new List<Torvemex.SignProcess.Core.PaymentDetails>
+                { new Torvemex.SignProcess.Core.PaymentDetails { Identifier = "Grand Total", Amount = 5.38m }, new Torvemex.SignProcess.Core.PaymentDetails { Identifier = "Payment with cash", Amount = 1m } } };
+            Assert.Equal(new[] { "Grand Total", "Payment with cash" }, control.BuildPrintingData(paid, "", "", "", "", false).PaymentIdentifiers.Select(p => p.Identifier));
         }
 
         // With an activated device the checks run. Its flags are compared with a hidden string, so
@@ -378,6 +384,12 @@ namespace VFDBox.Tests
             Run(txt);
             Assert.True(File.Exists(txt));
             Assert.False(Directory.Exists(Path.Combine(folder, "out", "MissedReceipts")));
+
+            // The queue worker drops a file it cannot read instead of retrying it ahead of the rest.
+            WriteText("broken.pdf", "not a PDF");
+            control.ScanDirectory(folder);
+            control.ProcessNextFile(false);
+            Assert.Empty((List<string>)typeof(PdfProcessControl).GetField("PendingFiles", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(control));
         }
 
         [Fact]

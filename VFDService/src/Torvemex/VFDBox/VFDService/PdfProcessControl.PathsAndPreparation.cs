@@ -680,8 +680,11 @@ namespace Torvemex.VFDBox.VFDService
                             if (PaymentIdentifierCollection != null && PaymentIdentifierCollection.Count > 0)
                             {
                                 // The payment identifiers come from the selected template model.
-                                // The lookup runs again for every item that reaches this point.
-                                positivePaymentDetails.Add(FindMatchingPayment(item, PaymentIdentifierCollection));
+                                // The lookup runs again for every item that reaches this point. A
+                                // line that matches no payment token is dropped.
+                                global::Torvemex.VFDBox.Kernel.PaymentDetail payment = FindMatchingPayment(item, PaymentIdentifierCollection);
+                                if (payment != null)
+                                    positivePaymentDetails.Add(payment);
                             }
                         }
                     }
@@ -704,12 +707,15 @@ namespace Torvemex.VFDBox.VFDService
                     {
                         // On a normal receipt a negative line is taken to be a payment and is
                         // matched against the template's payment identifiers. If the template
-                        // defines none, the line is simply dropped.
+                        // defines none, or none of its tokens is in the line, the line is simply
+                        // dropped.
                         global::Torvemex.VFDBox.Kernel.DataCapturing dataCapture = new global::Torvemex.VFDBox.Kernel.DataCapturing();
                         List<global::Torvemex.VFDBox.Kernel.PaymentIdentifier> PaymentIdentifierCollection = dataCapture.GetPaymentIdentifiers(CurrentDocument.SelectedModel());
                         if (PaymentIdentifierCollection != null && PaymentIdentifierCollection.Count > 0 )
                         {
-                            positivePaymentDetails.Add(FindMatchingPayment(item, PaymentIdentifierCollection));
+                            global::Torvemex.VFDBox.Kernel.PaymentDetail payment = FindMatchingPayment(item, PaymentIdentifierCollection);
+                            if (payment != null)
+                                positivePaymentDetails.Add(payment);
                         }
                     }
                 }
@@ -825,11 +831,11 @@ namespace Torvemex.VFDBox.VFDService
                     {
                         if (!string.IsNullOrEmpty(tmpVFDInfo.Customer.TIN))
                         {
-                            inputdata.ReceiptType = "تفاصيل الفاتورة الضريبية المبسطة";
+                            inputdata.ReceiptType = "تفاصيل الفاتورة الضريبية";
                         }
                         else
                         {
-                            inputdata.ReceiptType = "تفاصيل الفاتورة الضريبية";
+                            inputdata.ReceiptType = "تفاصيل الفاتورة الضريبية المبسطة";
                         }
                     }
                 }
@@ -880,7 +886,7 @@ namespace Torvemex.VFDBox.VFDService
                         // extra lines from the rendered text.
                         if (tmpVFDInfo.PaymentDetails[i].Mode == 0)
                         {
-                            if (tmpVFDInfo.PaymentDetails[0].Identifier.ToLower().IndexOf("payment with cash") == -1)
+                            if (tmpVFDInfo.PaymentDetails[i].Identifier.ToLower().IndexOf("payment with cash") == -1)
                             {
                                 inputdata.IsForeignCurrency = true;
 
@@ -889,7 +895,7 @@ namespace Torvemex.VFDBox.VFDService
                                 // payment identifier, and lines at fixed offsets from it are
                                 // copied as foreign-currency details.
                                 string[] currencydetailoperations = SplitLines(this.CurrentDocument.RenderedText());
-                                int index = FindLineIndex(currencydetailoperations, tmpVFDInfo.PaymentDetails[0].Identifier);
+                                int index = FindLineIndex(currencydetailoperations, tmpVFDInfo.PaymentDetails[i].Identifier);
                                 if (index > -1)
                                 {
                                     int index1 = index - 4;
@@ -917,6 +923,7 @@ namespace Torvemex.VFDBox.VFDService
                                     {
                                         inputdata.ForeignCurrencyData.Add(currencydetailoperations[index3].Replace("[+]", string.Empty).Trim());
                                     }
+                                    inputdata.PaymentIdentifiers.Add(p1);
                                 }
                             }
                             else

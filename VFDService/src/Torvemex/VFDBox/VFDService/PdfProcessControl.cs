@@ -439,6 +439,9 @@ namespace Torvemex.VFDBox.VFDService
         private void QueueFileIfNew(string f_path)
         {
             WaitForFileUnlock(f_path);
+            // Watcher events run on pool threads while the worker takes paths off the list, so every
+            // use of the list holds its lock.
+            lock (PendingFiles)
             if (!PendingFiles.Contains(f_path))
             {
                 if (System.IO.File.Exists(f_path))
@@ -596,11 +599,11 @@ namespace Torvemex.VFDBox.VFDService
         }
 
         /// <summary>
-        /// Holds PdfMutex throughout and reads the head path without removing it. If an exception
-        /// escapes, the path stays at the head and the worker retries it every 500 ms, unless it is
-        /// a port-invoice print error. Text exports are split into per-receipt temp files,
-        /// port-invoice files run straight from their bytes, and any other file is processed as it
-        /// is.
+        /// Holds PdfMutex throughout and reads the head path without removing it. If a
+        /// CustomException escapes, the path stays at the head and the worker retries it every
+        /// 500 ms, unless it is a port-invoice print error; any other exception drops the path.
+        /// Text exports are split into per-receipt temp files, port-invoice files run straight from
+        /// their bytes, and any other file is processed as it is.
         /// </summary>
         public void ProcessNextFile(bool isFileInBytes)
         {
@@ -608,11 +611,11 @@ namespace Torvemex.VFDBox.VFDService
             try
             {
                 PdfMutex.WaitOne();
-                currentFilePath = PendingFiles.First();
+                lock (PendingFiles) currentFilePath = PendingFiles.First();
                 // A blank entry is removed, otherwise it would block the head of the queue.
                 if (string.IsNullOrWhiteSpace(currentFilePath))
                 {
-                    PendingFiles.Remove(currentFilePath);
+                    lock (PendingFiles) PendingFiles.Remove(currentFilePath);
                     return;
                 }
                 // A file that has vanished since it was queued is dropped, which also clears paths
@@ -620,7 +623,7 @@ namespace Torvemex.VFDBox.VFDService
                 if (!File.Exists(currentFilePath))
                 {
                     VFDLogger.LogErrorMessage("File does not exist" + currentFilePath);
-                    PendingFiles.Remove(currentFilePath);
+                    lock (PendingFiles) PendingFiles.Remove(currentFilePath);
                     return;
                 }
 
@@ -777,9 +780,9 @@ namespace Torvemex.VFDBox.VFDService
                     VFDLogger.LogInfoMessage(StringResolver.ResolveString(-1998128696));
                 }
 
-                // Reached only when every document has finished without throwing; only then does
-                // the path leave the queue.
-                PendingFiles.Remove(currentFilePath);
+                // Reached when every document has finished without throwing, and the path leaves
+                // the queue.
+                lock (PendingFiles) PendingFiles.Remove(currentFilePath);
                 return;
             }
             catch (CustomException ex)
@@ -799,7 +802,7 @@ namespace Torvemex.VFDBox.VFDService
                     VFDLogger.LogErrorMessage("Exception while reading the file from folder, dropping the file from process queue :" + currentFilePath);
                     if (!string.IsNullOrWhiteSpace(currentFilePath) && File.Exists(currentFilePath))
                     {
-                        PendingFiles.Remove(currentFilePath);
+                        lock (PendingFiles) PendingFiles.Remove(currentFilePath);
                     }
                 }
             }
@@ -807,6 +810,8 @@ namespace Torvemex.VFDBox.VFDService
             {
                 VFDLogger.LogErrorMessage("Exception while parsing PDF :" + ex.Message);
                 VFDLogger.LogErrorMessage("Stack Trace: " + ex.StackTrace);
+                // The file leaves the queue, so it is not retried for ever ahead of the files behind it.
+                lock (PendingFiles) PendingFiles.Remove(currentFilePath);
             }
             finally
             {
@@ -1061,8 +1066,8 @@ namespace Torvemex.VFDBox.VFDService
 
         /// <summary>
         /// Prefixes the sanitized HashText, then the sanitized LastIdentifier1, so LastIdentifier1
-        /// ends up first. For "C:\in\a.pdf" with HashText "12/34" and LastIdentifier1 "X", the
-        /// result is "X_12_34_C:\in\a.pdf"; with both blank, the input comes back unchanged.
+        /// ends up first. For the file name "a.pdf" with HashText "12/34" and LastIdentifier1 "X",
+        /// the result is "X_12_34_a.pdf"; with both blank, the input comes back unchanged.
         /// </summary>
         private string BuildOutputPath(string old_one)
         {
@@ -1100,8 +1105,8 @@ namespace Torvemex.VFDBox.VFDService
         /// The suffix holds the file's base name, the page index, then year, month, day, hour and
         /// minute, all unpadded; for "inv" and page 2 it starts "_Finv_2-". The extension is .tiff
         /// when IsTiffPrinting is 1 and .pdf otherwise. In batch mode that suffix becomes the file
-        /// name inside OutputDirectory; otherwise the name comes from BuildOutputPath on the input
-        /// path.
+        /// name inside OutputDirectory; otherwise BuildOutputPath prefixes it, in the input's
+        /// folder.
         /// </summary>
         private string BuildOutputFileName(string full_s_name, int pageIndex)
         {
@@ -1125,15 +1130,15 @@ namespace Torvemex.VFDBox.VFDService
             }
             else
             {
-                name = BuildOutputPath(full_s_name);
+                name = Path.Combine(Path.GetDirectoryName(full_s_name), BuildOutputPath(name_ex));
             }
             return name;
         }
 
         /// <summary>
         /// Same layout as BuildOutputFileName, but the suffix follows a configured format that
-        /// receives the base name, DeviceName and the date and time parts. Outside batch mode the
-        /// result again comes from BuildOutputPath.
+        /// receives the base name, DeviceName and the date and time parts. Outside batch mode
+        /// BuildOutputPath again prefixes it, in the input's folder.
         /// </summary>
         private string BuildPrefixedFileName(string full_s_name)
         {
@@ -1150,7 +1155,7 @@ namespace Torvemex.VFDBox.VFDService
             }
             else
             {
-                name = BuildOutputPath(full_s_name);
+                name = Path.Combine(Path.GetDirectoryName(full_s_name), BuildOutputPath(name_ex));
             }
             return name;
         }
