@@ -107,12 +107,13 @@ namespace Torvemex.VFDBox.Core.Interfaces
         }
 
         /// <summary>
-        /// Runs the caller's own SQL and returns its rows; null when the engine refuses it.
+        /// Runs the caller's own SQL, with args bound to @0, @1 ..., and returns its rows; null when
+        /// the engine refuses it.
         /// </summary>
-        public DataTable ExecuteQueryWrapper(string sql)
+        public DataTable ExecuteQueryWrapper(string sql, params object[] args)
         {
             long nErr;
-            return Try(() => Use(sql, new object[0], cmd =>
+            return Try(() => Use(sql, args, cmd =>
             {
                 DataTable table = new DataTable();
                 using (IDataReader reader = cmd.ExecuteReader())

@@ -38,6 +38,11 @@ public sealed partial class BusyIndicator
         {
             System.Threading.Thread.Sleep(700);
         }
+        // Show's thread may not have made the form yet; wait for it, or the form stays up.
+        while (isShow && frmLoading == null && threadShow.IsAlive)
+        {
+            System.Threading.Thread.Sleep(10);
+        }
 
         if (frmLoading != null)
         {

@@ -397,9 +397,15 @@ public sealed class InvoiceRecord
                 strSql = strSql + @" WHERE (" + Global.INVOICE_TABLE + ".IsBatchMember = '" + BatchCategory.Replace("'", "''") + @"')";
             }
 
+            if (StartDate != null || EndDate != null)
+            {
+                strSql += (string.IsNullOrWhiteSpace(BatchCategory) ? @" WHERE " : @" AND ") + Global.INVOICE_TABLE + "." + Global.INVOICE_DATE_COL + " BETWEEN @0 AND @1";
+            }
+
             strSql += @" ORDER BY EDTR_TABLE.EDTRNUMBER ASC";
 
-            reportDataTable = dataManager.ExecuteQueryWrapper(strSql);
+            // An open end of the range runs to the earliest or latest date.
+            reportDataTable = dataManager.ExecuteQueryWrapper(strSql, Global.FormatDateTime(StartDate), Global.FormatDateTime(EndDate ?? System.DateTime.MaxValue));
 
             qbatchResult.BatchStartDate = Global.FormatDateTime(StartDate);
             qbatchResult.BatchEndDate = Global.FormatDateTime(EndDate);

@@ -110,7 +110,7 @@ namespace VFDBox.Tests
         {
             byte[] receipt = Encoding.ASCII.GetBytes("\x1b@SHOP\nTOTAL 10.00\n\x1dV\x00");
             DataManager business = new DataManager(Global.GetSpecificDatabaseCredentials(tins[0])[0].Value, "pw");
-            business.InvoiceSignDataInsert(new InvoiceSignData { InvoiceNumber = "INV-1", DateTime = "2026-12-18 10:00:00", Amount = "10.00", Signature = "sig", Hash = "h", ResponseCode = 0, IsPortPrinting = 1, InvoiceStream = receipt, IsUploaded = 0, RectType = 1 });
+            business.InvoiceSignDataInsert(new InvoiceSignData { InvoiceNumber = "INV-1", DateTime = "20261218100000", Amount = "10.00", Signature = "sig", Hash = "h", ResponseCode = 0, IsPortPrinting = 1, InvoiceStream = receipt, IsUploaded = 0, RectType = 1 });
 
             InvoiceListForm form = new InvoiceListForm(tins[0], "SER0", culture, true);
             DataGridView grid = Field<DataGridView>(form, "dataGridViewResult");
@@ -123,6 +123,14 @@ namespace VFDBox.Tests
             string xml = Path.Combine(folder, "batch.xml");
             XmlUtility.WriteXML(typeof(Torvemex.VFDBox.UI.BatchResult), new InvoiceRecord(tins[0], 1).GetBatchResult(null, null, string.Empty), xml);
             Assert.Contains("INV-1", File.ReadAllText(xml));
+            // A batch report for a range holds that range's invoices only.
+            Assert.Single(new InvoiceRecord(tins[0], 1).GetBatchResult(new DateTime(2026, 12, 18), new DateTime(2026, 12, 18, 23, 59, 59), string.Empty).Invoice);
+            Assert.Null(new InvoiceRecord(tins[0], 1).GetBatchResult(new DateTime(2026, 12, 19), null, string.Empty).Invoice);
+            // The busy window closes even when it is hidden before its thread has made it.
+            BusyIndicator.Show(form, "exporting");
+            BusyIndicator.Hide(false);
+            System.Threading.Thread.Sleep(1000);
+            Assert.Empty(Application.OpenForms.OfType<StatusForm>());
             object[] args = { new List<InvoiceRecord> { record }, folder, tins[0], null };
             Assert.True((bool)Call(form, "ExportToExcel", args));
             Assert.True(File.Exists((string)args[3]));

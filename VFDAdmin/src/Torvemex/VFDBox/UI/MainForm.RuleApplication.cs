@@ -257,8 +257,8 @@ namespace Torvemex.VFDBox.UI
                                             if (showErrors)
                                             {
                                                 MessageBoxHelper.ShowMessage(message, MessageSeverity.Error);
-                                                return false;
                                             }
+                                            return false;
                                         }
                                     }
                                 }
@@ -420,8 +420,8 @@ namespace Torvemex.VFDBox.UI
                                         {
                                             MessageBoxHelper.ShowMessage(message, MessageSeverity.Error);
                                         }
-                                        return false;
                                     }
+                                    return false;
                                 }
                             }
                         }
